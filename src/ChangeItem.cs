@@ -1,0 +1,16 @@
+using System;
+using UnityEngine;
+
+[Serializable]
+public class ChangeItem : MonoBehaviour
+{
+	public ChangeItem()
+	{
+	}
+
+	public virtual void OnClick()
+	{
+		// Marks this button's parent object as the shared selected option.
+		sceneControl.selectedOption = ((UnityEngine.Component)transform.parent).gameObject;
+	}
+}

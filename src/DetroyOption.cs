@@ -1,0 +1,16 @@
+using System;
+using UnityEngine;
+
+[Serializable]
+public class DetroyOption : MonoBehaviour
+{
+	public DetroyOption()
+	{
+	}
+
+	public virtual void OnClick()
+	{
+		// Destroys the parent object, and this button goes with it as a child.
+		UnityEngine.Object.Destroy((UnityEngine.Object)((UnityEngine.Component)transform.parent).gameObject);
+	}
+}

@@ -1,0 +1,30 @@
+using System;
+using UnityEngine;
+
+[Serializable]
+public class activateChickenRun : MonoBehaviour
+{
+	public GameObject controller;
+
+	public activateChickenRun()
+	{
+	}
+
+	/// <summary>
+	/// Flips the shared runIsActive flag, then has the controller re-apply run visibility for the
+	/// new state.
+	/// </summary>
+	public virtual void OnClick()
+	{
+		bool i= true;
+		if (chickenRunController.runIsActive == i)
+		{
+			chickenRunController.runIsActive = false;
+		}
+		else if (!chickenRunController.runIsActive)
+		{
+			chickenRunController.runIsActive = true;
+		}
+		controller.SendMessage("changeRunSide");
+	}
+}

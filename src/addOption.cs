@@ -1,0 +1,32 @@
+using System;
+using UnityEngine;
+using System.Collections;
+
+[Serializable]
+public class addOption : MonoBehaviour
+{
+	public GameObject optionHolder;
+	public _pricesOption optionList;
+	public string itemName;
+
+	public addOption()
+	{
+	}
+	
+	public virtual IEnumerator Start()
+	{
+		
+		optionHolder = (GameObject)GameObject.Find("Options");
+		optionList = (_pricesOption)(object)optionHolder.GetComponent(typeof(_pricesOption));
+		
+		// Checks once a second and goes on only when Options holds at least 21 entries. After
+		// that, itemName is registered.
+		while (optionList.optionList.Count <= 20)
+		{
+			yield return new WaitForSeconds((float)1);
+		}
+		
+		optionHolder.SendMessage("addOptionAmount", itemName);
+	}
+
+}

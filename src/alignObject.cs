@@ -1,0 +1,125 @@
+using System;
+using HutongGames.PlayMaker;
+using UnityEngine;
+
+// Token: 0x02000009 RID: 9
+[Serializable]
+public class alignObject : MonoBehaviour
+{
+	// Token: 0x04000008 RID: 8
+	public string otherObjectName;
+
+	// Token: 0x04000009 RID: 9
+	public string secondObjectName;
+
+	// Token: 0x0400000A RID: 10
+	public GameObject otherObject;
+
+	// Token: 0x0400000B RID: 11
+	public GameObject secondObject;
+
+	// Token: 0x0400000C RID: 12
+	public bool alignX;
+
+	// Token: 0x0400000D RID: 13
+	public bool alignY;
+
+	// Token: 0x0400000E RID: 14
+	public bool alignZ;
+
+	// Token: 0x0400000F RID: 15
+	public bool offset;
+
+	// Token: 0x04000010 RID: 16
+	public float x;
+
+	// Token: 0x04000011 RID: 17
+	public float y;
+
+	// Token: 0x04000012 RID: 18
+	public float z;
+
+	// Token: 0x04000013 RID: 19
+	public bool alignBetween;
+
+	// Token: 0x04000014 RID: 20
+	public bool shelterFlip;
+
+	// Token: 0x06000017 RID: 23 RVA: 0x00002121 File Offset: 0x00002121
+	public void Start()
+	{
+		// An Inspector reference wins; the name lookup runs only when none was assigned.
+		if (otherObject == null)
+		{
+			otherObject = GameObject.Find(otherObjectName);
+		}
+
+		if (alignBetween && secondObject == null)
+		{
+			secondObject = GameObject.Find(secondObjectName);
+		}
+	}
+
+	// Token: 0x06000022 RID: 34 RVA: 0x0000240C File Offset: 0x0000240C
+	public void Update()
+	{
+		// Read every frame so the global flipShelter flag applies at once; flipping mirrors only
+		// the z offset.
+		shelterFlip = FsmVariables.GlobalVariables.GetFsmBool("flipShelter").Value;
+		float vz = z;
+		
+		if (shelterFlip)
+		{
+			vz = -z;
+		}
+
+		// The lookups repeat here because the named objects may not exist yet at Start.
+		if (otherObject == null)
+		{
+			otherObject = GameObject.Find(otherObjectName);
+		}
+
+		if (alignBetween && secondObject == null)
+		{
+			secondObject = GameObject.Find(secondObjectName);
+		}
+
+		// Each axis is copied on its own; unchecked axes keep this object's own coordinate.
+		if (alignX)
+		{
+			float vx3 = otherObject.transform.position.x;
+			Vector3 vc = gameObject.transform.position;
+			vc.x = vx3;
+			gameObject.transform.position = vc;
+		}
+
+		if (alignY)
+		{
+			float vy3 = otherObject.transform.position.y;
+			Vector3 vc2 = gameObject.transform.position;
+			vc2.y = vy3;
+			gameObject.transform.position = vc2;
+		}
+
+		if (alignZ)
+		{
+			float vz2 = otherObject.transform.position.z;
+			Vector3 vc3 = gameObject.transform.position;
+			vc3.z = vz2;
+			gameObject.transform.position = vc3;
+		}
+
+		// Midpoint of both objects on every axis, overriding the per-axis copies above; x 2 and 6
+		// gives 4.
+		if (alignBetween)
+		{
+			gameObject.transform.position = new Vector3(Mathf.Lerp(otherObject.transform.position.x, secondObject.transform.position.x, 0.5f), Mathf.Lerp(otherObject.transform.position.y, secondObject.transform.position.y, 0.5f), Mathf.Lerp(otherObject.transform.position.z, secondObject.transform.position.z, 0.5f));
+		}
+
+		// Added after alignment, on every frame this runs, so it shifts the aligned position.
+		if (offset)
+		{
+			gameObject.transform.position = new Vector3(gameObject.transform.position.x + x, gameObject.transform.position.y + y, gameObject.transform.position.z + vz);
+		}
+	}
+}

@@ -1,0 +1,77 @@
+using System;
+using UnityEngine;
+using System.Collections;
+using Boo.Lang.Runtime;
+
+[Serializable]
+public class bh : MonoBehaviour
+{
+	public GameObject newDoor;
+	public GameObject newDoorFlip;
+	public float angle;
+	public PlayMakerFSM fsm;
+
+	public bh()
+	{
+	}
+
+	/// <summary>
+	/// Spawns newDoor at the world origin, turned by angle about Y. The two walls get their "sort"
+	/// event only after eight end-of-frame yields.
+	/// </summary>
+	public virtual IEnumerator replaceDoor()
+	{
+		UnityEngine.GameObject gameObject = (GameObject)GameObject.Instantiate((GameObject)newDoor, new Vector3((float)0, (float)0, (float)0), Quaternion.Euler((float)0, (float)angle, (float)0));
+		yield return new WaitForEndOfFrame();
+
+		yield return new WaitForEndOfFrame();
+
+		yield return new WaitForEndOfFrame();
+
+		yield return new WaitForEndOfFrame();
+
+		yield return new WaitForEndOfFrame();
+
+		yield return new WaitForEndOfFrame();
+
+		yield return new WaitForEndOfFrame();
+
+		yield return new WaitForEndOfFrame();
+
+		// GameObject.Find returns only active objects, so SouthWall and RightWall must both be
+		// active and hold an FSM here.
+		fsm = (PlayMakerFSM)GameObject.Find("SouthWall").GetComponent<PlayMakerFSM>();
+		fsm.SendEvent("sort");
+		fsm = (PlayMakerFSM)GameObject.Find("RightWall").GetComponent<PlayMakerFSM>();
+		fsm.SendEvent("sort");
+	}
+		
+	/// <summary>
+	/// Spawns newDoorFlip at the origin turned 180 degrees. It then sets newDoor's own local Z
+	/// scale to -1, which mirrors it.
+	/// </summary>
+	public virtual void replaceDoorFlip()
+	{
+		UnityEngine.GameObject gameObject = (GameObject)GameObject.Instantiate((GameObject)newDoorFlip, new Vector3((float)0, (float)0, (float)0), Quaternion.Euler((float)0, (float)180, (float)0));
+
+		int a = -1;
+		Vector3 vector = newDoor.transform.localScale;
+		float num3;
+		vector.z = num3 = a;
+		Vector3 vector2;
+		newDoor.transform.localScale = vector2 = vector;
+
+	}
+
+	/// <summary>
+	/// NorthWall must exist and be active. newDoor takes that wall's local rotation after it is
+	/// reparented.
+	/// </summary>
+	public virtual void setParent()
+	{
+		GameObject nWall = GameObject.Find("NorthWall");
+		newDoor.transform.parent = nWall.transform;
+		newDoor.transform.localRotation = nWall.transform.localRotation;
+	}
+
+}

@@ -1,0 +1,184 @@
+using System;
+using System.Collections;
+using UnityEngine;
+using UnityScript.Lang;
+
+// Token: 0x0200001E RID: 30
+[Serializable]
+public class shedCodes
+{
+	// Token: 0x0400002E RID: 46
+	public string shedName;
+
+	// Token: 0x0400002F RID: 47
+	public string shedCode;
+}
+// Token: 0x0200001E RID: 30
+[Serializable]
+public partial class buildShed : MonoBehaviour
+{
+	// Token: 0x0400002F RID: 47
+	public GameObject sizeMenu;
+
+	// Token: 0x04000030 RID: 48
+	public GameObject widthMenu;
+
+	// Token: 0x04000031 RID: 49
+	public GameObject lengthMenu;
+
+	// Token: 0x04000032 RID: 50
+	public GameObject tackMenu;
+
+	// Token: 0x04000033 RID: 51
+	public GameObject sidingMenu;
+
+	// Token: 0x04000034 RID: 52
+	public GameObject trimMenu;
+
+	// Token: 0x04000035 RID: 53
+	public GameObject roofMenu;
+
+	// Token: 0x04000036 RID: 54
+	public GameObject optionMenu;
+
+	// Token: 0x04000037 RID: 55
+	public doorColorButton doorScript;
+
+	// Token: 0x04000038 RID: 56
+	public GameObject startShed;
+
+	// Token: 0x04000039 RID: 57
+	public data dataScript;
+
+	// Token: 0x0400003A RID: 58
+	public shedCodes[] codes;
+
+	// Token: 0x0400003B RID: 59
+	public GameObject shed;
+
+	// Token: 0x0400003C RID: 60
+	public bool isCoop;
+
+	// Token: 0x0400003D RID: 61
+	public saveLoad storage;
+
+	// Token: 0x0400003E RID: 62
+	public itemAmount itemList;
+
+	// Token: 0x0400003F RID: 63
+	public _pricesOption optionList;
+
+	// Token: 0x06000091 RID: 145 RVA: 0x00003A1C File Offset: 0x00003A1C
+	public void Start()
+	{
+		// Cached for other scripts; the checks below read static fields on data.
+		dataScript = (data)GameObject.Find("dataH").GetComponent("data");
+		bool val = true;
+		
+		// Coop scenes spawn nothing here; a stock Animal Shelter uses Building_10 and every other
+		// case uses baseBuilding.
+		if (isCoop != val)
+		{
+			if (data.isStock == val)
+			{
+				if (data.ShedName == "Animal Shelter")
+				{
+					shed = Instantiate(data.Building_10, transform.position, Quaternion.identity) as GameObject;
+				}
+				else
+				{
+					shed = Instantiate(data.baseBuilding, transform.position, Quaternion.identity) as GameObject;
+				}
+			}
+			else
+			{
+				shed = Instantiate(data.baseBuilding, transform.position, Quaternion.identity) as GameObject;
+			}
+			
+			// Parented first, then placed, so the building sits exactly at this object's position.
+			shed.transform.parent = transform;
+			shed.transform.position = transform.position;
+		}
+		
+		// If names repeat, the last match wins; with no match, shedCode keeps its earlier value.
+		for (int i = 0; i < codes.Length; i += 1)
+		{
+			if (data.ShedName == codes[i].shedName)
+			{
+				data.shedCode = codes[i].shedCode;
+			}
+		}
+		
+		if (data.isStock == val)
+		{
+			// Stock models are rebuilt by replaying their saved menu choices.
+			StartCoroutine("rebuild");
+		}
+	}
+
+	// Token: 0x0600009B RID: 155 RVA: 0x00003B70 File Offset: 0x00003B70
+	public IEnumerator rebuild()
+	{
+		// Three frames pass first, so objects spawned above have run their Start.
+		yield return null;
+		yield return null;
+		yield return null;
+		// Menus are shown for the replay; all but optionMenu are hidden again at the end.
+		sizeMenu.SetActive(true);
+		sidingMenu.SetActive(true);
+		trimMenu.SetActive(true);
+		roofMenu.SetActive(true);
+		optionMenu.SetActive(true);
+		// Order matters: siding, trim, roof, then length, optional tack and width, and last the
+		// door, which is found in trimMenu.
+		yield return StartCoroutine(getButtonByName(data.sidingButtonName, sidingMenu, false));
+		yield return StartCoroutine(getButtonByName(data.trimButtonName, trimMenu, false));
+		yield return StartCoroutine(getButtonByName(data.roofButtonName, roofMenu, false));
+		yield return StartCoroutine(getButtonByName(data.lengthButtonName, lengthMenu, false));
+		
+		if (tackMenu != null)
+		{
+			yield return StartCoroutine(getButtonByName(data.tackButtonName, tackMenu, false));
+		}
+		
+		yield return StartCoroutine(getButtonByName(data.widthButtonName, widthMenu, false));
+		yield return StartCoroutine(getButtonByName(data.doorButtonName, trimMenu, true));
+		// Yielding a Type object waits one frame, the same as null.
+		yield return typeof(WaitForEndOfFrame);
+		yield return typeof(WaitForEndOfFrame);
+		sizeMenu.SetActive(false);
+		sidingMenu.SetActive(false);
+		trimMenu.SetActive(false);
+		roofMenu.SetActive(false);
+		// Not awaited; buildItems runs on as its own coroutine.
+		StartCoroutine(buildItems());
+	}
+
+	// Token: 0x0600009D RID: 157 RVA: 0x00003B87 File Offset: 0x00003B87
+	public IEnumerator getButtonByName(string buttonName, GameObject menu, bool isDoor)
+	{
+		yield return null;
+		// The flag is inverted: passing true sets isDoor to false before the door script is
+		// clicked.
+		doorScript.isDoor = !isDoor;
+		doorScript.OnClick();
+		yield return null;
+		
+		// Only direct children are searched, and every child with the matching name is clicked,
+		// not only the first.
+		IEnumerator enumerator = menu.transform.GetEnumerator();
+
+		while (enumerator.MoveNext())
+		{
+			Transform tempItem = (Transform)enumerator.Current;
+			
+			if (tempItem.gameObject.name == buttonName)
+			{
+				tempItem.gameObject.SendMessage("OnClick");
+				UnityRuntimeServices.Update(enumerator, tempItem);
+			}
+		}
+		
+		yield return null;
+	}
+}

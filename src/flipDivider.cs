@@ -1,0 +1,32 @@
+using System;
+using UnityEngine;
+
+/// <summary>
+/// Turning this toggle on while otherToggle is on switches the other one off. changeVal then
+/// removes the other option's price.
+/// </summary>
+[Serializable]
+public class flipDivider : MonoBehaviour
+{
+	public GameObject otherObject;
+
+	public UIToggle otherToggle;
+
+	public virtual void OnClick()
+	{
+		bool value = true;
+		if (otherToggle.value == value)
+		{
+			otherToggle.value = false;
+			otherObject.SendMessage("changeVal");
+		}
+	}
+
+	public virtual void Main()
+	{
+	}
+
+	public flipDivider()
+	{
+	}
+}

@@ -1,0 +1,22 @@
+using System;
+using UnityEngine;
+
+/// <summary>
+/// On Awake this reparents under NorthWall and copies its local rotation. It needs an active object
+/// named NorthWall.
+/// </summary>
+[Serializable]
+public class flipperWin : MonoBehaviour
+{
+	public virtual void Awake()
+	{
+		GameObject gameObject = GameObject.Find("NorthWall");
+		transform.parent = gameObject.transform;
+		transform.localRotation = gameObject.transform.localRotation;
+		Debug.Log(transform.parent);
+	}
+
+	public virtual void Main()
+	{
+	}
+}

@@ -1,0 +1,25 @@
+using System;
+using UnityEngine;
+
+/// <summary>
+/// No behaviour is defined here.
+/// </summary>
+[Serializable]
+public class garageCheck : MonoBehaviour
+{
+	public virtual void Start()
+	{
+	}
+
+	public virtual void Update()
+	{
+	}
+
+	public virtual void Main()
+	{
+	}
+
+	public garageCheck()
+	{
+	}
+}

@@ -1,0 +1,35 @@
+using Boo.Lang.Runtime;
+using UnityEngine;
+
+[System.Serializable]
+public class getSizePriceForLabel : MonoBehaviour {
+    public itemAmount sizeList;
+    public UILabel label;
+    public string labelText;
+    public bool price;
+    public bool tackLabel;
+    public UILabel tackText;
+    /// <summary>
+    /// Checks run in order, so tackLabel overrides size or price text. A price gets "$" prefixed,
+    /// e.g. currentPrice 1299 shows "$1299".
+    /// </summary>
+    public void OnEnable()
+    {
+        bool isTrue = true;
+        if (!price)
+        {
+            labelText = sizeList.sizeLabel;
+            label.text = labelText;
+        }
+        if (price == isTrue)
+        {
+            labelText = RuntimeServices.op_Addition("$", sizeList.currentPrice);
+            label.text = labelText;
+        }
+        if (tackLabel == isTrue)
+        {
+            print(tackText.text);
+            label.text = tackText.text;
+        }
+    }
+}

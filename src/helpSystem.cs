@@ -1,0 +1,71 @@
+using System;
+using UnityEngine;
+
+/// <summary>
+/// This opens help windows for active menu buttons whose flags are set, and closes the windows of
+/// inactive ones.
+/// </summary>
+[Serializable]
+public class helpSystem : MonoBehaviour
+{
+	public Camera mainCam;
+
+	public GameObject[] MenuButton;
+
+	public GameObject[] helpWindow;
+
+	public bool[] menuBool;
+
+	public bool openCurrent;
+
+	public int i;
+
+	public virtual void OnClick()
+	{
+		resetHelp();
+	}
+
+	public virtual void resetHelp()
+	{
+		i = 0;
+		// Every active button's flag is set again here, so a window closed by closeHelp reopens on
+		// the next click.
+		while (i < ((Array)MenuButton).Length)
+		{
+			if (MenuButton[i].active)
+			{
+				menuBool[i] = true;
+			}
+			i++;
+		}
+		openHelp();
+	}
+
+	public virtual void openHelp()
+	{
+		bool value = true;
+		i = 0;
+		while (i < ((Array)MenuButton).Length)
+		{
+			if (MenuButton[i].active && menuBool[i] == value)
+			{
+				helpWindow[i].SetActive(true);
+			}
+			if (!MenuButton[i].active)
+			{
+				helpWindow[i].SetActive(false);
+			}
+			i++;
+		}
+	}
+
+	public virtual void closeHelp(int a)
+	{
+		helpWindow[a].SetActive(false);
+		menuBool[a] = false;
+	}
+
+	public virtual void Main()
+	{
+	}
+}

@@ -1,0 +1,38 @@
+using UnityEngine;
+
+[System.Serializable]
+public class moveIfActive : MonoBehaviour {
+
+public GameObject[] menus;
+
+public GameObject rotaterObject;
+public bool isOpen = false;
+
+/// <summary>
+/// Any active menu raises rotaterObject to local y -200, otherwise it sits at -314.
+/// </summary>
+public virtual void Update()
+{
+	var chk = true;
+	isOpen = false;
+	for(var i = 0 ; i < menus.Length; i++)
+	{
+		
+		if(menus[i].active == chk)
+		isOpen = true;
+
+	}
+	
+	if(isOpen)
+	{
+		var openPos = -200;
+		rotaterObject.transform.localPosition = new Vector3(rotaterObject.transform.localPosition.x, openPos, rotaterObject.transform.localPosition.z);
+	}
+	
+	if(!isOpen)
+	{
+		var closedPos = -314;
+		rotaterObject.transform.localPosition = new Vector3(rotaterObject.transform.localPosition.x, closedPos, rotaterObject.transform.localPosition.z);
+	}
+}
+}

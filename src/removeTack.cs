@@ -1,0 +1,46 @@
+using System;
+using UnityEngine;
+using System.Collections;
+using Boo.Lang.Runtime;
+
+[Serializable]
+public class removeTack : MonoBehaviour
+{
+	public GameObject prices;
+	public string[] itemName;
+	public GameObject[] item;
+	public UIToggle[] toggles;
+	public doorListForRamps doors;
+
+
+	public removeTack()
+	{
+	}
+
+	/// <summary>
+	/// Turns the three ramp flags off, unchecks every toggle that is on, then sends setOptionZero
+	/// for each itemName entry, one frame apart.
+	/// </summary>
+	public virtual IEnumerator OnClick()
+	{
+		bool i= true;
+		doors.rampSbool = false;
+		doors.rampMbool = false;
+		doors.rampLbool = false;
+		for(int b = 0; b < toggles.Length; b++)
+		{
+			MonoBehaviour.print(RuntimeServices.op_Addition((object)toggles[b].value, b.ToString()));
+			if (toggles[b].value == i)
+			{
+				toggles[b].value = false;
+				MonoBehaviour.print(RuntimeServices.op_Addition("true2", (object)toggles[b].value));
+				yield return new WaitForEndOfFrame();
+			}
+		}
+		for(int a = 0; a < itemName.Length; a++)
+		{
+			prices.SendMessage("setOptionZero", itemName[a]);
+			yield return new WaitForEndOfFrame();
+		}
+	}
+}

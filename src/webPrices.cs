@@ -1,0 +1,7 @@
+using UnityEngine;
+
+[System.Serializable]
+public class webPrices : MonoBehaviour {
+	public string priceName;
+	public int price;
+}
