@@ -24,7 +24,7 @@ public class ChangeColor : MonoBehaviour
 		{
 			colorController.SendMessage("changeColor", color);
 			unpainted.buttonName = ((UnityEngine.Component)this).gameObject.name;
-			unpainted.unpainted = isUnpainted;
+			unpainted.isUnpainted = isUnpainted;
 			unpainted.newColor = color;
 
 		}
@@ -33,7 +33,7 @@ public class ChangeColor : MonoBehaviour
 		{
 			doorHolder.SendMessage("changeColor", color);
 			unpainted.buttonName = ((UnityEngine.Component)this).gameObject.name;
-			unpainted.unpainted = isUnpainted;
+			unpainted.isUnpainted = isUnpainted;
 			unpainted.newColor = color;
 		}
 	}

@@ -1,6 +1,5 @@
 using UnityEngine;
 
-public enum option{PerFrame, PerSecond}
 
 [System.Serializable]
 public class FPS : MonoBehaviour {

@@ -181,4 +181,40 @@ public partial class buildShed : MonoBehaviour
 		
 		yield return null;
 	}
+
+	/// <summary>
+	/// Places a stock building's saved items ("name,x|y|z,rotation"), then sets its extra options
+	/// ("name|amount") and adds its custom items ("name|price") to the quote bar.
+	/// </summary>
+	public IEnumerator buildItems()
+	{
+		// Waits for the option list, as the option scripts do.
+		while (optionList.optionList.Count <= 20)
+		{
+			yield return new WaitForSeconds(1);
+		}
+
+		for (int i = 0; i < dataScript.Options.Count; i++)
+		{
+			// In stored option text "^" stands for a space.
+			string[] item = dataScript.Options[i].Replace("^", " ").Split(","[0]);
+			string[] location = item[1].Split("|"[0]);
+			Vector3 position = new Vector3(float.Parse(location[0]), float.Parse(location[1]), float.Parse(location[2]));
+			GameObject placed = Instantiate((GameObject)Resources.Load(item[0]), position, Quaternion.Euler(0, float.Parse(item[2]), 0));
+			placed.name = item[0];
+		}
+
+		for (int i = 0; i < dataScript.hOptions.Count; i++)
+		{
+			itemList.setOptionAmount(dataScript.hOptions[i]);
+		}
+
+		for (int i = 0; i < dataScript.cOptions.Count; i++)
+		{
+			string[] custom = dataScript.cOptions[i].Split("|"[0]);
+			GameObject customItem = NGUITools.AddChild(storage.optionBar, (GameObject)Resources.Load("Custom Quote"));
+			((UILabel)customItem.transform.Find("name").GetComponent(typeof(UILabel))).text = custom[0];
+			((UILabel)customItem.transform.Find("price").GetComponent(typeof(UILabel))).text = custom[1];
+		}
+	}
 }

@@ -177,7 +177,7 @@ public class sendQuote1
 		form.AddField("size", currentSize.text);
 		form.AddField("prep", prep.text);
 		form.AddField("permit", permiting.text);
-		form.AddField("quessityCom", ((int)(listPrice.quessityCom)));
+		form.AddField("quessityCom", ((int)(listPrice.synerixCom)));
 		form.AddField("storeCom", ((int)(listPrice.storeCom)));
 		if (delivery.isChecked)
 		{

@@ -1,0 +1,227 @@
+// The start's runner: resets the engine and the scripts' static fields as a new process would have them, starts the
+// replacement server, registers the app's scenes, loads scene 0 and plays the user's actions, one a line:
+//   click PATH | press PATH | release PATH | drag PATH X Y | type PATH TEXT | key [ctrl+]KEY | wait SECONDS
+//   frames N | show PATH | gui BUTTON-TEXT | gui LABEL=TEXT (types into an IMGUI field) | url TEXT
+using System;
+using System.Collections.Generic;
+using System.Globalization;
+using System.IO;
+using System.Reflection;
+using HutongGames.PlayMaker;
+using StubServer;
+using UnityEngine;
+
+public class Runner
+{
+    public string App;
+    public string RunFolder;
+    public string BaseUrl;
+    public readonly List<string> Lines = new List<string>();
+    ReplacementServer server;
+    bool loaded;
+
+    public static Runner Start(string app, string runFolder, string serverAddress = null)
+    {
+        Runner runner = new Runner();
+        runner.App = app;
+        runner.RunFolder = Path.GetFullPath(runFolder);
+        Directory.CreateDirectory(runner.RunFolder);
+        Engine.Reset();
+        FsmVariables.ResetGlobals();
+        foreach (Type type in typeof(data).Assembly.GetTypes())
+        {
+            foreach (FieldInfo field in type.GetFields(BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic))
+            {
+                if (!field.IsLiteral && !field.IsInitOnly)
+                    field.SetValue(null, field.FieldType.IsValueType ? Activator.CreateInstance(field.FieldType) : null);
+            }
+        }
+        Application.dataPath = runner.RunFolder;
+        PlayerPrefs.FilePath = Path.Combine(runner.RunFolder, "playerprefs.txt");
+        if (string.IsNullOrEmpty(serverAddress))
+        {
+            runner.server = ReplacementServer.Start(null, Path.Combine(runner.RunFolder, "server"));
+            runner.BaseUrl = runner.server.BaseUrl;
+        }
+        else
+        {
+            runner.BaseUrl = serverAddress.EndsWith("/") ? serverAddress : serverAddress + "/";
+        }
+        Application.absoluteURL = runner.BaseUrl + app + "/";
+        Debug.Logged += runner.Lines.Add;
+        Scenes.Register(app, runner.BaseUrl);
+        return runner;
+    }
+
+    public void Stop()
+    {
+        Debug.Logged -= Lines.Add;
+        if (server != null) server.Stop();
+    }
+
+    void Print(string line)
+    {
+        Console.WriteLine(line);
+        Lines.Add(line);
+    }
+
+    public void Run(params string[] actions)
+    {
+        foreach (string action in actions) Do(action);
+    }
+
+    public void Do(string line)
+    {
+        line = line.Trim();
+        if (line.Length == 0 || line.StartsWith("#")) return;
+        Print("> " + line);
+        int space = line.IndexOf(' ');
+        string verb = space < 0 ? line : line.Substring(0, space);
+        string arg = space < 0 ? "" : line.Substring(space + 1).Trim();
+        if (verb == "url")
+        {
+            Application.absoluteURL = arg;
+            return;
+        }
+        if (!loaded)
+        {
+            loaded = true;
+            Engine.LoadScene(0);
+        }
+        switch (verb)
+        {
+            case "click":
+                if (Clickable(arg) is GameObject clicked)
+                {
+                    Send(clicked, "OnPress", true);
+                    Send(clicked, "OnPress", false);
+                    Send(clicked, "OnClick", null);
+                }
+                Frames(1);
+                break;
+            case "press":
+                if (Clickable(arg) is GameObject pressed)
+                {
+                    Input.SetMouseButton(0, true);
+                    Send(pressed, "OnPress", true);
+                }
+                Frames(1);
+                break;
+            case "release":
+                if (Find(arg) is GameObject released)
+                {
+                    Input.SetMouseButton(0, false);
+                    Send(released, "OnPress", false);
+                }
+                Frames(1);
+                break;
+            case "drag":
+                string[] parts = arg.Split(' ');
+                string dragPath = string.Join(" ", parts, 0, parts.Length - 2);
+                if (Find(dragPath) is GameObject dragged)
+                {
+                    Input.SetMouseButton(0, true);
+                    Input.mousePosition = new Vector3(Number(parts[parts.Length - 2]), Number(parts[parts.Length - 1]), 0);
+                    Send(dragged, "OnDrag", null);
+                }
+                Frames(1);
+                break;
+            case "type":
+                int cut = arg.IndexOf(' ');
+                string text = cut < 0 ? "" : arg.Substring(cut + 1);
+                if (Find(cut < 0 ? arg : arg.Substring(0, cut)) is GameObject typed)
+                {
+                    UIInput input = typed.GetComponent<UIInput>();
+                    if (input != null) input.value = text;
+                    else typed.GetComponent<UILabel>().text = text;
+                }
+                Frames(1);
+                break;
+            case "key":
+                bool ctrl = arg.StartsWith("ctrl+");
+                string keyName = ctrl ? arg.Substring(5) : arg;
+                if (ctrl) Input.SetKey(KeyCode.LeftControl, true);
+                Input.PressKey(keyName == "`" ? KeyCode.BackQuote : (KeyCode)Enum.Parse(typeof(KeyCode), keyName, true));
+                Frames(1);
+                if (ctrl) Input.SetKey(KeyCode.LeftControl, false);
+                break;
+            case "gui":
+                int equals = arg.IndexOf('=');
+                if (equals < 0) GUI.Press(arg);
+                else GUI.Type(arg.Substring(0, equals), arg.Substring(equals + 1));
+                Frames(1);
+                break;
+            case "wait":
+                Frames((int)Math.Ceiling(Number(arg) / Time.deltaTime - 0.001));
+                break;
+            case "frames":
+                Frames(int.Parse(arg));
+                break;
+            case "show":
+                Show(arg);
+                break;
+            default:
+                Print("unknown action: " + verb);
+                break;
+        }
+    }
+
+    public void Frames(int count)
+    {
+        for (int i = 0; i < count; i++) Engine.Step();
+    }
+
+    static float Number(string text)
+    {
+        return float.Parse(text, CultureInfo.InvariantCulture);
+    }
+
+    GameObject Find(string path)
+    {
+        GameObject found = Engine.FindPath(path, false);
+        if (found == null) Print(path + " is not on screen");
+        return found;
+    }
+
+    // NGUI sends no events to a disabled button.
+    GameObject Clickable(string path)
+    {
+        GameObject found = Find(path);
+        if (found == null) return null;
+        UIButton button = found.GetComponent<UIButton>();
+        if (button != null && !button.isEnabled)
+        {
+            Print(path + " is disabled");
+            return null;
+        }
+        return found;
+    }
+
+    static void Send(GameObject target, string message, object value)
+    {
+        if (value == null) target.SendMessage(message, SendMessageOptions.DontRequireReceiver);
+        else target.SendMessage(message, value, SendMessageOptions.DontRequireReceiver);
+    }
+
+    // Prints the texts a user sees under path: its active labels and text meshes.
+    void Show(string path)
+    {
+        GameObject root = Find(path);
+        if (root == null) return;
+        ShowTexts(root.transform, path);
+    }
+
+    void ShowTexts(Transform item, string path)
+    {
+        if (!item.gameObject.activeInHierarchy) return;
+        UILabel label = item.GetComponent<UILabel>();
+        if (label != null) Print(path + ": " + label.text);
+        TextMesh mesh = item.GetComponent<TextMesh>();
+        if (mesh != null) Print(path + ": " + mesh.text);
+        for (int i = 0; i < item.childCount; i++)
+        {
+            Transform child = item.GetChild(i);
+            ShowTexts(child, path + "/" + child.name);
+        }
+    }
+}

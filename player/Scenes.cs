@@ -1,0 +1,49 @@
+// The scenes of the two apps, registered in the build order the scripts load them by, and the helpers that make
+// their objects as the editor would have left them. Art is blank: plain objects, no meshes.
+using System;
+using UnityEngine;
+
+public static class Scenes
+{
+    public static void Register(string app, string baseUrl)
+    {
+        if (app == "sheds")
+        {
+            Engine.AddScene("ShedMenu", () => ShedMenu.Build(baseUrl));
+        }
+    }
+
+    public static GameObject Obj(string name, GameObject parent = null, bool active = true, string tag = null)
+    {
+        GameObject made = new GameObject(name);
+        if (parent != null) made.transform.parent = parent.transform;
+        if (tag != null) made.tag = tag;
+        if (!active) made.SetActive(false);
+        return made;
+    }
+
+    public static UILabel Label(string name, GameObject parent, string text = "")
+    {
+        UILabel label = Obj(name, parent).AddComponent<UILabel>();
+        label.text = text;
+        return label;
+    }
+
+    // A button: an object with a UIButton and a Label child showing its text.
+    public static GameObject Button(string name, GameObject parent, string text = null)
+    {
+        GameObject button = Obj(name, parent);
+        button.AddComponent<UIButton>();
+        Label("Label", button, text ?? name);
+        return button;
+    }
+
+    // A text input: a UIInput whose typed value shows on its Label child.
+    public static UIInput Input(string name, GameObject parent)
+    {
+        GameObject holder = Obj(name, parent);
+        UIInput input = holder.AddComponent<UIInput>();
+        input.label = Label("Label", holder);
+        return input;
+    }
+}

@@ -1,0 +1,28 @@
+// Starts the player as a user would, in a fresh run folder, for one test; the engine is one per process, so the
+// tests run one at a time.
+using System;
+using System.IO;
+using System.Linq;
+using UnityEngine;
+using Xunit;
+
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+public static class Play
+{
+    public static Runner Start(string app = "sheds")
+    {
+        string folder = Path.Combine(Path.GetTempPath(), "sheds-tests", Guid.NewGuid().ToString("N"));
+        return Runner.Start(app, folder);
+    }
+
+    public static string Text(string path)
+    {
+        return Engine.FindPath(path, true).GetComponent<UILabel>().text;
+    }
+
+    public static bool Logged(this Runner runner, string line)
+    {
+        return runner.Lines.Contains(line);
+    }
+}
