@@ -90,41 +90,36 @@ public class Runner
         }
         switch (verb)
         {
+            // NGUI's camera sends its events in the Update phase of a frame.
             case "click":
-                if (Clickable(arg) is GameObject clicked)
+                GameObject clicked = Clickable(arg);
+                Engine.Step(() =>
                 {
+                    if (clicked == null) return;
                     Send(clicked, "OnPress", true);
                     Send(clicked, "OnPress", false);
                     Send(clicked, "OnClick", null);
-                }
-                Frames(1);
+                });
                 break;
             case "press":
-                if (Clickable(arg) is GameObject pressed)
-                {
-                    Input.SetMouseButton(0, true);
-                    Send(pressed, "OnPress", true);
-                }
-                Frames(1);
+                GameObject pressed = Clickable(arg);
+                if (pressed != null) Input.SetMouseButton(0, true);
+                Engine.Step(() => { if (pressed != null) Send(pressed, "OnPress", true); });
                 break;
             case "release":
-                if (Find(arg) is GameObject released)
-                {
-                    Input.SetMouseButton(0, false);
-                    Send(released, "OnPress", false);
-                }
-                Frames(1);
+                GameObject released = Find(arg);
+                if (released != null) Input.SetMouseButton(0, false);
+                Engine.Step(() => { if (released != null) Send(released, "OnPress", false); });
                 break;
             case "drag":
                 string[] parts = arg.Split(' ');
-                string dragPath = string.Join(" ", parts, 0, parts.Length - 2);
-                if (Find(dragPath) is GameObject dragged)
+                GameObject dragged = Find(string.Join(" ", parts, 0, parts.Length - 2));
+                if (dragged != null)
                 {
                     Input.SetMouseButton(0, true);
                     Input.mousePosition = new Vector3(Number(parts[parts.Length - 2]), Number(parts[parts.Length - 1]), 0);
-                    Send(dragged, "OnDrag", null);
                 }
-                Frames(1);
+                Engine.Step(() => { if (dragged != null) Send(dragged, "OnDrag", null); });
                 break;
             case "type":
                 int cut = arg.IndexOf(' ');

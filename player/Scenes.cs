@@ -7,9 +7,18 @@ public static class Scenes
 {
     public static void Register(string app, string baseUrl)
     {
+        Prefabs.made = false;
         if (app == "sheds")
         {
             Engine.AddScene("ShedMenu", () => ShedMenu.Build(baseUrl));
+            Engine.AddScene("ShedConfigurator", () => Configurator.Build(baseUrl, false));
+            Engine.AddScene("AnimalShelter", () => Configurator.Build(baseUrl, true));
+        }
+        else
+        {
+            Engine.AddScene("CoopMenu2", () => CoopMenu.Build(baseUrl));
+            Engine.AddScene("MiniCoop", () => Coop.Build(baseUrl, true));
+            Engine.AddScene("Coop", () => Coop.Build(baseUrl, false));
         }
     }
 

@@ -331,6 +331,7 @@ public class getWWW : MonoBehaviour
 					}
 					++k;
 				}
+				codes = string.Empty;
 			}
 			++zipIndex;
 		}

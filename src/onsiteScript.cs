@@ -41,6 +41,9 @@ public class onsiteScript : MonoBehaviour {
             yield return new WaitForSeconds(1);
         if (togVal == isTrue)
         {
+            // Only one on-site line stands, the one for the floorless state changeVal re-reads.
+            optionHolder.SendMessage("removeSqAmount", "On Site Construction for Floorless Option");
+            optionHolder.SendMessage("removeSqAmount", "On Site Construction");
             int size = controller.sqft;
             int amt = 0;
             amt = 0;

@@ -25,4 +25,17 @@ public static class Play
     {
         return runner.Lines.Contains(line);
     }
+
+    // The zip, a building button of the menu, then its configurator.
+    public static void Open(Runner runner, string building)
+    {
+        runner.Run("wait 1", "type ZipWindow/ZipInput 80918", "click ZipWindow/Continue", "wait 1",
+            "click SplashButtons/" + building, "wait 2");
+    }
+
+    // The amount of an option in the configurator's option price list.
+    public static int Amount(string name)
+    {
+        return Configurator.Amounts.optionList.optionList.Find(o => o.name == name).amount;
+    }
 }

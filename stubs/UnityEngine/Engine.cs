@@ -8,7 +8,8 @@
 //   Engine.LoadScene(string name)                destroyed (but DontDestroyOnLoad ones), build runs, then the
 //                                                active scripts get Awake and OnEnable in the order they were
 //                                                made, and Start before their first Update
-//   Engine.Step()                                runs one frame (below)
+//   Engine.Step(Action input = null)             runs one frame (below); input runs at the start of its Update
+//                                                phase, where NGUI's camera sends its clicks
 //   Engine.Reset()                               forgets scenes, objects, prefabs, coroutines, pending loads,
 //                                                input, time, Resources, GUI state, requests (between tests)
 //   Engine.MakePrefab(GameObject root)           takes a tree out of the scene: it is not found, gets no
@@ -125,7 +126,7 @@ namespace UnityEngine
             World.WakeAll();
         }
 
-        public static void Step()
+        public static void Step(Action input = null)
         {
             UseInvariantCulture();
             inStep = true;
@@ -134,6 +135,7 @@ namespace UnityEngine
             {
                 WWW.FinishRequests();
                 RunStarts();
+                if (input != null) input();
                 CallAll("Update");
                 Coroutines.RunFramePhase();
                 CallAll("LateUpdate");
