@@ -2,7 +2,7 @@
 // objects other areas reach are kept in the static fields. dataH comes from the menu (data.Awake keeps the first one).
 using UnityEngine;
 
-public static class Configurator
+public static partial class Configurator
 {
     public static GameObject Options, QuoteBar, Rows, QuoteWindow, Tabs, SizeMenu, SidingMenu, TrimPanel, TrimMenu,
         RoofMenu, OptionMenu, SidingHolder, TrimHolder, DoorHolder, RoofingHolder, ElectricLayout;
@@ -32,6 +32,8 @@ public static class Configurator
         OptionsArea();
         QuoteWindowArea(shelter);
         Store();
+        Placing(shelter);
+        Quote(shelter);
     }
 
     // Options: the size and option price lists the menu downloaded, the amounts chosen and the size in feet.
