@@ -33,7 +33,7 @@ public static partial class Configurator
         QuoteWindowArea(shelter);
         Store();
         Placing(shelter);
-        Quote(shelter);
+        Quote(baseUrl, shelter);
     }
 
     // Options: the size and option price lists the menu downloaded, the amounts chosen and the size in feet.
@@ -74,16 +74,18 @@ public static partial class Configurator
         return holder;
     }
 
-    // The menus and the tabs that open them; the size menu shows from the start, where makeLenghtList clicks.
+    // The menus and the tabs that open them; the size menu shows from the start, where makeLenghtList clicks. The trim
+    // menu sits in an open panel beside the door colour button, as a stock building's replay shows it alone (rebuild).
     static void Menus()
     {
         SizeMenu = Scenes.Obj("SizeMenu");
         SidingMenu = Scenes.Obj("SidingMenu", null, false);
-        TrimPanel = Scenes.Obj("TrimPanel", null, false);
+        TrimPanel = Scenes.Obj("TrimPanel");
+        TrimMenu = Scenes.Obj("TrimMenu", TrimPanel, false);
         RoofMenu = Scenes.Obj("RoofMenu", null, false);
         OptionMenu = Scenes.Obj("OptionMenu", null, false);
         Tabs = Scenes.Obj("Tabs");
-        GameObject[] menus = { SizeMenu, SidingMenu, TrimPanel, RoofMenu, OptionMenu };
+        GameObject[] menus = { SizeMenu, SidingMenu, TrimMenu, RoofMenu, OptionMenu };
         string[] names = { "Size", "Siding", "Trim", "Roof", "Options" };
         for (int i = 0; i < menus.Length; i++) Scenes.Button(names[i], Tabs).AddComponent<openWindow>().mainWindow = menus[i];
     }
@@ -159,7 +161,6 @@ public static partial class Configurator
     {
         foreach (string paint in new[] { "Barn Red", "Clay", "Tan", "Gray", "White" })
             ColorButton(SidingMenu, "Siding-", paint, SidingHolder).isSiding = true;
-        TrimMenu = Scenes.Obj("TrimMenu", TrimPanel);
         TrimMenu.AddComponent<settrim>();
         GameObject door = Scenes.Button("DoorColor", TrimPanel, "Door color");
         DoorColor = door.AddComponent<doorColorButton>();
@@ -197,37 +198,11 @@ public static partial class Configurator
         return Storing(button);
     }
 
-    // The quote bar: a row per chosen option (makeQuoteList), price, tax, delivery and total (listPrice), the
-    // rent-to-own payments (rtoCalc, at the divisors of the lots' records), and the button of the quote window.
+    // The quote bar (Scenes.QuoteBar) and the button of the quote window.
     static void QuoteBarArea()
     {
-        QuoteBar = Scenes.Obj("QuoteBar");
-        makeQuoteList list = QuoteBar.AddComponent<makeQuoteList>();
-        Rows = Scenes.Obj("Rows", QuoteBar);
-        list.sizePriceScript = Amounts;
-        list.sizeList = Amounts.optionList;
-        list.lengthParent = Rows;
-        list.table = Rows.AddComponent<UITable>();
-        list.priceLabel = Prefabs.QuoteRow;
-        list.tagToDestroy = "arrayLabel";
-        list.scrollView = QuoteBar.AddComponent<UIScrollView>();
-        GameObject prices = Scenes.Obj("Price", QuoteBar);
-        Price = prices.AddComponent<listPrice>();
-        Price.sizePriceScript = Amounts;
-        Price.optionPriceScript = Amounts.optionList;
-        Price.fsm = prices.AddComponent<PlayMakerFSM>();
-        Price.priceLabel = Scenes.Label("Price", prices);
-        Price.taxLabel = Scenes.Label("Tax", prices);
-        Price.deliveryLabel = Scenes.Label("Delivery", prices);
-        Price.totalLabel = new[] { Scenes.Label("Total", prices) };
-        rtoCalc rto = Scenes.Obj("RTO", QuoteBar).AddComponent<rtoCalc>();
-        rto.priceSript = Price;
-        rto.calc24 = 17.5f;
-        rto.calc36 = 24.5f;
-        rto.calc48 = 29.6f;
-        rto.label24 = Scenes.Label("24", rto.gameObject);
-        rto.label36 = Scenes.Label("36", rto.gameObject);
-        rto.label48 = Scenes.Label("48", rto.gameObject);
+        QuoteBar = Scenes.QuoteBar(Amounts, out Price, out rtoCalc rto);
+        Rows = QuoteBar.transform.Find("Rows").gameObject;
         QuoteWindow = Scenes.Obj("QuoteWindow", null, false);
         Scenes.Button("GetQuote", QuoteBar, "Get Quote").AddComponent<openWindow>().mainWindow = QuoteWindow;
     }

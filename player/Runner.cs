@@ -2,10 +2,12 @@
 // replacement server, registers the app's scenes, loads scene 0 and plays the user's actions, one a line:
 //   click PATH | press PATH | release PATH | drag PATH X Y | type PATH TEXT | key [ctrl+]KEY | wait SECONDS
 //   frames N | show PATH | gui BUTTON-TEXT | gui LABEL=TEXT (types into an IMGUI field) | url TEXT
+// PATH is a path of object names; NAME#2 picks the second object of that name at its place.
 using System;
 using System.Collections.Generic;
 using System.Globalization;
 using System.IO;
+using System.Linq;
 using System.Reflection;
 using HutongGames.PlayMaker;
 using StubServer;
@@ -122,9 +124,12 @@ public class Runner
                 Engine.Step(() => { if (dragged != null) Send(dragged, "OnDrag", null); });
                 break;
             case "type":
-                int cut = arg.IndexOf(' ');
-                string text = cut < 0 ? "" : arg.Substring(cut + 1);
-                if (Find(cut < 0 ? arg : arg.Substring(0, cut)) is GameObject typed)
+                // the longest start of the line that names an object is its path, the rest the text
+                string[] words = arg.Split(' ');
+                int cut = words.Length - 1;
+                while (cut > 1 && Resolve(string.Join(" ", words, 0, cut)) == null) cut--;
+                string text = string.Join(" ", words, cut, words.Length - cut);
+                if (Find(string.Join(" ", words, 0, cut)) is GameObject typed)
                 {
                     UIInput input = typed.GetComponent<UIInput>();
                     if (input != null) input.value = text;
@@ -173,9 +178,36 @@ public class Runner
 
     GameObject Find(string path)
     {
-        GameObject found = Engine.FindPath(path, false);
+        GameObject found = Resolve(path);
         if (found == null) Print(path + " is not on screen");
         return found;
+    }
+
+    // An active object by its path of names; "name#2" is the second of the objects of that name at its place.
+    static GameObject Resolve(string path)
+    {
+        if (!path.Contains("#")) return Engine.FindPath(path, false);
+        GameObject current = null;
+        foreach (string part in path.Split('/'))
+        {
+            string name = part;
+            int index = 1;
+            int hash = part.LastIndexOf('#');
+            if (hash > 0 && int.TryParse(part.Substring(hash + 1), out int n))
+            {
+                name = part.Substring(0, hash);
+                index = n;
+            }
+            IEnumerable<GameObject> candidates = current == null ? Engine.SceneObjects() : Children(current);
+            current = candidates.Where(o => o.name == name && o.activeInHierarchy).Skip(index - 1).FirstOrDefault();
+            if (current == null) return null;
+        }
+        return current;
+    }
+
+    static IEnumerable<GameObject> Children(GameObject parent)
+    {
+        for (int i = 0; i < parent.transform.childCount; i++) yield return parent.transform.GetChild(i).gameObject;
     }
 
     // NGUI sends no events to a disabled button.

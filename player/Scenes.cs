@@ -55,4 +55,38 @@ public static class Scenes
         input.label = Label("Label", holder);
         return input;
     }
+
+    // The quote bar: a row per chosen option (makeQuoteList), price, tax, delivery and total (listPrice) and the
+    // rent-to-own payments (rtoCalc, at the divisors of the lots' records).
+    public static GameObject QuoteBar(itemAmount amounts, out listPrice price, out rtoCalc rto)
+    {
+        GameObject quoteBar = Obj("QuoteBar");
+        makeQuoteList list = quoteBar.AddComponent<makeQuoteList>();
+        GameObject rows = Obj("Rows", quoteBar);
+        list.sizePriceScript = amounts;
+        list.sizeList = amounts.optionList;
+        list.lengthParent = rows;
+        list.table = rows.AddComponent<UITable>();
+        list.priceLabel = Prefabs.QuoteRow;
+        list.tagToDestroy = "arrayLabel";
+        list.scrollView = quoteBar.AddComponent<UIScrollView>();
+        GameObject prices = Obj("Price", quoteBar);
+        price = prices.AddComponent<listPrice>();
+        price.sizePriceScript = amounts;
+        price.optionPriceScript = amounts.optionList;
+        price.fsm = prices.AddComponent<PlayMakerFSM>();
+        price.priceLabel = Label("Price", prices);
+        price.taxLabel = Label("Tax", prices);
+        price.deliveryLabel = Label("Delivery", prices);
+        price.totalLabel = new[] { Label("Total", prices) };
+        rto = Obj("RTO", quoteBar).AddComponent<rtoCalc>();
+        rto.priceSript = price;
+        rto.calc24 = 17.5f;
+        rto.calc36 = 24.5f;
+        rto.calc48 = 29.6f;
+        rto.label24 = Label("24", rto.gameObject);
+        rto.label36 = Label("36", rto.gameObject);
+        rto.label48 = Label("48", rto.gameObject);
+        return quoteBar;
+    }
 }

@@ -1,5 +1,5 @@
-// Scene 0 of the sheds app, "ShedMenu": the zip window, the building buttons, the loading bar, the store settings
-// (back-quote key, password from SHEDS_PASSWORD) and the staff's zip look-up test behind them.
+// Scene 0 of the sheds app, "ShedMenu": the zip window, the building buttons, the loading bar, the stock menu (Ctrl+F2),
+// the store settings (back-quote key, password from SHEDS_PASSWORD) and the staff's zip look-up test behind them.
 using System;
 using UnityEngine;
 
@@ -50,7 +50,7 @@ public static class ShedMenu
             shed.sidingButtonName = "Siding-Barn Red";
             shed.trimButtonName = "Trim-White";
             shed.roofButtonName = "Roof-Charcoal";
-            shed.doorButtonName = "Door-White";
+            shed.doorButtonName = "Trim-White";
             string[] paths = { "", "", "", "" };
             for (int s = 0; s < size.Length - 2; s++)
                 paths[(size[s] - 8) / 2] = models[i] + size[s] + (i == 3 ? "R" : "");
@@ -115,6 +115,8 @@ public static class ShedMenu
         find.item = address;
         find.message = "runIt";
 
+        Stock(baseUrl, camera, zipWindow);
+
         Scenes.Button("StartOver", null, "Start over").AddComponent<LoadLevel>().levelName = "ShedMenu";
         mainMenu menu = Scenes.Button("MainMenu", null, "Menu").AddComponent<mainMenu>();
         menu.sideMenu = new GameObject[] { buttons, null };
@@ -149,6 +151,53 @@ public static class ShedMenu
         test.url = lookup.url;
         test.taxUrl = lookup.taxUrl;
         test.groupSize = test.currentSize = 10;
+    }
+
+    // The stock menu: Ctrl+F2 opens it with the zip window and the lot buttons; its items come from the inventory, the
+    // lot buttons (and "Select All") filter them, an item loads its building into the configurator.
+    static void Stock(string baseUrl, GameObject camera, GameObject zipWindow)
+    {
+        GameObject menu = Scenes.Obj("StockMenu", null, false);
+        menu.AddComponent<UITable>();
+        menu.AddComponent<UIScrollView>();
+        stockBuildingMenu stock = menu.AddComponent<stockBuildingMenu>();
+        stock.jsonURL = baseUrl + "stock/inventory.txt";
+        stock.stockMenu = menu;
+        stock.menuItem = Scenes.Obj("stockMenuItem");
+        stockMenuItem item = stock.menuItem.AddComponent<stockMenuItem>();
+        foreach (string label in new[] { "shedName", "size", "price", "location", "siding", "trim", "roof", "door", "optionLabel" })
+            typeof(stockMenuItem).GetField(label).SetValue(item, Scenes.Label(label, stock.menuItem));
+        // the layout picture (727x204) without its frame
+        item.layoutImage = Scenes.Obj("Layout", stock.menuItem).AddComponent<UITexture>();
+        item.layoutURLBase = baseUrl + "stock/layouts/";
+        item.imgWidth = 715;
+        item.imgHeight = 160;
+        item.priceURL = baseUrl + "prices/";
+        item.ShedNames = names;
+        item.shedURLS = Array.ConvertAll(folders, f => f + "/");
+        Engine.MakePrefab(stock.menuItem);
+
+        GameObject nav = Scenes.Obj("StockNav", null, false);
+        nav.AddComponent<UITable>();
+        genLocPicker lots = nav.AddComponent<genLocPicker>();
+        lots.url = baseUrl + "stock/stockLocations.txt";
+        lots.buttonHolder = nav;
+        lots.button = LotButton("LotButton");
+        Engine.MakePrefab(lots.button);
+        LotButton("Select All").transform.parent = nav.transform;
+        OpenStockSheds open = camera.AddComponent<OpenStockSheds>();
+        open.stockMenu = menu;
+        open.zipMenu = zipWindow;
+        open.stockMisc = nav;
+    }
+
+    static GameObject LotButton(string name)
+    {
+        GameObject button = Scenes.Button(name, null);
+        pickLocation pick = button.AddComponent<pickLocation>();
+        pick.label = button.transform.Find("Label").GetComponent<UILabel>();
+        pick.Location = name;
+        return button;
     }
 
     // A settings field: its input label, with the sprite that turns red on a wrong value.

@@ -196,8 +196,8 @@ public partial class buildShed : MonoBehaviour
 
 		for (int i = 0; i < dataScript.Options.Count; i++)
 		{
-			// In stored option text "^" stands for a space.
-			string[] item = dataScript.Options[i].Replace("^", " ").Split(","[0]);
+			// In stored option text "^" stands for a space; a placed copy is stored under its copy's name.
+			string[] item = dataScript.Options[i].Replace("^", " ").Replace("(Clone)", "").Split(","[0]);
 			string[] location = item[1].Split("|"[0]);
 			Vector3 position = new Vector3(float.Parse(location[0]), float.Parse(location[1]), float.Parse(location[2]));
 			GameObject placed = Instantiate((GameObject)Resources.Load(item[0]), position, Quaternion.Euler(0, float.Parse(item[2]), 0));
@@ -216,5 +216,7 @@ public partial class buildShed : MonoBehaviour
 			((UILabel)customItem.transform.Find("name").GetComponent(typeof(UILabel))).text = custom[0];
 			((UILabel)customItem.transform.Find("price").GetComponent(typeof(UILabel))).text = custom[1];
 		}
+		// The quote bar shows the restored options.
+		GameObject.Find("QuoteBar").SendMessage("redo");
 	}
 }

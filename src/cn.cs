@@ -358,7 +358,7 @@ else
         }
         // The quote number is bumped before the quote is sent, so a failed send still uses up the
         // number; it is saved to disk only on success.
-        UnityEngine.PlayerPrefs.SetInt("quoteNumber", UnityEngine.PlayerPrefs.GetInt("quoteNumber") + 1);
+        UnityEngine.PlayerPrefs.SetInt("quoteNumber", quoteNumber + 1);
         UnityEngine.MonoBehaviour.print((object) UnityEngine.PlayerPrefs.GetInt("quoteNumber"));
         int option = 0;
         // Option fields keep their array slot as the index (option0, option1, …), so empty slots

@@ -39,7 +39,7 @@ public class openCoop : MonoBehaviour {
         data.trimButtonName = trimButtonName;
         data.roofButtonName = roofButtonName;
         //get options
-        data.sizesP = new WWW(optionsURL);
+        data.sizesP = data.optionsP = new WWW(optionsURL);
         loadingBar.SendMessage("progressB");
         yield return data.optionsP;
         // The x bounds and coops flag are set only after the yield, just before the level load.

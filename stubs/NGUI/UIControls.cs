@@ -80,7 +80,7 @@ public class UIScrollView : MonoBehaviour
     }
 }
 
-/// <summary>A scroll bar; value runs from 0 to 1. scrollValue is the older name of value.</summary>
+/// <summary>A scroll bar; value runs from 0 to 1 (a drag sets it). scrollValue is the older name of value.</summary>
 public class UIScrollBar : MonoBehaviour
 {
     [SerializeField] private float mValue;
@@ -95,6 +95,12 @@ public class UIScrollBar : MonoBehaviour
     {
         get { return value; }
         set { this.value = value; }
+    }
+
+    // A drag of the thumb: the value follows the pointer along the bar, which here spans the screen's width.
+    public void OnDrag()
+    {
+        value = Input.mousePosition.x / Screen.width;
     }
 }
 

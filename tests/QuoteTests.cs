@@ -1,0 +1,154 @@
+// The design record and the quote senders (PLAN 14-16) as a user plays them, read back from the server's files.
+using System.IO;
+using System.Linq;
+using System.Text.Json.Nodes;
+using UnityEngine;
+using Xunit;
+using C = Configurator;
+
+public class QuoteTests : System.IDisposable
+{
+    Runner runner = Play.Start();
+
+    public void Dispose()
+    {
+        runner.Stop();
+    }
+
+    string Server(string path)
+    {
+        return Path.Combine(runner.RunFolder, "server", path);
+    }
+
+    // The fields of the one stored quote whose title matches.
+    JsonNode Quote(string title)
+    {
+        return JsonNode.Parse(File.ReadAllText(Directory.GetFiles(Server("quotes"), "*-" + title + ".json").Single()))["fields"];
+    }
+
+    // A custom quote item (Ctrl+M) with what the salesman typed in it.
+    void Custom(string name, string price)
+    {
+        runner.Run("key ctrl+M");
+        Engine.FindPath("QuoteBar/Rows/Custom Quote(Clone)/name", false).GetComponent<UIInput>().value = name;
+        Engine.FindPath("QuoteBar/Rows/Custom Quote(Clone)/price", false).GetComponent<UIInput>().value = price;
+    }
+
+
+    [Fact]
+    public void TheDesignRecordGathersChoicesItemsRowsAndLotAndTheStockUnitGoesToTheInventory()
+    {
+        Play.Open(runner, "Garden Shed");
+        Object.Instantiate(Resources.Load("Window24x36"));
+        runner.Run("click Tabs/Siding", "click SidingMenu/Siding-Clay", "click Tabs/Options", "click OptionMenu/Floor/Insulation");
+        Custom("Extra shelf", "40");
+        runner.Run("key ctrl+F2", "wait 0.5", "show Container/Lots", "click Container/Lots/LotButton(Clone)", "click QuoteBar/GetQuote");
+        Assert.Contains("Container/Lots/LotButton(Clone)/Label: Denver Sales Lot", runner.Lines);
+        SimpleJSON.JSONObject record = C.Storage.jsNode;
+        Assert.Equal("Siding-Clay", record["sidingbutton"].Value);
+        Assert.Equal("Window24x36(Clone)", record["option 0 name"].Value);
+        Assert.Equal("Floor Insulation* R 10 $150* (1)  24x36 Window $95", record["optionString"].Value);
+        Assert.Equal("Calhan Sales Lot", record["location-lotName"].Value);
+        Assert.Equal("Extra shelf", record["coption 0 name"].Value);
+        Assert.Equal("Floor Insulation~ R 10", record["hoption 0 name"].Value);
+        Assert.Equal("120", record["hoption 0 amount"].Value);
+
+        runner.Run("click QuoteWindow/Send", "wait 3");
+        JsonNode quote = Quote("Web-GS-*-1");
+        Assert.Equal("Deliver fully assembled from Calhan Sales Lot\n555 Colorado Ave\nCalhan, CO 80808", (string)quote["delivery"]);
+        Assert.Equal("Extra shelf $40", (string)quote["option3"]);
+        JsonNode stock = JsonNode.Parse(File.ReadAllLines(Server("stock/inventory.txt")).Last());
+        Assert.Equal((string)quote["title"], (string)stock["SKU"]);
+        Assert.Equal("Calhan Sales Lot", (string)stock["location-lotName"]);
+        Assert.Equal("40", stock["coption 0 price"].ToString());
+    }
+
+    [Fact]
+    public void SendingUploadsThePicturesPostsTheQuoteAndRentToOwnThenOpensItsPage()
+    {
+        Play.Open(runner, "Garden Shed");
+        runner.Run("click QuoteBar/GetQuote", "type QuoteWindow/FirstName Ann", "type QuoteWindow/Email ann@example.com",
+            "key ctrl+E", "type QuoteWindow/SalesmanEmail bob@example.com", "click QuoteWindow/Months36", "click QuoteWindow/SendRTO", "wait 3");
+        string rCode = C.RtoSender.rCode, title = "Web-GS-" + rCode + "-1";
+        Assert.True(File.Exists(Server("images/quoteScreen.png")));
+        Assert.True(File.Exists(Server("images/drawing_" + rCode + ".png")));
+        JsonNode quote = Quote(title);
+        Assert.Equal("Ann", (string)quote["firstName"]);
+        Assert.Equal("bob@example.com", (string)quote["salesmanEmail"]);
+        Assert.Equal("$3664.26", (string)quote["totalPrice"]);
+        Assert.Equal("36 Mo: Estimated Monthly Payment: 145.92", (string)quote["monthly"]);
+        Assert.Equal(title, (string)JsonNode.Parse((string)quote["jsonData"])["SKU"]);
+        JsonNode rto = JsonNode.Parse(File.ReadAllText(Server("rto/00001.json")))["fields"];
+        Assert.Equal(title, (string)rto["serial_number"]);
+        Assert.Equal(2, PlayerPrefs.GetInt("quoteNumber"));
+        Assert.Contains("ExternalCall: openWin(/sheds/" + title + ")", runner.Lines);
+        Assert.True(File.Exists(Server("orders/" + title + ".html")));
+        Assert.Contains("Loading scene 0 \"ShedMenu\"", runner.Lines.SkipWhile(l => !l.StartsWith("ExternalCall")));
+    }
+
+    [Fact]
+    public void TheOlderSenderAndTheStaffTestSendersSendWhatTheySend()
+    {
+        Play.Open(runner, "Garden Shed");
+        runner.Run("key ctrl+F2", "click Container/TestRTO", "click Container/TestQuote", "click Tabs/Options",
+            "click OptionMenu/OnSite", "click QuoteBar/GetQuote", "type QuoteWindow/FirstName Ann", "click QuoteWindow/SendQuote1", "wait 3");
+        Assert.Equal("10x12 Garden Shed", (string)JsonNode.Parse(File.ReadAllText(Server("rto/00001.json")))["fields"]["frameCount"]);
+        Assert.Equal("279.26", (string)Quote("TEST-QUOTE")["taxPrice"]);
+        string title = "WebQC-" + C.OldSender.kCode + "-00001";
+        JsonNode quote = Quote(title);
+        Assert.Equal("Ann", (string)quote["firstName"]);
+        Assert.Equal("On site construction", (string)quote["delivery"]);
+        Assert.Equal("190", (string)quote["quessityCom"]); // 5% of 3385 + 420 on site
+        Assert.Contains("ExternalCall: openWin(http://www.quote-site.example/" + title + ")", runner.Lines);
+    }
+
+    [Fact]
+    public void TheOlderQuoteScreenNeedsNameEmailAndPhoneThenPostsTheShedAndItsWindows()
+    {
+        Play.Open(runner, "Garden Shed");
+        Object.Instantiate(Resources.Load("Window24x36"));
+        runner.Run("click QuoteBar/GetQuote", "click QuoteWindow/EmailQuote", "frames 1");
+        Assert.Contains("• (1) 24x36 slider window, $95", GUI.DrawnTexts);
+        Assert.Contains("$95", GUI.DrawnTexts);
+        Assert.Equal("24x36 slider window", C.ItemPrices.webName[1]);
+        Assert.Equal("95", C.ItemPrices.skuPriceString[1]);
+        runner.Run("gui Your Name=Ann Lee", "gui Your Email=ann@example.com", "gui Get Quote!", "frames 1");
+        Assert.Contains("Please enter valid information and resubit your quote request", GUI.DrawnTexts);
+        Assert.False(Directory.Exists(Server("quotes")));
+
+        runner.Run("gui Ok", "gui Your Phone=719-555-0101", "gui Get Quote!", "wait 0.5");
+        Assert.Contains("Your quote has been submited. Your qoute should be in your inbox shortly", GUI.DrawnTexts);
+        Assert.True(File.Exists(Server("images/screenShot6.png")));
+        JsonNode quote = Quote("quote-*");
+        Assert.Equal("Garden Shed", (string)quote["shedType"]);
+        Assert.Equal("ann@example.com", (string)quote["emailAddress"]);
+        Assert.Equal("(1) 24x36 slider window, $95", (string)quote["windows0"]);
+    }
+
+    [Fact]
+    public void FailedUploadsAndEmptyFieldsGoAsEachSenderHasThem()
+    {
+        Play.Open(runner, "Garden Shed");
+        C.Sender.screenShotURL = C.OldSender.screenShotURL = C.OldScreen.screenShotURL = runner.BaseUrl + "nowhere";
+        // the older sender stops at its upload, the older screen shows its error
+        runner.Run("click QuoteBar/GetQuote", "click QuoteWindow/SendQuote1", "wait 1");
+        Assert.Equal("404 Not Found", Play.Text("Sending/Debug"));
+        runner.Run("click QuoteWindow/EmailQuote", "gui Your Name=A", "gui Your Email=a@example.com", "gui Your Phone=1",
+            "gui Get Quote!", "wait 0.5");
+        Assert.Contains("We are unable to process your request at this time. Please try again later.", GUI.DrawnTexts);
+        Assert.False(Directory.Exists(Server("quotes")));
+
+        // a custom item with no price stops addLocation after the lot; cn sends past its failed uploads and empty fields
+        Custom("Extra shelf", "");
+        runner.Run("key ctrl+F2", "wait 0.5", "click Container/Lots/LotButton(Clone)", "click QuoteWindow/Send", "wait 3");
+        Assert.Contains(runner.Lines, l => l.StartsWith("Exception: FormatException"));
+        JsonNode quote = Quote("Web-GS-*");
+        Assert.Equal("", (string)quote["firstName"]);
+        Assert.Equal("Extra shelf $", (string)quote["option1"]);
+        JsonNode record = JsonNode.Parse((string)quote["jsonData"]);
+        Assert.Equal("Calhan Sales Lot", (string)record["location-lotName"]);
+        Assert.Null(record["coi"]);
+        Assert.Empty(Directory.GetFiles(Server("images"), "drawing_*"));
+        Assert.Contains(runner.Lines, l => l.StartsWith("ExternalCall: openWin(/sheds/Web-GS-"));
+    }
+}
