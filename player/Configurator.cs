@@ -34,6 +34,33 @@ public static partial class Configurator
         Store();
         Placing(shelter);
         Quote(baseUrl, shelter);
+        Glue();
+    }
+
+    // Help (hidden while the quote window shows), the camera controls' tip, screenshots (P, O), the camera buttons
+    // raised while a menu shows, the quote window's total and a stock building's delivery.
+    static void Glue()
+    {
+        GameObject[] menus = { SizeMenu, SidingMenu, TrimMenu, RoofMenu, OptionMenu };
+        deactivateItem hide = QuoteBar.AddComponent<deactivateItem>();
+        hide.quoteMenu = QuoteWindow;
+        hide.HelpButton = Scenes.Help(Scenes.Button("Help", null, "?"), menus, "Pick the width, then the length",
+            "Pick the siding colour", "Pick the trim or door colour", "Pick the roof", "Add doors, windows and options");
+        GameObject tip = Scenes.Obj("ControlTip", null, false);
+        Scenes.Label("Label", tip, "Drag to turn the building, or use the arrows and the zoom bar");
+        tip.AddComponent<closeTip>();
+        Engine.FindPath("CameraButtons/Zoom", true).AddComponent<controlTip>().tipWindow = tip;
+        Engine.FindPath("Main Camera", true).AddComponent<Screenshot>();
+        moveIfActive raise = Tabs.AddComponent<moveIfActive>();
+        raise.menus = menus;
+        raise.rotaterObject = CameraButtons;
+        matchLabel total = Scenes.Label("Total", QuoteWindow).gameObject.AddComponent<matchLabel>();
+        total.setLabel = total.GetComponent<UILabel>();
+        total.getLabel = Price.totalLabel[0];
+        isStockChageDelivery stock = QuoteWindow.AddComponent<isStockChageDelivery>();
+        stock.Delivery = QuoteWindow.transform.Find("Delivery").gameObject;
+        stock.overlay = Scenes.Label("StockNote", QuoteWindow, "In stock: delivered from its lot").gameObject;
+        stock.overlay.SetActive(false);
     }
 
     // Options: the size and option price lists the menu downloaded, the amounts chosen and the size in feet.

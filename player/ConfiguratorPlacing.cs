@@ -46,16 +46,25 @@ public static partial class Configurator
             price.enabled = false;
         }
 
-        // The door panel (its style buttons switch the door a door's Style button opened it for), the selection.
+        // The door panel (its style buttons switch the door a door's Style button opened it for and show the style's
+        // description), the selection.
         doorPanelData panel = Scenes.Obj("DoorPanelHolder").AddComponent<doorPanelData>();
         panel.Menu = Scenes.Obj("DoorMenu", panel.gameObject, false);
+        setDescription about = panel.gameObject.AddComponent<setDescription>();
+        about.desc = new GameObject[3];
         string[] styles = { "6 Panel", "9 Lite", "15 Lite" };
         for (int i = 0; i < 3; i++)
         {
-            changeDoor change = Scenes.Button(styles[i], panel.Menu).AddComponent<changeDoor>();
-            change.doorInt = i;
-            change.messageName = "changeDoor";
-            change.doorPanelScript = panel;
+            GameObject button = Scenes.Button(styles[i], panel.Menu);
+            about.desc[i] = Scenes.Label("About" + i, panel.Menu, "Prehung steel door, " + styles[i]).gameObject;
+            about.desc[i].SetActive(i == 0);
+            foreach (string message in new[] { "changeDoor", "setDesc" })
+            {
+                changeDoor change = button.AddComponent<changeDoor>();
+                change.doorInt = i;
+                change.messageName = message;
+                change.doorPanelScript = panel;
+            }
         }
         Scenes.Obj("SceneControl").AddComponent<sceneControl>();
 

@@ -19,7 +19,8 @@ public static partial class Configurator
         OlderScreen(baseUrl);
     }
 
-    // Ctrl+M adds a custom quote item under the quote bar's rows; buildShed loads the same prefab for a stock building.
+    // Ctrl+M (and O, makeQuoteList) adds a custom quote item under the quote bar's rows; buildShed loads the same
+    // prefab for a stock building.
     static void CustomItems()
     {
         GameObject custom = Scenes.Obj("Custom Quote", null, true, "customItem");
@@ -33,12 +34,13 @@ public static partial class Configurator
         createCustomField create = QuoteBar.AddComponent<createCustomField>();
         create.quoteBar = Rows;
         create.table = Rows.GetComponent<UITable>();
-        create.customItem = custom;
+        create.customItem = QuoteBar.GetComponent<makeQuoteList>().customLabel = custom;
         QuoteBar.transform.Find("GetQuote").gameObject.AddComponent<cycleJSON>().storage = Storage.gameObject;
     }
 
     // Ctrl+F2 opens the staff's stock menu ("Container", as locButton finds it) and records the quote bar's rows
-    // (genStock); a lot button adds the lot, custom items and options (addLocation). Also the staff's test senders.
+    // (genStock); a lot button adds the lot, custom items and options (addLocation). Also the staff's test senders
+    // and line picture (testing.png).
     static void StockMenu(string baseUrl)
     {
         GameObject menu = Scenes.Obj("Container", null, false);
@@ -77,6 +79,9 @@ public static partial class Configurator
         test.taxPrice = "279.26";
         test.sendTax = true;
         Scenes.Button("TestQuote", menu, "Test quote").AddComponent<openWindow>().mainWindow = spam;
+        GameObject render = Scenes.Obj("RenderTest", menu, false);
+        render.AddComponent<renderTexturTest>().lineText = new RenderTexture(512, 512, 24);
+        Scenes.Button("TestRender", menu, "Test line picture").AddComponent<openWindow>().mainWindow = render;
     }
 
     // The quote form in the quote window and its senders: cn (Send, and SendRTO with the rent-to-own record) and the

@@ -38,7 +38,9 @@ public class Runner
                     field.SetValue(null, field.FieldType.IsValueType ? Activator.CreateInstance(field.FieldType) : null);
             }
         }
-        Application.dataPath = runner.RunFolder;
+        // an installed player's data folder, with the screenshots folder beside it (Screenshot)
+        Application.dataPath = Directory.CreateDirectory(Path.Combine(runner.RunFolder, "Data")).FullName;
+        Directory.CreateDirectory(Path.Combine(runner.RunFolder, "screenshots"));
         PlayerPrefs.FilePath = Path.Combine(runner.RunFolder, "playerprefs.txt");
         if (string.IsNullOrEmpty(serverAddress))
         {

@@ -56,6 +56,24 @@ public static class Scenes
         return input;
     }
 
+    // The help button (helpSystem) opens the help window of each open menu; a click on the window, or any left click,
+    // closes it (closeMenu).
+    public static GameObject Help(GameObject button, GameObject[] menus, params string[] texts)
+    {
+        helpSystem help = button.AddComponent<helpSystem>();
+        help.MenuButton = menus;
+        help.menuBool = new bool[menus.Length];
+        help.helpWindow = new GameObject[menus.Length];
+        for (int i = 0; i < menus.Length; i++)
+        {
+            closeMenu close = (help.helpWindow[i] = Obj("Help" + menus[i].name, null, false)).AddComponent<closeMenu>();
+            Label("Label", close.gameObject, texts[i]);
+            close.helpSystem = button;
+            close.menuInt = i;
+        }
+        return button;
+    }
+
     // The quote bar: a row per chosen option (makeQuoteList), price, tax, delivery and total (listPrice) and the
     // rent-to-own payments (rtoCalc, at the divisors of the lots' records).
     public static GameObject QuoteBar(itemAmount amounts, out listPrice price, out rtoCalc rto)

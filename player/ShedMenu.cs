@@ -1,5 +1,6 @@
 // Scene 0 of the sheds app, "ShedMenu": the zip window, the building buttons, the loading bar, the stock menu (Ctrl+F2),
-// the store settings (back-quote key, password from SHEDS_PASSWORD) and the staff's zip look-up test behind them.
+// the store settings (back-quote key, password from SHEDS_PASSWORD) and the staff's zip look-up test and display
+// settings behind them, the help button and the full-screen button (F5).
 using System;
 using UnityEngine;
 
@@ -116,6 +117,9 @@ public static class ShedMenu
         find.message = "runIt";
 
         Stock(baseUrl, camera, zipWindow);
+        Scenes.Help(help, new[] { buttons, Engine.FindPath("StockMenu", true) }, "Pick a building to design it",
+            "Pick a building from a lot");
+        Scenes.Button("FullScreen", null, "Full screen").AddComponent<GoFullScreen>();
 
         Scenes.Button("StartOver", null, "Start over").AddComponent<LoadLevel>().levelName = "ShedMenu";
         mainMenu menu = Scenes.Button("MainMenu", null, "Menu").AddComponent<mainMenu>();
@@ -142,6 +146,15 @@ public static class ShedMenu
         settings.prefBox = prefs;
         dataWin.AddComponent<getTaxAmount>().taxAmount = settings.taxInput;
         Scenes.Button("Save", dataWin).AddComponent<savePref>().prefWindow = dataWin;
+        passWin.AddComponent<activateInput>().input = check.passfield.transform.parent.GetComponent<UIInput>();
+        // the kiosk's display: screen sizes and the frame rate
+        foreach (int[] size in new[] { new[] { 1920, 1080 }, new[] { 1280, 800 } })
+        {
+            Resolution resolution = Scenes.Button(size[0] + "x" + size[1], dataWin).AddComponent<Resolution>();
+            resolution.width = size[0];
+            resolution.height = size[1];
+        }
+        dataWin.AddComponent<FPS>();
 
         // The staff's look-up test from the fixed origin, and the zip table printed; runs when Test activates it.
         GameObject zipTest = Scenes.Obj("ZipTest", null, false);
@@ -179,6 +192,7 @@ public static class ShedMenu
 
         GameObject nav = Scenes.Obj("StockNav", null, false);
         nav.AddComponent<UITable>();
+        nav.AddComponent<arrangeItems>();
         genLocPicker lots = nav.AddComponent<genLocPicker>();
         lots.url = baseUrl + "stock/stockLocations.txt";
         lots.buttonHolder = nav;

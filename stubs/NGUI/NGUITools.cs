@@ -9,7 +9,7 @@ public static class NGUITools
     /// </summary>
     public static GameObject AddChild(GameObject parent, GameObject prefab)
     {
-        GameObject go = prefab != null ? (GameObject)Object.Instantiate(prefab) : new GameObject();
+        GameObject go = (GameObject)Object.Instantiate(prefab);
         if (parent != null)
         {
             Transform t = go.transform;
