@@ -27,7 +27,6 @@ public class UIToggle : MonoBehaviour
     public bool isChecked
     {
         get { return value; }
-        set { this.value = value; }
     }
 
     public void OnClick()
@@ -69,14 +68,11 @@ public class UIInput : MonoBehaviour
     }
 }
 
-/// <summary>A scrolling panel. ResetPosition scrolls back to the start; here it only counts the calls.</summary>
+/// <summary>A scrolling panel. ResetPosition scrolls back to the start; here it does nothing.</summary>
 public class UIScrollView : MonoBehaviour
 {
-    public int resetPositionCount;
-
     public void ResetPosition()
     {
-        resetPositionCount++;
     }
 }
 

@@ -4,17 +4,14 @@ using UnityEngine;
 
 /// <summary>
 /// What UITable and UIGrid share: Reposition stacks the active children downward, one cell apart,
-/// in their order under the parent (by name when sorted is set).
+/// in their order under the parent.
 /// </summary>
 public abstract class UILayoutBase : MonoBehaviour
 {
-    public bool sorted;
     public float cellHeight = 40f;
-    public int repositionCount;
 
     public void Reposition()
     {
-        repositionCount++;
         List<Transform> children = new List<Transform>();
         for (int i = 0; i < transform.childCount; i++)
         {
@@ -22,8 +19,6 @@ public abstract class UILayoutBase : MonoBehaviour
             if (child.gameObject.activeSelf)
                 children.Add(child);
         }
-        if (sorted)
-            children.Sort((a, b) => string.CompareOrdinal(a.name, b.name));
         for (int i = 0; i < children.Count; i++)
             children[i].localPosition = new Vector3(0f, -i * cellHeight, 0f);
     }

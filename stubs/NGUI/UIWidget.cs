@@ -6,7 +6,6 @@ public class UIWidget : MonoBehaviour
 {
     [SerializeField] private Color mColor = Color.white;
     [SerializeField] private int mWidth = 100;
-    [SerializeField] private int mHeight = 100;
 
     public Color color
     {
@@ -18,12 +17,6 @@ public class UIWidget : MonoBehaviour
     {
         get { return mWidth; }
         set { mWidth = value; }
-    }
-
-    public int height
-    {
-        get { return mHeight; }
-        set { mHeight = value; }
     }
 
     /// <summary>The texture the widget shows; only UITexture keeps one.</summary>

@@ -7,13 +7,11 @@ namespace HutongGames.PlayMaker
 {
     public class FsmBool
     {
-        public string Name;
         public bool Value;
     }
 
     public class FsmInt
     {
-        public string Name;
         public int Value;
     }
 
@@ -50,7 +48,7 @@ namespace HutongGames.PlayMaker
             FsmBool variable;
             if (!bools.TryGetValue(name, out variable))
             {
-                variable = new FsmBool { Name = name };
+                variable = new FsmBool();
                 bools[name] = variable;
             }
             return variable;
@@ -61,7 +59,7 @@ namespace HutongGames.PlayMaker
             FsmInt variable;
             if (!ints.TryGetValue(name, out variable))
             {
-                variable = new FsmInt { Name = name };
+                variable = new FsmInt();
                 ints[name] = variable;
             }
             return variable;

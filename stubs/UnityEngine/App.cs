@@ -10,8 +10,7 @@ namespace UnityEngine
     {
         OSXEditor = 0,
         WindowsEditor = 7,
-        LinuxPlayer = 13,
-        WebGLPlayer = 17
+        LinuxPlayer = 13
     }
 
     public static class Application
@@ -23,9 +22,6 @@ namespace UnityEngine
         public static string dataPath = Directory.GetCurrentDirectory();
 
         public static RuntimePlatform platform { get { return RuntimePlatform.LinuxPlayer; } }
-
-        public static int loadedLevel { get; internal set; }
-        public static string loadedLevelName { get; internal set; } = "";
 
         // Loads the scene at the end of the frame.
         public static void LoadLevel(string name)
@@ -60,17 +56,10 @@ namespace UnityEngine
             Debug.Log("ExternalCall: " + functionName + "(" + string.Join(", ", parts) + ")");
         }
 
-        public static void Quit()
-        {
-            Debug.Log("Application.Quit");
-        }
-
         internal static void Reset()
         {
             absoluteURL = "";
             dataPath = Directory.GetCurrentDirectory();
-            loadedLevel = 0;
-            loadedLevelName = "";
         }
     }
 
@@ -144,7 +133,7 @@ namespace UnityEngine
     // Each call writes one line to standard output and raises Logged with it.
     public static class Debug
     {
-        // Driver: every line logged (Debug.Log/LogError/LogWarning, print, the engine's own errors).
+        // Driver: every line logged (Debug.Log/LogError, print, the engine's own errors).
         public static event Action<string> Logged;
 
         static Debug()
@@ -158,11 +147,6 @@ namespace UnityEngine
         }
 
         public static void LogError(object message)
-        {
-            Write(Text(message));
-        }
-
-        public static void LogWarning(object message)
         {
             Write(Text(message));
         }

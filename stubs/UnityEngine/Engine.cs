@@ -5,7 +5,7 @@
 //   Engine.AddScene(string name, Action build)   registers a scene; its index is the order of registration
 //   Engine.ClearScenes()                         forgets the registered scenes
 //   Engine.LoadScene(int index)                  loads a scene now (the first one): the scene objects are
-//   Engine.LoadScene(string name)                destroyed (but DontDestroyOnLoad ones), build runs, then the
+//                                                destroyed (but DontDestroyOnLoad ones), build runs, then the
 //                                                active scripts get Awake and OnEnable in the order they were
 //                                                made, and Start before their first Update
 //   Engine.Step(Action input = null)             runs one frame (below); input runs at the start of its Update
@@ -16,7 +16,6 @@
 //                                                messages and survives scene loads; Instantiate makes scene
 //                                                copies of it. Make prefabs inside a scene's build (where
 //                                                Awake waits), or their scripts wake up before they are moved.
-//   Engine.Roots                                 the scene's root objects (active or not)
 //   Engine.SceneObjects()                        every scene object, active or not, parents before children
 //   Engine.FindPath(string path, bool includeInactive)
 //                                                a scene object by name or by path "a/b/c" from a root
@@ -27,7 +26,7 @@
 //
 // One frame (Step): Start for scripts not yet started; Update; coroutines waiting for a frame, for seconds,
 // for a WWW; LateUpdate; trigger checks (OnTriggerEnter/OnTriggerExit); OnGUI; WaitForEndOfFrame
-// coroutines; the Destroy calls of the frame; input "down" and "up" flags cleared; a LoadLevel asked for in
+// coroutines; the Destroy calls of the frame; input "down" flags cleared; a LoadLevel asked for in
 // the frame; then the frame waits for its web requests still in flight (so a request started in one frame
 // is done in the next), and Time.time grows by Time.deltaTime (0.05 s) and Time.frameCount by one.
 using System;
@@ -76,20 +75,9 @@ namespace UnityEngine
             Load(index);
         }
 
-        public static void LoadScene(string name)
-        {
-            UseInvariantCulture();
-            Load(SceneIndex(name));
-        }
-
         internal static int SceneIndex(string name)
         {
             return sceneNames.IndexOf(name);
-        }
-
-        internal static string SceneName(int index)
-        {
-            return index >= 0 && index < sceneNames.Count ? sceneNames[index] : "";
         }
 
         // Application.LoadLevel: the swap happens at the end of the frame.
@@ -112,8 +100,6 @@ namespace UnityEngine
             }
             Debug.Log("Loading scene " + index + " \"" + sceneNames[index] + "\"");
             World.UnloadScene();
-            Application.loadedLevel = index;
-            Application.loadedLevelName = sceneNames[index];
             World.deferring = true;
             try
             {
@@ -225,11 +211,6 @@ namespace UnityEngine
             World.SetInScene(root, false);
             World.AddRoot(root);
             World.Refresh(root);
-        }
-
-        public static IReadOnlyList<GameObject> Roots
-        {
-            get { return World.roots.ToArray(); }
         }
 
         public static IEnumerable<GameObject> SceneObjects()

@@ -12,14 +12,10 @@ namespace UnityEngine
     [Serializable]
     public class GUIStyle
     {
-        public string name = "";
-
         // A style of the skin, by name.
         public static implicit operator GUIStyle(string str)
         {
-            GUIStyle style = new GUIStyle();
-            style.name = str ?? "";
-            return style;
+            return new GUIStyle();
         }
     }
 
@@ -27,26 +23,9 @@ namespace UnityEngine
     {
     }
 
-    public enum EventType
-    {
-        MouseDown = 0,
-        MouseUp = 1,
-        MouseMove = 2,
-        MouseDrag = 3,
-        KeyDown = 4,
-        KeyUp = 5,
-        ScrollWheel = 6,
-        Repaint = 7,
-        Layout = 8
-    }
-
     public class Event
     {
-        static readonly Event repaint = new Event { type = EventType.Repaint };
-
-        public EventType type { get; set; }
-
-        public static Event current { get { return repaint; } }
+        public static Event current { get; } = new Event();
     }
 
     public static class GUI
@@ -57,7 +36,7 @@ namespace UnityEngine
         static readonly Dictionary<string, string> typed = new Dictionary<string, string>();
         static string lastLabel = "";
 
-        public static GUISkin skin { get; set; }
+        public static GUISkin skin { set { } }
 
         // Driver: the texts of the labels and boxes drawn in the last finished frame.
         public static IReadOnlyList<string> DrawnTexts { get { return lastFrame.ToArray(); } }
@@ -95,7 +74,6 @@ namespace UnityEngine
             presses.Clear();
             typed.Clear();
             lastLabel = "";
-            skin = null;
         }
 
         internal static void RecordLabel(string text)

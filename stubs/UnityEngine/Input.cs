@@ -18,16 +18,14 @@ namespace UnityEngine
         Mouse0, Mouse1, Mouse2
     }
 
-    // The keys and mouse the start feeds for a frame. "Down" and "up" flags last one frame.
+    // The keys and mouse the start feeds for a frame. "Down" flags last one frame.
     public static class Input
     {
         static readonly HashSet<KeyCode> held = new HashSet<KeyCode>();
         static readonly HashSet<KeyCode> down = new HashSet<KeyCode>();
-        static readonly HashSet<KeyCode> up = new HashSet<KeyCode>();
         static readonly HashSet<KeyCode> releaseAfterFrame = new HashSet<KeyCode>();
         static readonly bool[] buttonHeld = new bool[3];
         static readonly bool[] buttonDown = new bool[3];
-        static readonly bool[] buttonUp = new bool[3];
         static Dictionary<string, KeyCode> names;
 
         // Driver: settable.
@@ -35,14 +33,12 @@ namespace UnityEngine
 
         public static bool GetKey(KeyCode key) { return held.Contains(key); }
         public static bool GetKeyDown(KeyCode key) { return down.Contains(key); }
-        public static bool GetKeyUp(KeyCode key) { return up.Contains(key); }
 
         // Unity's key names: "a", "1", "f5", "`", "space", "left ctrl"...
         public static bool GetKeyDown(string name) { return down.Contains(KeyFromName(name)); }
 
         public static bool GetMouseButton(int button) { return Valid(button) && buttonHeld[button]; }
         public static bool GetMouseButtonDown(int button) { return Valid(button) && buttonDown[button]; }
-        public static bool GetMouseButtonUp(int button) { return Valid(button) && buttonUp[button]; }
 
         static bool Valid(int button)
         {
@@ -57,12 +53,12 @@ namespace UnityEngine
             releaseAfterFrame.Add(key);
         }
 
-        // Driver: holds or releases a key ("down" or "up" for the frame where it changes).
+        // Driver: holds or releases a key ("down" for the frame where it goes down).
         public static void SetKey(KeyCode key, bool isHeld)
         {
             releaseAfterFrame.Remove(key);
             if (isHeld && held.Add(key)) down.Add(key);
-            if (!isHeld && held.Remove(key)) up.Add(key);
+            if (!isHeld) held.Remove(key);
         }
 
         // Driver: holds or releases a mouse button (0 left, 1 right, 2 middle).
@@ -70,7 +66,6 @@ namespace UnityEngine
         {
             if (!Valid(button)) return;
             if (isHeld && !buttonHeld[button]) buttonDown[button] = true;
-            if (!isHeld && buttonHeld[button]) buttonUp[button] = true;
             buttonHeld[button] = isHeld;
         }
 
@@ -78,31 +73,20 @@ namespace UnityEngine
         internal static void EndFrame()
         {
             down.Clear();
-            up.Clear();
-            foreach (KeyCode key in releaseAfterFrame)
-            {
-                held.Remove(key);
-                up.Add(key);
-            }
+            foreach (KeyCode key in releaseAfterFrame) held.Remove(key);
             releaseAfterFrame.Clear();
-            for (int i = 0; i < 3; i++)
-            {
-                buttonDown[i] = false;
-                buttonUp[i] = false;
-            }
+            for (int i = 0; i < 3; i++) buttonDown[i] = false;
         }
 
         internal static void Reset()
         {
             held.Clear();
             down.Clear();
-            up.Clear();
             releaseAfterFrame.Clear();
             for (int i = 0; i < 3; i++)
             {
                 buttonHeld[i] = false;
                 buttonDown[i] = false;
-                buttonUp[i] = false;
             }
             mousePosition = Vector3.zero;
         }

@@ -50,7 +50,6 @@ namespace UnityEngine
             World.DestroyLater(obj);
         }
 
-        // Removes the object at once.
         public static void DestroyImmediate(Object obj)
         {
             World.DestroyNow(obj);
@@ -67,11 +66,6 @@ namespace UnityEngine
         public static Object Instantiate(Object original)
         {
             return Cloner.Instantiate(original, null, null);
-        }
-
-        public static Object Instantiate(Object original, Vector3 position, Quaternion rotation)
-        {
-            return Cloner.Instantiate(original, position, rotation);
         }
 
         public static T Instantiate<T>(T original, Vector3 position, Quaternion rotation) where T : Object

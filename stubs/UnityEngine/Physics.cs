@@ -6,14 +6,7 @@ namespace UnityEngine
 {
     public class Collider : Component
     {
-        [SerializeField] bool m_Enabled = true;
         [SerializeField] bool m_IsTrigger;
-
-        public bool enabled
-        {
-            get { return m_Enabled; }
-            set { m_Enabled = value; }
-        }
 
         public bool isTrigger
         {
@@ -29,7 +22,7 @@ namespace UnityEngine
 
         internal bool Live
         {
-            get { return !destroyed && !dying && m_Enabled && gameObject.inScene && gameObject.activeInHierarchy; }
+            get { return !destroyed && !dying && gameObject.inScene && gameObject.activeInHierarchy; }
         }
 
         // The distance along the ray to where it enters the collider, with the face's normal; false for a miss.
@@ -49,13 +42,11 @@ namespace UnityEngine
 
         public Vector3 center
         {
-            get { return m_Center; }
             set { m_Center = value; }
         }
 
         public Vector3 size
         {
-            get { return m_Size; }
             set { m_Size = value; }
         }
 
@@ -139,7 +130,6 @@ namespace UnityEngine
         public Collider collider { get { return m_Collider; } }
         public Vector3 point { get { return m_Point; } }
         public Vector3 normal { get { return m_Normal; } }
-        public float distance { get { return m_Distance; } }
         public Transform transform { get { return m_Collider != null ? m_Collider.transform : null; } }
     }
 
@@ -149,12 +139,6 @@ namespace UnityEngine
         [SerializeField] int m_Mask;
 
         static readonly Dictionary<string, int> layers = new Dictionary<string, int>();
-
-        public int value
-        {
-            get { return m_Mask; }
-            set { m_Mask = value; }
-        }
 
         public static implicit operator int(LayerMask mask) { return mask.m_Mask; }
 

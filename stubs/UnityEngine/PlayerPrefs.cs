@@ -1,5 +1,4 @@
 // A plain stand-in for Unity's UnityEngine (PlayerPrefs), written for this project; Unity is not rebuilt.
-using System;
 using System.Collections.Generic;
 using System.Globalization;
 using System.IO;
@@ -8,8 +7,8 @@ using System.Text;
 namespace UnityEngine
 {
     // Kept in a text file, one key a line: type<TAB>key<TAB>value (type int, float or string; tabs, newlines and
-    // backslashes in keys and values written as \t, \n, \r and \\). Read when first needed, written on every Set,
-    // Delete and Save.
+    // backslashes in keys and values written as \t, \n, \r and \\). Read when first needed, written on every Set
+    // and Save.
     public static class PlayerPrefs
     {
         class Entry
@@ -83,17 +82,6 @@ namespace UnityEngine
         public static bool HasKey(string key)
         {
             return Entries().ContainsKey(key);
-        }
-
-        public static void DeleteKey(string key)
-        {
-            if (Entries().Remove(key)) Write();
-        }
-
-        public static void DeleteAll()
-        {
-            Entries().Clear();
-            Write();
         }
 
         public static void Save()

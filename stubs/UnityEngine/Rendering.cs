@@ -8,15 +8,8 @@ namespace UnityEngine
 {
     public class Renderer : Component
     {
-        [SerializeField] bool m_Enabled = true;
         [SerializeField] Material[] m_Materials = new Material[0];
         Material[] m_Instances;   // made once, by the first read of material or materials
-
-        public bool enabled
-        {
-            get { return m_Enabled; }
-            set { m_Enabled = value; }
-        }
 
         // The materials as assigned (shared with other renderers).
         public Material[] sharedMaterials
@@ -29,12 +22,6 @@ namespace UnityEngine
             }
         }
 
-        public Material sharedMaterial
-        {
-            get { return m_Materials.Length > 0 ? m_Materials[0] : null; }
-            set { sharedMaterials = new Material[] { value }; }
-        }
-
         // This renderer's own copies of the shared materials, named "X (Instance)".
         public Material[] materials
         {
@@ -42,11 +29,6 @@ namespace UnityEngine
             {
                 MakeInstances();
                 return (Material[])m_Instances.Clone();
-            }
-            set
-            {
-                m_Materials = value == null ? new Material[0] : (Material[])value.Clone();
-                m_Instances = (Material[])m_Materials.Clone();
             }
         }
 
@@ -56,17 +38,6 @@ namespace UnityEngine
             {
                 MakeInstances();
                 return m_Instances.Length > 0 ? m_Instances[0] : null;
-            }
-            set
-            {
-                MakeInstances();
-                if (m_Instances.Length == 0)
-                {
-                    m_Instances = new Material[1];
-                    m_Materials = new Material[1];
-                }
-                m_Instances[0] = value;
-                m_Materials[0] = value;
             }
         }
 
@@ -164,14 +135,11 @@ namespace UnityEngine
     public enum TextureFormat
     {
         RGB24 = 3,
-        RGBA32 = 4,
-        ARGB32 = 5
+        RGBA32 = 4
     }
 
     public enum RenderTextureFormat
     {
-        ARGB32 = 0,
-        Depth = 1,
         RGB565 = 4,
         Default = 7
     }
@@ -201,8 +169,6 @@ namespace UnityEngine
             SetSize(width, height);
         }
 
-        public TextureFormat format { get { return m_Format; } }
-
         bool HasAlpha { get { return m_Format != TextureFormat.RGB24; } }
 
         void SetSize(int width, int height)
@@ -221,23 +187,10 @@ namespace UnityEngine
             return p;
         }
 
-        public Color GetPixel(int x, int y)
-        {
-            if (pixels.Length == 0) return Color.clear;
-            x = Math.Max(0, Math.Min(m_Width - 1, x));
-            y = Math.Max(0, Math.Min(m_Height - 1, y));
-            return pixels[y * m_Width + x];
-        }
-
         public void SetPixel(int x, int y, Color color)
         {
             if (x < 0 || y < 0 || x >= m_Width || y >= m_Height) return;
             pixels[y * m_Width + x] = Store(color);
-        }
-
-        public Color[] GetPixels()
-        {
-            return GetPixels(0, 0, m_Width, m_Height);
         }
 
         public Color[] GetPixels(int x, int y, int blockWidth, int blockHeight)
@@ -267,10 +220,6 @@ namespace UnityEngine
         }
 
         public void Apply()
-        {
-        }
-
-        public void Apply(bool updateMipmaps)
         {
         }
 
@@ -377,16 +326,11 @@ namespace UnityEngine
         {
             m_Width = width;
             m_Height = height;
-            this.depth = depth;
-            this.format = format;
         }
 
         public RenderTexture(int width, int height, int depth) : this(width, height, depth, RenderTextureFormat.Default)
         {
         }
-
-        public int depth { get; set; }
-        public RenderTextureFormat format { get; set; }
     }
 
     public class Camera : Behaviour
@@ -400,7 +344,6 @@ namespace UnityEngine
         [SerializeField] RenderTexture m_TargetTexture;
 
         public float depth { get { return m_Depth; } set { m_Depth = value; } }
-        public float fieldOfView { get { return m_FieldOfView; } set { m_FieldOfView = value; } }
         public bool orthographic { get { return m_Orthographic; } set { m_Orthographic = value; } }
         public float orthographicSize { get { return m_OrthographicSize; } set { m_OrthographicSize = value; } }
         public int cullingMask { get { return m_CullingMask; } set { m_CullingMask = value; } }
@@ -425,7 +368,6 @@ namespace UnityEngine
         int pixelHeight { get { return m_TargetTexture != null ? m_TargetTexture.height : Screen.height; } }
         float aspect { get { return pixelHeight == 0 ? 1f : (float)pixelWidth / pixelHeight; } }
 
-        // Nothing is drawn.
         public void Render()
         {
         }

@@ -54,12 +54,6 @@ namespace UnityEngine
             set { rotation = Quaternion.Euler(value); }
         }
 
-        public Vector3 localEulerAngles
-        {
-            get { return m_LocalRotation.eulerAngles; }
-            set { m_LocalRotation = Quaternion.Euler(value); }
-        }
-
         // The world scale, ignoring any skew that rotated parents would add.
         public Vector3 lossyScale
         {
@@ -71,9 +65,6 @@ namespace UnityEngine
             get { return rotation * Vector3.forward; }
             set { rotation = Quaternion.LookRotation(value); }
         }
-
-        public Vector3 right { get { return rotation * Vector3.right; } }
-        public Vector3 up { get { return rotation * Vector3.up; } }
 
         public Transform parent
         {
@@ -97,11 +88,6 @@ namespace UnityEngine
         {
             if (index < 0 || index >= children.Count) throw new ArgumentOutOfRangeException("index", "Transform child out of bounds");
             return children[index];
-        }
-
-        public void SetParent(Transform parent)
-        {
-            SetParent(parent, true);
         }
 
         // With worldPositionStays the world position, rotation and scale are kept.
@@ -194,17 +180,6 @@ namespace UnityEngine
             Vector3 p = m_Parent == null ? point : m_Parent.InverseTransformPoint(point);
             Vector3 q = Quaternion.Inverse(m_LocalRotation) * (p - m_LocalPosition);
             return new Vector3(Divide(q.x, m_LocalScale.x), Divide(q.y, m_LocalScale.y), Divide(q.z, m_LocalScale.z));
-        }
-
-        // A direction turned by the rotation only.
-        public Vector3 TransformDirection(Vector3 direction)
-        {
-            return rotation * direction;
-        }
-
-        public Vector3 InverseTransformDirection(Vector3 direction)
-        {
-            return Quaternion.Inverse(rotation) * direction;
         }
 
         // A world direction as a direction in local space, scale included (the inverse of TransformPoint without the offset).

@@ -10,7 +10,7 @@ namespace UnityEngine
 {
     // A real HTTP request, GET or (with a form) POST, started when it is made. It reads as done only from the
     // frame after the one it started in: the engine waits for it at the end of that frame.
-    public class WWW : IDisposable
+    public class WWW
     {
         static readonly HttpClient client = new HttpClient(new HttpClientHandler { UseProxy = false }) { Timeout = TimeSpan.FromSeconds(30) };
         static readonly List<WWW> inFlight = new List<WWW>();
@@ -92,10 +92,6 @@ namespace UnityEngine
         public void LoadImageIntoTexture(Texture2D tex)
         {
             if (!done || !tex.LoadImage(body)) tex.MakeMissingImage();
-        }
-
-        public void Dispose()
-        {
         }
 
         // The engine's wait: every request in flight is finished (30 s at most) and from now on reads as done.

@@ -160,7 +160,6 @@ namespace UnityEngine
             return b.onEnableCalled && b.enabled && Live(b);
         }
 
-        // Calls the script's parameterless method of that name, if it has one.
         internal static void CallMessage(MonoBehaviour b, string name)
         {
             MethodInfo m = ScriptMethods.Find(b.GetType(), name);
@@ -326,7 +325,6 @@ namespace UnityEngine
             }
         }
 
-        // Drops the destroyed scripts and colliders from the lists.
         internal static void Compact()
         {
             behaviours.RemoveAll(b => b.destroyed);

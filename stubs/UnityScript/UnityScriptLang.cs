@@ -65,10 +65,6 @@ namespace UnityScript.Lang
     {
         private readonly ArrayList items = new ArrayList();
 
-        public Array()
-        {
-        }
-
         public Array(IEnumerable values)
         {
             if (values != null)
@@ -79,12 +75,6 @@ namespace UnityScript.Lang
         public int length
         {
             get { return items.Count; }
-        }
-
-        public object this[int index]
-        {
-            get { return items[index]; }
-            set { items[index] = value; }
         }
 
         /// <summary>A built-in array of the given element type holding the same elements.</summary>
