@@ -423,21 +423,7 @@ public static partial class Configurator
         start.trimHolder = TrimHolder;
         start.roofHolder = RoofingHolder;
         start.doorHolder = DoorHolder;
-        rtoForPDF rto = QuoteWindow.AddComponent<rtoForPDF>();
-        rto.priceSript = Price;
-        rto.monthlyRTOlabel = Scenes.Label("Monthly", QuoteWindow);
-        rto.downRTOlabel = Scenes.Label("Initial", QuoteWindow);
-        rto.montylyTaxLabel = Scenes.Label("MonthlyTax", QuoteWindow);
-        float[] divisors = { 17.5f, 24.5f, 29.6f };
-        for (int i = 0; i < 3; i++)
-        {
-            sendArgument term = Scenes.Button("Months" + (24 + 12 * i), QuoteWindow, (24 + 12 * i) + " months").AddComponent<sendArgument>();
-            term.item = QuoteWindow;
-            term.message = "changeCalc";
-            term.arg = divisors[i];
-            term.message2 = "changeLength";
-            term.arg2 = 24 + 12 * i;
-        }
+        Scenes.Terms(QuoteWindow, Price);
         Scenes.Button("Close", QuoteWindow).AddComponent<closeWindow>().mainWindow = QuoteWindow;
     }
 

@@ -155,21 +155,7 @@ public static class Coop
         GameObject window = Scenes.Obj("QuoteWindow", null, false);
         Scenes.Button("GetQuote", QuoteBar, "Get Quote").AddComponent<openWindow>().mainWindow = window;
         price.basePriceLabel = Scenes.Label("Price", window);
-        rtoForPDF terms = window.AddComponent<rtoForPDF>();
-        terms.priceSript = price;
-        terms.monthlyRTOlabel = Scenes.Label("Monthly", window);
-        terms.downRTOlabel = Scenes.Label("Initial", window);
-        terms.montylyTaxLabel = Scenes.Label("MonthlyTax", window);
-        float[] divisors = { 17.5f, 24.5f, 29.6f };
-        for (int i = 0; i < 3; i++)
-        {
-            sendArgument term = Scenes.Button("Months" + (24 + 12 * i), window).AddComponent<sendArgument>();
-            term.item = window;
-            term.message = "changeCalc";
-            term.arg = divisors[i];
-            term.message2 = "changeLength";
-            term.arg2 = 24 + 12 * i;
-        }
+        rtoForPDF terms = Scenes.Terms(window, price);
         string[] texts = { product, mini ? "3x4" : "4x6", "Siding - " + CoopMenu.Siding, "Trim - " + CoopMenu.Trim,
             "Shingles - " + CoopMenu.Roof, "N/A", "", "" };
         string[] names = { "Product", "Size", "Siding", "Trim", "Roof", "Door", "Prep", "Permit" };

@@ -107,4 +107,25 @@ public static class Scenes
         rto.label48 = Label("48", rto.gameObject);
         return quoteBar;
     }
+
+    // The rent-to-own terms of a quote window (rtoForPDF): the month buttons set its divisor and length.
+    public static rtoForPDF Terms(GameObject window, listPrice price)
+    {
+        rtoForPDF terms = window.AddComponent<rtoForPDF>();
+        terms.priceSript = price;
+        terms.monthlyRTOlabel = Label("Monthly", window);
+        terms.downRTOlabel = Label("Initial", window);
+        terms.montylyTaxLabel = Label("MonthlyTax", window);
+        float[] divisors = { 17.5f, 24.5f, 29.6f };
+        for (int i = 0; i < 3; i++)
+        {
+            sendArgument term = Button("Months" + (24 + 12 * i), window, (24 + 12 * i) + " months").AddComponent<sendArgument>();
+            term.item = window;
+            term.message = "changeCalc";
+            term.arg = divisors[i];
+            term.message2 = "changeLength";
+            term.arg2 = 24 + 12 * i;
+        }
+        return terms;
+    }
 }
