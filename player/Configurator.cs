@@ -457,5 +457,8 @@ public static partial class Configurator
         Storage.priceScript = Price;
         Storage.quoteBar = Rows;
         Storage.optionBar = Rows;
+        ChosenColors chosen = Storage.gameObject.AddComponent<ChosenColors>();
+        chosen.storage = Storage;
+        chosen.labels = Engine.FindPath("StartColors", true).GetComponent<startingColors>();
     }
 }

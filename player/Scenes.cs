@@ -74,8 +74,8 @@ public static class Scenes
         return button;
     }
 
-    // The quote bar: a row per chosen option (makeQuoteList), price, tax, delivery and total (listPrice) and the
-    // rent-to-own payments (rtoCalc, at the divisors of the lots' records).
+    // The quote bar: a row per chosen option (makeQuoteList, redrawn on a change of the amounts), price with the custom
+    // items, tax, delivery and total (listPrice) and the rent-to-own payments (rtoCalc, at the divisors of the lots' records).
     public static GameObject QuoteBar(itemAmount amounts, out listPrice price, out rtoCalc rto)
     {
         GameObject quoteBar = Obj("QuoteBar");
@@ -88,11 +88,12 @@ public static class Scenes
         list.priceLabel = Prefabs.QuoteRow;
         list.tagToDestroy = "arrayLabel";
         list.scrollView = quoteBar.AddComponent<UIScrollView>();
+        quoteBar.AddComponent<QuoteRows>().amounts = amounts;
         GameObject prices = Obj("Price", quoteBar);
         price = prices.AddComponent<listPrice>();
         price.sizePriceScript = amounts;
         price.optionPriceScript = amounts.optionList;
-        price.fsm = prices.AddComponent<PlayMakerFSM>();
+        price.fsm = prices.AddComponent<CustomItemsTotal>().fsm = prices.AddComponent<PlayMakerFSM>();
         price.priceLabel = Label("Price", prices);
         price.taxLabel = Label("Tax", prices);
         price.deliveryLabel = Label("Delivery", prices);

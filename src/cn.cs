@@ -244,10 +244,9 @@ else
         form.AddField("comment", commentUI.text);
         float fTotal = default(float);
         float tTotal = default(float);
-        // If parsing fails, TryParse leaves the value at 0; with an unparsable tax field,
-        // preTaxTotal equals the full total.
-        float.TryParse(totalPrice.text, out fTotal);
-        float.TryParse(taxPrice.text, out tTotal);
+        // The labels read like "$6505.25", so the "$" is dropped before parsing.
+        float.TryParse(totalPrice.text.Replace("$", ""), out fTotal);
+        float.TryParse(taxPrice.text.Replace("$", ""), out tTotal);
         // Example: total 1060 and tax 60 give a preTaxTotal of 1000.
         preTaxTotal = fTotal - tTotal;
         form.AddField("totalPrice", totalPrice.text);

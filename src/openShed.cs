@@ -53,6 +53,7 @@ public class openShed : MonoBehaviour {
 	/// </summary>
 	public void OnClick (){
 		data.isStock = false;
+		data.genStock = false;
 		data.ShedName = buildingName;
 		data.Width = width;
 		data.Length = length;

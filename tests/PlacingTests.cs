@@ -57,6 +57,7 @@ public class PlacingTests : System.IDisposable
         Assert.Equal(180, door.transform.eulerAngles.y, 1);
         Assert.Equal(1, Play.Amount("3' single wood door"));
         Assert.Equal(1, Play.Amount("3' Door Ramp"));
+        Assert.Equal(new[] { "(1)  3' single wood door $195", "(1)  3' Door Ramp $95" }, Play.Rows());
         At(0, 0, -6.25f, "DoorRamps/Ramp3");
         At(0, 0, -6.25f, "RampMarker");
         Assert.True(C.DoorWalls.fullS);
@@ -66,6 +67,7 @@ public class PlacingTests : System.IDisposable
         Assert.Null(Engine.FindPath("SingleDoor3(Clone)", true));
         Assert.Equal(0, Play.Amount("3' single wood door"));
         Assert.Equal(0, Play.Amount("3' Door Ramp"));
+        Assert.Empty(Play.Rows());
         Assert.False(Get("OptionMenu/Ramps/Ramp3").activeSelf);
         At(0, 0, 0, "DoorRamps/Ramp3");
         Assert.False(C.DoorWalls.fullS);

@@ -33,6 +33,14 @@ public static class Play
             "click SplashButtons/" + building, "wait 2");
     }
 
+    // The texts of the quote bar's rows, in their order.
+    public static string[] Rows()
+    {
+        Transform rows = Engine.FindPath("QuoteBar/Rows", true).transform;
+        return Enumerable.Range(0, rows.childCount).Select(i => rows.GetChild(i).GetComponent<UILabel>())
+            .Where(l => l != null).Select(l => l.text).ToArray();
+    }
+
     // The amount of an option in the configurator's option price list.
     public static int Amount(string name)
     {

@@ -47,17 +47,17 @@ public class PriceTests : System.IDisposable
     {
         PlayerPrefs.SetFloat("TaxRate", 7.5f);
         PlayerPrefs.SetFloat("BTaxRate", 50);
-        runner.Run("wait 1", "type ZipWindow/ZipInput 80918", "click ZipWindow/Continue", "wait 1");
-        data.distance = 620;
-        runner.Run("click SplashButtons/Garden Shed", "wait 2", "click Tabs/Options", "click OptionMenu/OnSite");
+        runner.Run("wait 1", "type ZipWindow/ZipInput 98101", "click ZipWindow/Continue", "wait 1",
+            "click SplashButtons/Garden Shed", "wait 2", "click Tabs/Options", "click OptionMenu/OnSite");
         Object.Instantiate(Resources.Load("Window24x36"));
         Object.Instantiate(Resources.Load("Window24x36"));
         runner.Run("frames 1");
 
-        // 3385 + 2 * 95 + 120 * 3.50 = 3995; the store's 7.5% on half of 3995 - 420; (620 - 500) miles * 3.50
-        Assert.Equal("$3995", Play.Text("QuoteBar/Price/Price"));
-        Assert.Equal("$134.06", Play.Text("QuoteBar/Price/Tax"));
-        Assert.Equal("$420", Play.Text("QuoteBar/Price/Delivery"));
-        Assert.Equal("$4549.06", Play.Text("QuoteBar/Price/Total"));
+        // group 2 (the Seattle zip's nearest lot, 907.6 miles off): 3555 + 2 * 100 + 120 * 3.70 = 4199; the store's 7.5%
+        // on half of 4199 - 444; (907.63 - 500) miles * 3.50
+        Assert.Equal("$4199", Play.Text("QuoteBar/Price/Price"));
+        Assert.Equal("$140.81", Play.Text("QuoteBar/Price/Tax"));
+        Assert.Equal("$1426.69", Play.Text("QuoteBar/Price/Delivery"));
+        Assert.Equal("$5766.5", Play.Text("QuoteBar/Price/Total"));
     }
 }

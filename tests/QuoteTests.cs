@@ -61,6 +61,28 @@ public class QuoteTests : System.IDisposable
         Assert.Equal((string)quote["title"], (string)stock["SKU"]);
         Assert.Equal("Calhan Sales Lot", (string)stock["location-lotName"]);
         Assert.Equal("40", stock["coption 0 price"].ToString());
+
+        // the next customer's design is not a stock unit of that lot
+        runner.Run("wait 1", "click SplashButtons/Garden Shed", "wait 2", "click QuoteBar/GetQuote", "click QuoteWindow/Send", "wait 3");
+        Assert.Null(Quote("Web-GS-*-2")["delivery"]);
+    }
+
+    [Fact]
+    public void TheQuoteCarriesTheChosenColoursTheCustomItemsAndThePriceBeforeTax()
+    {
+        Play.Open(runner, "Garden Shed");
+        runner.Run("click Tabs/Siding", "click SidingMenu/Siding-Gray", "click Tabs/Trim", "click TrimMenu/Trim-Black",
+            "click Tabs/Roof", "click RoofMenu/Roof-Desert Tan");
+        Custom("Gutters", "150");
+        runner.Run("frames 1");
+        Assert.Equal("$3535", Play.Text("QuoteBar/Price/Price"));
+        runner.Run("click QuoteBar/GetQuote", "click QuoteWindow/Send", "wait 3");
+        JsonNode quote = Quote("Web-GS-*-1");
+        Assert.Equal("Siding - Gray", (string)quote["sidingColor"]);
+        Assert.Equal("Trim - Black", (string)quote["trimColor"]);
+        Assert.Equal("Shingles - Desert Tan", (string)quote["roofColor"]);
+        Assert.Equal("$3826.64", (string)quote["totalPrice"]);
+        Assert.Equal("3535", (string)quote["preTaxTotal"]);
     }
 
     [Fact]

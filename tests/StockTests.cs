@@ -70,6 +70,9 @@ public class StockTests : System.IDisposable
         // the rows, as the record's optionString joined them
         string rows = string.Join("* ", Shown<UILabel>("QuoteBar/Rows").Select(l => l.text));
         Assert.Equal(record["optionString"].Value, rows.Replace(",", "*"));
+        runner.Run("click QuoteBar/GetQuote");
+        Assert.Equal("Siding - Clay", Play.Text("QuoteWindow/Siding"));
+        Assert.Equal("Shingles - Weathered Wood", Play.Text("QuoteWindow/Roof"));
     }
 
     [Fact]

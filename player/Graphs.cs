@@ -1,0 +1,50 @@
+// What the scenes' PlayMaker graphs did, which the scenes are not rebuilt with: the player plays these parts.
+using System.Linq;
+using UnityEngine;
+
+// The price's graph: its FSM int "totalPrice" (listPrice adds it) is the sum of the custom items' prices.
+public class CustomItemsTotal : MonoBehaviour
+{
+    public PlayMakerFSM fsm;
+
+    void Update()
+    {
+        int total = 0;
+        foreach (GameObject item in GameObject.FindGameObjectsWithTag("customItem"))
+            if (int.TryParse(item.transform.Find("price").GetComponent<UILabel>().text, out int price)) total += price;
+        fsm.FsmVariables.GetFsmInt("totalPrice").Value = total;
+    }
+}
+
+// The graphs that sent the quote bar "redo" after a change of the amounts (a door placed or deleted, anchors, a loft,
+// shelves, the electric package, the tack room): the rows follow the amounts.
+public class QuoteRows : MonoBehaviour
+{
+    public itemAmount amounts;
+    string shown;
+
+    void Update()
+    {
+        string now = amounts.currentPrice + ":" + string.Join(",", amounts.optionList.optionList.Select(o => o.amount));
+        if (shown != null && now != shown) SendMessage("redo");
+        shown = now;
+    }
+}
+
+// The colour buttons' graphs: the chosen colours (storage) are the building's (data) and the quote window's labels.
+public class ChosenColors : MonoBehaviour
+{
+    public saveLoad storage;
+    public startingColors labels;
+
+    void Update()
+    {
+        data.sidingName = storage.sidingText;
+        data.trimName = storage.trimText;
+        data.roofName = storage.roofText;
+        data.doorName = storage.doorText;
+        labels.labelSiding.text = "Siding - " + data.sidingName;
+        labels.labelTrim.text = "Trim - " + data.trimName;
+        labels.labelRoof.text = "Shingles - " + data.roofName;
+    }
+}
