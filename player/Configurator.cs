@@ -123,8 +123,8 @@ public static partial class Configurator
     }
 
     // Width buttons for the building's widths and the length list that makeLenghtList fills, the building's length
-    // chosen (makeSheterPrices: the run and the tack room lists, filled by a width click, their sizes and prices in
-    // the run and tack labels).
+    // chosen (makeSheterPrices: the run and the tack room lists, filled by a width click, at load the starting width's,
+    // their sizes and prices in the run and tack labels; the dividing wall of a long run).
     static void Size(bool shelter)
     {
         GameObject widths = Scenes.Obj("Widths", SizeMenu);
@@ -142,6 +142,9 @@ public static partial class Configurator
             maker.Tacktable = TackLengths.GetComponent<UITable>();
             Amounts.runLabel = Scenes.Label("RunLabel", SizeMenu);
             Amounts.tackLabel = Scenes.Label("TackLabel", SizeMenu);
+            Info.isShelter = true;
+            Info.dividingWall = Scenes.Obj("DividingWall", Spawner.gameObject, false);
+            SizeMenu.AddComponent<StartingWidth>();
         }
         else
         {

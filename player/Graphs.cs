@@ -1,4 +1,5 @@
 // What the scenes' PlayMaker graphs did, which the scenes are not rebuilt with: the player plays these parts.
+using System.Collections;
 using System.Linq;
 using UnityEngine;
 
@@ -46,5 +47,16 @@ public class ChosenColors : MonoBehaviour
         labels.labelSiding.text = "Siding - " + data.sidingName;
         labels.labelTrim.text = "Trim - " + data.trimName;
         labels.labelRoof.text = "Shingles - " + data.roofName;
+    }
+}
+
+// The shelter scene's starting size: its width button clicked once the size list is in (as the sheds' makeLenghtList
+// clicks their starting length), which fills the run and tack room lists.
+public class StartingWidth : MonoBehaviour
+{
+    IEnumerator Start()
+    {
+        while (GameObject.Find("Options").GetComponent<_prices>().optionList.Count == 0) yield return null;
+        GameObject.Find("Width-" + data.Width).SendMessage("OnClick");
     }
 }

@@ -189,8 +189,6 @@ public class dragLine : MonoBehaviour
 			}
 			
 		}
-		limit = Vector3.Distance(tempLoc.transform.position, otherDragger.transform.position);
-		
 		var tempG = locations[isGap].z;
 		var draggerPos = dragger.transform.position;
 		draggerPos.z = tempG;

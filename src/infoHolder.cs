@@ -44,10 +44,10 @@ public class infoHolder : MonoBehaviour
 		for (int i = 0; i < optionList.optionList.Count; i++)
 		{
 			// Amounts of 45 or more are treated as square-foot priced and rescaled. Smaller
-			// amounts keep their values.
-			if (optionList.optionList[i].amount >= 45)
+			// amounts keep their values, and so does the loft, which is priced at its own area.
+			if (optionList.optionList[i].amount >= 45 && optionList.optionList[i].name != "Loft (Per sq ft)")
 			{
-				if (optionList.optionList[i].name == "Floor Insulation, R 10" || optionList.optionList[i].name == "Floorless for Dirt/Gravel Foundation" || optionList.optionList[i].name == "Floorless for Concrete Foundation (Concrete to be done by customer)")
+				if (optionList.optionList[i].name == "Floor Insulation, R 10" || optionList.optionList[i].name == "Floorless for Dirt/Gravel Foundation" || optionList.optionList[i].name == "Floorless for Concrete Foundation (Concrete to be done by customer)" || optionList.optionList[i].name.StartsWith("Floorless Tack Room"))
 				{
 					optionList.optionList[i].amount = sSqft;
 				}

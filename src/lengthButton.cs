@@ -28,9 +28,10 @@ public class lengthButton : MonoBehaviour {
 			sizes.setSize(size);
 			info.calculateSize(size);
 		} else {
-			//a shelter is its run and its tack room, whose floor the floorless tack room takes
+			//a shelter is its run and its tack room, whose floor the floorless tack room takes and whose length
+			//(shelterW) its lofts and shelves span
 			if (list.isTack) {
-				info.sLength = UnityBuiltins.parseInt(length);
+				info.sLength = info.shelterW = UnityBuiltins.parseInt(length);
 				sizes.setTackName(size + " Tack");
 			} else {
 				data.Length = int.Parse(length);

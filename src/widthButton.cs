@@ -1,5 +1,7 @@
-// A width button of the size menu ("Width-12"): sets the width and its building, rebuilds the length list and clicks the chosen lengths again.
+// A width button of the size menu ("Width-12"): sets the width and its building (with the doors and windows on its
+// walls), rebuilds the length list and clicks the chosen lengths again.
 using UnityEngine;
+using System.Collections.Generic;
 
 [System.Serializable]
 public class widthButton : MonoBehaviour {
@@ -15,9 +17,23 @@ public class widthButton : MonoBehaviour {
 		data.Width = width;
 		if (building != null && building != data.baseBuilding) {
 			data.baseBuilding = building;
-			Destroy(spawner.shed);
+			GameObject old = spawner.shed;
 			spawner.shed = Instantiate(building, spawner.transform.position, Quaternion.identity);
 			spawner.shed.transform.parent = spawner.transform;
+			//the doors and windows on the old building's walls go onto the same walls of the new one,
+			//seated on them once the old walls are out of the way
+			List<GameObject> items = new List<GameObject>();
+			foreach (GameObject item in GameObject.FindGameObjectsWithTag("Item")) {
+				Transform wall = item.transform.parent;
+				if (wall != null && wall.parent == old.transform) {
+					item.transform.parent = spawner.shed.transform.Find(wall.name);
+					items.Add(item);
+				}
+			}
+			old.SetActive(false);
+			Destroy(old);
+			foreach (GameObject item in items)
+				item.BroadcastMessage("resetItemPos");
 		}
 		lengthMaker.SendMessage("lengthList", width.ToString());
 		for (int i = 0; i < lists.Length; i++)

@@ -72,8 +72,10 @@ public class ConfiguratorTests : System.IDisposable
     public void AShelterIsPricedAsItsRunAndTackRoom()
     {
         Open("Animal Shelter");
-        runner.Run("click SizeMenu/Widths/Width-10", "frames 2", "click SizeMenu/TackLengths/Length 8");
+        // it opens at its starting size, the tack room to be chosen
         Assert.Equal("Size: 10x12 Shelter $2615", Play.Text("SizeMenu/RunLabel"));
+        Assert.Equal("$2615", Play.Text("QuoteBar/Price/Price"));
+        runner.Run("click SizeMenu/TackLengths/Length 8");
         Assert.Equal("Size: 10x8 Tack $2105", Play.Text("SizeMenu/TackLabel"));
         Assert.Equal(80, C.Info.sSqft);
         runner.Run("click Tabs/Siding", "click SidingMenu/Siding-Clay", "click SizeMenu/Widths/Width-12", "frames 3");
@@ -85,14 +87,16 @@ public class ConfiguratorTests : System.IDisposable
         runner.Run("click Tabs/Options", "click OptionMenu/Shelter/TackGravel", "click OptionMenu/Shelter/DividerWall",
             "click OptionMenu/Shelter/StallDivider");
         Assert.Equal(96, Play.Amount("Floorless Tack Room (for gravel pad)"));
+        runner.Run("click SizeMenu/Lengths/Length 16", "frames 2");
+        Assert.Equal(96, Play.Amount("Floorless Tack Room (for gravel pad)")); // still the tack room's 12x8
         Assert.Equal(0, Play.Amount("Divider Wall"));
         Assert.Equal(1, Play.Amount("Stall Divider"));
         runner.Run("click SizeMenu/TackLengths/No Tack Room", "wait 0.2", "click QuoteBar/GetQuote");
         Assert.Equal("Tack Room Removed", Play.Text("QuoteWindow/Tack"));
-        Assert.Equal("Size: 12x12 Shelter $2995", Play.Text("QuoteWindow/Size"));
+        Assert.Equal("Size: 12x16 Shelter $3765", Play.Text("QuoteWindow/Size"));
         Assert.Equal(0, Play.Amount("Floorless Tack Room (for gravel pad)"));
         Assert.False(Engine.FindPath("OptionMenu/Shelter/TackGravel", true).GetComponent<UIToggle>().value);
-        Assert.Equal("$3180", Play.Text("QuoteBar/Price/Price"));
+        Assert.Equal("$3950", Play.Text("QuoteBar/Price/Price"));
     }
 
     [Fact]

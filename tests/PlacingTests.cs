@@ -74,6 +74,28 @@ public class PlacingTests : System.IDisposable
     }
 
     [Fact]
+    public void DoorsAndWindowsGoOntoTheWallsOfTheBuildingOfANewWidth()
+    {
+        Open("Garden Shed");
+        Add("SingleDoor3");
+        Drag("SingleDoor3", 640, 400);
+        runner.Run("press CameraButtons/Right", "wait 1.5", "release CameraButtons/Right");
+        Add("Window24x36");
+        Drag("Window24x36", 640, 420);
+        float z = Get("Window24x36(Clone)").transform.position.z;
+        At(-5.25f, 3, z, "Window24x36(Clone)");
+        foreach (int width in new[] { 12, 8 })
+        {
+            runner.Run("click SizeMenu/Widths/Width-" + width, "frames 3");
+            Assert.Equal("GardenShed" + width + "(Clone)", Get("SingleDoor3(Clone)").transform.parent.parent.name);
+            Assert.Equal("LeftWall", Get("Window24x36(Clone)").transform.parent.name);
+            At(-width / 2f - 0.26f, 3, z, "Window24x36(Clone)");
+        }
+        Assert.Equal(new[] { "(1)  24x36 Window $95", "(1)  3' single wood door $195" }, Play.Rows());
+        Assert.Equal("$3205", Play.Text("QuoteBar/Price/Price"));
+    }
+
+    [Fact]
     public void OverlappingItemsTurnRedAndADoorsStyleSwitchesItsPrice()
     {
         Open("Garden Shed");
@@ -142,6 +164,11 @@ public class PlacingTests : System.IDisposable
         Add("SingleDoor3");
         Assert.Equal(0, Play.Amount("12-3x Shelves"));
         Assert.False(Get("Plan/Shelves/N/Line12in").activeSelf);
+
+        // a new length keeps the loft's dragged size and its price
+        runner.Run("click SizeMenu/Lengths/Length 16", "frames 3");
+        Assert.Equal("10'x 8' \n Loft", Get("Plan/Front/Label").GetComponent<TextMesh>().text);
+        Assert.Equal(80, Play.Amount("Loft (Per sq ft)"));
     }
 
     [Fact]
@@ -167,6 +194,18 @@ public class PlacingTests : System.IDisposable
         At(0, 25, 1.5f, "ElectricLayout/Under21/Light0"); // c1 at z 6, d1 at 0
         At(0, 25, 4.5f, "ElectricLayout/Under21/Light1");
         At(0, 25, 0.35f, "ElectricLayout/Under21/Outlet2");
+    }
+
+    [Fact]
+    public void AShelterLoftSpansItsTackRoomAndALongRunIsDivided()
+    {
+        Open("Animal Shelter");
+        runner.Run("click SizeMenu/TackLengths/Length 8", "click Tabs/Loft", "frames 2", "click Plan/FrontLoft", "frames 2");
+        Assert.Equal("10'x 4' \n Loft", Get("Plan/Front/Label").GetComponent<TextMesh>().text);
+        runner.Run("click SizeMenu/Lengths/Length 16", "frames 2");
+        Assert.False(Get("ShedSpawn/DividingWall").activeSelf);
+        runner.Run("click SizeMenu/Lengths/Length 20", "frames 2");
+        Assert.True(Get("ShedSpawn/DividingWall").activeSelf);
     }
 
     [Fact]

@@ -32,14 +32,18 @@ public class PriceTests : System.IDisposable
 
         C.Info.sLength = 8;
         C.Info.calculateSize("10x12");
-        C.Amounts.addSqAmount("Loft (Per sq ft)");
+        C.Amounts.addSqAmount("Metal Roof Upgrade (Per sq ft)");
         C.Amounts.addSqAmount("Floorless Tack Room (for gravel pad)");
-        Assert.Equal(120, Play.Amount("Loft (Per sq ft)"));
+        C.Amounts.setOptionAmount("Loft (Per sq ft)|72");
+        Assert.Equal(120, Play.Amount("Metal Roof Upgrade (Per sq ft)"));
         Assert.Equal(80, Play.Amount("Floorless Tack Room (for gravel pad)"));
+        // a new size: the building's area, but the tack room's floor and the loft's own area stay theirs
         C.Info.calculateSize("12x16");
-        Assert.Equal(192, Play.Amount("Loft (Per sq ft)"));
-        C.Amounts.removeSqAmount("Loft (Per sq ft)");
-        Assert.Equal(0, Play.Amount("Loft (Per sq ft)"));
+        Assert.Equal(192, Play.Amount("Metal Roof Upgrade (Per sq ft)"));
+        Assert.Equal(96, Play.Amount("Floorless Tack Room (for gravel pad)"));
+        Assert.Equal(72, Play.Amount("Loft (Per sq ft)"));
+        C.Amounts.removeSqAmount("Metal Roof Upgrade (Per sq ft)");
+        Assert.Equal(0, Play.Amount("Metal Roof Upgrade (Per sq ft)"));
     }
 
     [Fact]
