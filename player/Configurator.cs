@@ -4,7 +4,7 @@ using UnityEngine;
 
 public static partial class Configurator
 {
-    public static GameObject Options, QuoteBar, Rows, QuoteWindow, Tabs, SizeMenu, SidingMenu, TrimPanel, TrimMenu,
+    public static GameObject Options, QuoteBar, Rows, QuoteWindow, Tabs, SizeMenu, SidingMenu, TrimMenu,
         RoofMenu, OptionMenu, SidingHolder, TrimHolder, DoorHolder, RoofingHolder, ElectricLayout;
     public static itemAmount Amounts;
     public static infoHolder Info;
@@ -101,14 +101,12 @@ public static partial class Configurator
         return holder;
     }
 
-    // The menus and the tabs that open them; the size menu shows from the start, where makeLenghtList clicks. The trim
-    // menu sits in an open panel beside the door colour button, as a stock building's replay shows it alone (rebuild).
+    // The menus and the tabs that open them; the size menu shows from the start, where makeLenghtList clicks.
     static void Menus()
     {
         SizeMenu = Scenes.Obj("SizeMenu");
         SidingMenu = Scenes.Obj("SidingMenu", null, false);
-        TrimPanel = Scenes.Obj("TrimPanel");
-        TrimMenu = Scenes.Obj("TrimMenu", TrimPanel, false);
+        TrimMenu = Scenes.Obj("TrimMenu", null, false);
         RoofMenu = Scenes.Obj("RoofMenu", null, false);
         OptionMenu = Scenes.Obj("OptionMenu", null, false);
         Tabs = Scenes.Obj("Tabs");
@@ -186,13 +184,14 @@ public static partial class Configurator
         return storing;
     }
 
-    // Siding, trim (or door, with DoorColor checked) and roof buttons; each records its choice in storage.
+    // Siding, trim (or door, with DoorColor checked, among the trim buttons it switches) and roof buttons; each records
+    // its choice in storage.
     static void Colors()
     {
         foreach (string paint in new[] { "Barn Red", "Clay", "Tan", "Gray", "White" })
             ColorButton(SidingMenu, "Siding-", paint, SidingHolder).isSiding = true;
         TrimMenu.AddComponent<settrim>();
-        GameObject door = Scenes.Button("DoorColor", TrimPanel, "Door color");
+        GameObject door = Scenes.Button("DoorColor", TrimMenu, "Door color");
         DoorColor = door.AddComponent<doorColorButton>();
         DoorColor.trimHolder = TrimMenu;
         DoorColor.checkMark = Scenes.Obj("Check", door, false);
@@ -272,6 +271,14 @@ public static partial class Configurator
         return toggle;
     }
 
+    // A toggle of a group of choices of which one or none is on (NGUI's toggle group).
+    static UIToggle Group(UIToggle toggle, int group)
+    {
+        toggle.group = group;
+        toggle.optionCanBeNone = true;
+        return toggle;
+    }
+
     // An option toggle (generalOption). One by count starts disabled, as its OnEnable would take one off an unchecked
     // option each time the menu shows; it is still clicked, as SendMessage reaches disabled scripts.
     static generalOption Option(string name, GameObject parent, string item, bool byFoot)
@@ -316,7 +323,7 @@ public static partial class Configurator
             addAchor anchor = toggle.AddComponent<addAchor>();
             anchor.anchorInfo = anchors;
             anchor.x = i;
-            anchor.toggle = toggle.GetComponent<UIToggle>();
+            anchor.toggle = Group(toggle.GetComponent<UIToggle>(), 1);
         }
         Toggle("Installed", anchors, "Installed").AddComponent<installAnchor>().anchorInfo = anchors;
 
@@ -325,7 +332,8 @@ public static partial class Configurator
         Stalls();
     }
 
-    // The electric packages (switchElectric prices the one for the length, with the exterior light and RV plug);
+    // The electric packages, one or none (switchElectric prices the one for the length, with the exterior light and RV
+    // plug; a click takes the package off);
     // flipElectricMenu puts the package for the length first and shows the electric layout while one is chosen.
     static void Electric()
     {
@@ -335,8 +343,8 @@ public static partial class Configurator
         switcher.info = Info;
         switcher.nameUpTo = "Electrical Package (up to 20')";
         switcher.nameOver = "Electrical Package (over 20')";
-        switcher.upto20 = Toggle("UpTo20", electric, switcher.nameUpTo).GetComponent<UIToggle>();
-        switcher.over20 = Toggle("Over20", electric, switcher.nameOver).GetComponent<UIToggle>();
+        switcher.upto20 = Group(Option("UpTo20", electric, switcher.nameUpTo, false).toggle, 2);
+        switcher.over20 = Group(Option("Over20", electric, switcher.nameOver, false).toggle, 2);
         switcher.switcher = new bool[2];
         switcher.eLightTog = Toggle("ExteriorLight", electric, "Exterior light");
         switcher.rvPlugTog = Toggle("RVPlug", electric, "RV Plug");

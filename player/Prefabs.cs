@@ -82,7 +82,7 @@ public static class Prefabs
     // A door or window (tag Item, as the design record and the ramps find them). Its Body is dragged onto a wall
     // (objectDragger, at the height y) and turns red while it overlaps another (cubeScript, tag SideOne); its buttons
     // delete and select it and, for a door of several styles (doorChanger), open the door panel. Priced while it (or
-    // its style) stands; a roll-up door once, as the garage's own (doorListForRamps zeroes it before a swap).
+    // its style) stands (AO_Doors).
     static void Item(string name, int doorWidth, float wide, float high, float y, params string[] styles)
     {
         GameObject item = Scenes.Obj(name, null, true, "Item");
@@ -102,8 +102,7 @@ public static class Prefabs
         if (doorWidth > 0) delete.AddComponent<DetroyOption>();
         else delete.AddComponent<destroyThis>().itemToDestroy = item;
         Scenes.Button("Select", item).AddComponent<ChangeItem>();
-        if (doorWidth >= 8) item.AddComponent<addOption>().itemName = styles[0];
-        else if (styles.Length == 1) item.AddComponent<AO_Doors>().itemName = styles[0];
+        if (styles.Length == 1) item.AddComponent<AO_Doors>().itemName = styles[0];
         else
         {
             doorChanger changer = item.AddComponent<doorChanger>();

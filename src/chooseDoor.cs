@@ -34,20 +34,20 @@ public class chooseDoor : MonoBehaviour
 	// Token: 0x060001E0 RID: 480 RVA: 0x00027298 File Offset: 0x00027298
 	public void Update()
 	{
-		// Runs every frame: width 14 shows door14 and zeroes name12, any other width does the
-		// reverse.
+		// Runs every frame: width 14 shows door14 and sets name12 to 0, any other width does the
+		// reverse, also once a placed door of the other width has taken itself off.
 		if (data.Width != 14)
 		{
 			door12.SetActive(true);
 			door14.SetActive(false);
-			priceHolder.SendMessage("setOptionZero", name14);
+			priceHolder.SendMessage("setOptionAmount", name14 + "|0");
 		}
 
 		if (data.Width == 14)
 		{
 			door12.SetActive(false);
 			door14.SetActive(true);
-			priceHolder.SendMessage("setOptionZero", name12);
+			priceHolder.SendMessage("setOptionAmount", name12 + "|0");
 		}
 	}
 }

@@ -22,9 +22,9 @@ public class makeRamp : MonoBehaviour
 		/// </summary>
 		public virtual IEnumerator OnClick()
 		{
-		isClicked = !isClicked;
-
 		yield return null;	
+		// The toggle's state, which the door list also turns off when the ramp's door goes.
+		isClicked = GetComponent<UIToggle>().value;
 		if(rampSbool)
 		doorList.rampSbool = isClicked;
 		

@@ -103,8 +103,8 @@ public class ConfiguratorTests : System.IDisposable
     public void ColourButtonsRecolourTheBuildingAndAreRecorded()
     {
         Open("Garden Shed");
-        runner.Run("click Tabs/Trim", "click TrimPanel/TrimMenu/Trim-Brown", "click TrimPanel/DoorColor",
-            "click TrimPanel/TrimMenu/Trim-Black", "click Tabs/Siding", "click SidingMenu/Siding-Clay",
+        runner.Run("click Tabs/Trim", "click TrimMenu/Trim-Brown", "click TrimMenu/DoorColor",
+            "click TrimMenu/Trim-Black", "click Tabs/Siding", "click SidingMenu/Siding-Clay",
             "click Tabs/Roof", "click RoofMenu/Roof-Weathered Wood");
         string shed = "GardenShed10(Clone)/";
         Assert.Equal(Prefabs.Paints["Brown"], Mat(shed + "Center", "Wood_Trim").color);
@@ -160,6 +160,30 @@ public class ConfiguratorTests : System.IDisposable
     }
 
     [Fact]
+    public void AnchorsAndElectricPackagesAreOneOrNone()
+    {
+        Open("Garden Shed");
+        runner.Run("click Tabs/Options", "click OptionMenu/Anchors/Auger", "click OptionMenu/Anchors/Concrete",
+            "click OptionMenu/Anchors/Auger", "frames 1");
+        Assert.False(Engine.FindPath("OptionMenu/Anchors/Concrete", true).GetComponent<UIToggle>().value);
+        Assert.Equal(1, Play.Amount("Auger Anchors"));
+        Assert.Equal(0, Play.Amount("Concrete Anchors"));
+
+        // the package of the length, with its light and plug, then none
+        runner.Run("click OptionMenu/Electric/UpTo20", "click OptionMenu/Electric/ExteriorLight", "click OptionMenu/Electric/RVPlug",
+            "click SizeMenu/Lengths/Length 24", "frames 2");
+        Assert.False(Engine.FindPath("OptionMenu/Electric/UpTo20", true).GetComponent<UIToggle>().value);
+        Assert.Equal(0, Play.Amount("Electrical Package (up to 20')"));
+        Assert.Equal(1, Play.Amount("Electrical Package (over 20')"));
+        Assert.Equal(1, Play.Amount("RV Plug"));
+        runner.Run("click OptionMenu/Electric/Over20", "frames 2");
+        Assert.Equal(0, Play.Amount("Electrical Package (over 20')"));
+        Assert.Equal(0, Play.Amount("Exterior light"));
+        Assert.Null(Engine.FindPath("ElectricLayout", false));
+        Assert.Equal("$5810", Play.Text("QuoteBar/Price/Price")); // 10x24 5725 + 85 auger anchors
+    }
+
+    [Fact]
     public void AGarageIsPricedWithTheDoorOfItsWidth()
     {
         Open("Single Car Garage");
@@ -176,7 +200,7 @@ public class ConfiguratorTests : System.IDisposable
     public void TheDoorLabelNamesTheDoorsPlaced()
     {
         Open("Classic A-Frame Shed");
-        runner.Run("click Tabs/Trim", "click TrimPanel/TrimMenu/Trim-Brown", "click QuoteBar/GetQuote");
+        runner.Run("click Tabs/Trim", "click TrimMenu/Trim-Brown", "click QuoteBar/GetQuote");
         Assert.Equal("Door - White", Play.Text("QuoteWindow/Door")); // none: the starting label stays
         Object.Instantiate(Resources.Load("PrehungDoor3"));
         runner.Run("click QuoteWindow/Close", "click QuoteBar/GetQuote");

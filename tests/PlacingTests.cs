@@ -71,6 +71,13 @@ public class PlacingTests : System.IDisposable
         Assert.False(Get("OptionMenu/Ramps/Ramp3").activeSelf);
         At(0, 0, 0, "DoorRamps/Ramp3");
         Assert.False(C.DoorWalls.fullS);
+
+        // a new door's ramp sits at it
+        Add("SingleDoor3");
+        Drag("SingleDoor3", 640, 400);
+        runner.Run("click OptionMenu/Ramps/Ramp3", "frames 3");
+        Assert.Equal(1, Play.Amount("3' Door Ramp"));
+        At(0, 0, -6.25f, "DoorRamps/Ramp3");
     }
 
     [Fact]
@@ -123,6 +130,8 @@ public class PlacingTests : System.IDisposable
     public void AGaragesEightFootDoorBecomesANineFootOneAtFourteenWide()
     {
         Open("Single Car Garage");
+        runner.Run("click GarageDoors/RollUp8", "frames 10", "click RollUpDoor8(Clone)/Delete", "frames 2");
+        Assert.Equal(1, Play.Amount("8'x7' Roll-Up Door")); // the garage's own
         runner.Run("click GarageDoors/RollUp8", "frames 10", "click OptionMenu/Ramps/Ramp8", "frames 3");
         Assert.Equal(2, Play.Amount("8'x7' Roll-Up Door")); // the garage's own and the one added
         Assert.Equal(1, Play.Amount("8' Door Ramp"));

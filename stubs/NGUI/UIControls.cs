@@ -13,15 +13,26 @@ public class UIButton : MonoBehaviour
     }
 }
 
-/// <summary>A checkbox: its own OnClick flips value. isChecked is the older name of value.</summary>
+/// <summary>A checkbox: its own OnClick flips value. isChecked is the older name of value. The toggles of one group (not
+/// 0) are radio buttons: checking one unchecks the others of its group on screen; optionCanBeNone lets a click uncheck
+/// the checked one.</summary>
 public class UIToggle : MonoBehaviour
 {
+    public int group;
+    public bool optionCanBeNone;
     [SerializeField] private bool mValue;
 
     public bool value
     {
         get { return mValue; }
-        set { mValue = value; }
+        set
+        {
+            if (group != 0 && !value && !optionCanBeNone) return;
+            if (group != 0 && value)
+                foreach (UIToggle other in FindObjectsOfType(typeof(UIToggle)))
+                    if (other != this && other.group == group) other.mValue = false;
+            mValue = value;
+        }
     }
 
     public bool isChecked
