@@ -38,7 +38,7 @@ public static partial class Configurator
     }
 
     // Help (hidden while the quote window shows), the camera controls' tip, screenshots (P, O), the camera buttons
-    // raised while a menu shows, the quote window's total and a stock building's delivery.
+    // raised while a menu shows, the quote window's total and a stock building's delivery and tabs.
     static void Glue()
     {
         GameObject[] menus = { SizeMenu, SidingMenu, TrimMenu, RoofMenu, OptionMenu };
@@ -61,6 +61,18 @@ public static partial class Configurator
         stock.Delivery = QuoteWindow.transform.Find("Delivery").gameObject;
         stock.overlay = Scenes.Label("StockNote", QuoteWindow, "In stock: delivered from its lot").gameObject;
         stock.overlay.SetActive(false);
+
+        // A stock building is built already: no size tab (deactivateIfName), and in its place (moveIfStock) the stock
+        // button that opens the stock menu (openStockButton).
+        GameObject sizeTab = Tabs.transform.Find("Size").gameObject;
+        sizeTab.AddComponent<deactivateIfName>();
+        GameObject stockButton = Scenes.Button("Stock", Tabs, "Stock building");
+        stockButton.SetActive(false);
+        stockButton.AddComponent<openWindow>().mainWindow = Engine.FindPath("Container", true);
+        Tabs.AddComponent<openStockButton>().button = stockButton;
+        moveIfStock move = Tabs.AddComponent<moveIfStock>();
+        move.objects = new[] { stockButton };
+        move.topPos = sizeTab.transform.position;
     }
 
     // Options: the size and option price lists the menu downloaded, the amounts chosen and the size in feet.
@@ -112,7 +124,12 @@ public static partial class Configurator
         Tabs = Scenes.Obj("Tabs");
         GameObject[] menus = { SizeMenu, SidingMenu, TrimMenu, RoofMenu, OptionMenu };
         string[] names = { "Size", "Siding", "Trim", "Roof", "Options" };
-        for (int i = 0; i < menus.Length; i++) Scenes.Button(names[i], Tabs).AddComponent<openWindow>().mainWindow = menus[i];
+        for (int i = 0; i < menus.Length; i++)
+        {
+            GameObject tab = Scenes.Button(names[i], Tabs);
+            tab.AddComponent<openWindow>().mainWindow = menus[i];
+            tab.transform.localPosition = new Vector3(0, -40 * i, 0);
+        }
     }
 
     static shedCodes Code(string name, string code)
@@ -346,6 +363,7 @@ public static partial class Configurator
         switcher.upto20 = Group(Option("UpTo20", electric, switcher.nameUpTo, false).toggle, 2);
         switcher.over20 = Group(Option("Over20", electric, switcher.nameOver, false).toggle, 2);
         switcher.switcher = new bool[2];
+        Spawner.electric = switcher;
         switcher.eLightTog = Toggle("ExteriorLight", electric, "Exterior light");
         switcher.rvPlugTog = Toggle("RVPlug", electric, "RV Plug");
         Send(switcher.eLightTog, electric, "toggleSwitcher1");

@@ -60,3 +60,23 @@ public class StartingWidth : MonoBehaviour
         GameObject.Find("Width-" + data.Width).SendMessage("OnClick");
     }
 }
+
+// The street-address look-up's end (locationConfirm sends its priceHolder "Start" once the distance and tax are in):
+// as the zip look-up ends (getWWW.runIt), the nearest lot's price list for the building buttons and data, the zip
+// window closed and the option prices fetched. The lots come back in the order of the zip table.
+public class AddressPrices : MonoBehaviour
+{
+    public locationConfirm address;
+    public getWWW zipPath;
+
+    void Start()
+    {
+        if (address.timesRun == 0) return;
+        string group = zipPath.groupCodes[(int)address.s];
+        string list = group == "1" ? "prices.txt" : "prices-" + group + ".txt";
+        zipPath.splashButtons.BroadcastMessage("setPriceList", list);
+        data.priceList = data.priceOptionList = list;
+        zipPath.popUp.SendMessage("closeWindow");
+        zipPath.dataHolder.SendMessage("getOptionsPrices");
+    }
+}

@@ -22,7 +22,7 @@ public static class ShedMenu
         dataHolder.priceURL = baseUrl + "prices/options/";
 
         GameObject help = Scenes.Button("Help", null, "?");
-        help.SetActive(false);
+        help.SetActive(data.sSalesTax != 0); // shown once the zip is known
         GameObject error = Scenes.Obj("ErrorHolder", null, false);
         Scenes.Label("Label", error, "The zip code server could not be reached");
 
@@ -101,7 +101,7 @@ public static class ShedMenu
         sender.nameList = names;
         sender.Background = background;
 
-        // A street address in place of the zip; once found, the zip window's start check runs again and closes it.
+        // A street address in place of the zip; once found, it ends as the zip look-up does (AddressPrices).
         GameObject address = Scenes.Obj("AddressWindow", zipWindow, false);
         Scenes.Button("Address", zipWindow, "Use a street address").AddComponent<openWindow>().mainWindow = address;
         locationConfirm confirm = address.AddComponent<locationConfirm>();
@@ -111,7 +111,10 @@ public static class ShedMenu
         confirm.lCity = Scenes.Input("City", address).label;
         confirm.lState = Scenes.Input("State", address).label;
         confirm.lZipcode = Scenes.Input("Zip", address).label;
-        confirm.priceHolder = continueButton;
+        AddressPrices prices = address.AddComponent<AddressPrices>();
+        prices.address = confirm;
+        prices.zipPath = lookup;
+        confirm.priceHolder = address;
         genericSend find = Scenes.Button("Find", address).AddComponent<genericSend>();
         find.item = address;
         find.message = "runIt";

@@ -182,6 +182,9 @@ public partial class buildShed : MonoBehaviour
 		yield return null;
 	}
 
+	//the electric packages, whose toggles a stock building's electric choices go through
+	public switchElectric electric;
+
 	/// <summary>
 	/// Places a stock building's saved items ("name,x|y|z,rotation"), then sets its extra options
 	/// ("name|amount") and adds its custom items ("name|price") to the quote bar.
@@ -206,7 +209,21 @@ public partial class buildShed : MonoBehaviour
 
 		for (int i = 0; i < dataScript.hOptions.Count; i++)
 		{
-			itemList.setOptionAmount(dataScript.hOptions[i]);
+			// The electric package, light and plug are clicked on, as switchElectric prices them
+			// from their toggles; the light and plug show once the package is on.
+			string name = dataScript.hOptions[i].Split("|"[0])[0];
+			GameObject toggle = null;
+			if (electric != null && name == electric.nameUpTo) toggle = electric.upto20.gameObject;
+			if (electric != null && name == electric.nameOver) toggle = electric.over20.gameObject;
+			if (electric != null && name == "Exterior light") toggle = electric.eLightTog;
+			if (electric != null && name == "RV Plug") toggle = electric.rvPlugTog;
+			if (toggle == null)
+			{
+				itemList.setOptionAmount(dataScript.hOptions[i]);
+				continue;
+			}
+			toggle.SendMessage("OnClick");
+			yield return null;
 		}
 
 		for (int i = 0; i < dataScript.cOptions.Count; i++)

@@ -32,10 +32,12 @@ public class openShed : MonoBehaviour {
 	public string priceURL;
 	public string priceList;
 
-	//A tax already known means the zip was done in an earlier visit
+	//A tax already known means the zip was done in an earlier visit, and its price list holds
 	public void Start (){
-		if (data.sSalesTax != 0)
+		if (data.sSalesTax != 0) {
+			setPriceList(data.priceList);
 			Toggle();
+		}
 	}
 
 	//The zip is done, the button can be chosen

@@ -45,23 +45,27 @@ public class MenuTests : System.IDisposable
         Assert.EndsWith("/prices/options/prices-2.txt", data.optionsP.url);
         Assert.True(Part<UIButton>("SplashButtons/Single Car Garage").isEnabled);
 
-        // back at the menu with the tax known, checkZip closes the zip window at once
+        // back at the menu with the tax known, checkZip closes the zip window at once; the zip's price list holds
         runner.Run("click StartOver", "frames 2");
         Assert.Equal(2, runner.Lines.Count(l => l == "Loading scene 0 \"ShedMenu\""));
         Assert.False(Shown("ZipWindow"));
+        Assert.True(Shown("Help"));
         Assert.True(Part<UIButton>("SplashButtons/Single Car Garage").isEnabled);
+        Assert.Equal("prices-2.txt", Part<openShed>("SplashButtons/Single Car Garage").priceList);
     }
 
     [Fact]
     public void StreetAddressLooksUpInPlaceOfTheZip()
     {
-        runner.Run("wait 1", "click ZipWindow/Address", "type ZipWindow/AddressWindow/Street 101 Main St",
-            "type ZipWindow/AddressWindow/City Canon City", "type ZipWindow/AddressWindow/State co",
-            "type ZipWindow/AddressWindow/Zip 81212", "click ZipWindow/AddressWindow/Find", "wait 1");
-        Assert.Equal(0.074f, data.sSalesTax);
-        Assert.Equal(35.2f, data.distance, 0.1f); // to the Pueblo lot
+        runner.Run("wait 1", "click ZipWindow/Address", "type ZipWindow/AddressWindow/Street 120 Main St",
+            "type ZipWindow/AddressWindow/City Santa Fe", "type ZipWindow/AddressWindow/State nm",
+            "type ZipWindow/AddressWindow/Zip 87501", "click ZipWindow/AddressWindow/Find", "wait 1");
+        Assert.Equal(0.0844f, data.sSalesTax);
+        Assert.Equal(123.2f, data.distance, 0.1f); // to the Alamosa lot, as the zip gives, with its price group
         Assert.True(runner.Logged("Closing"));
         Assert.False(Shown("ZipWindow"));
+        Assert.Equal("prices-2.txt", Part<openShed>("SplashButtons/Single Car Garage").priceList);
+        Assert.EndsWith("/prices/options/prices-2.txt", data.optionsP.url);
     }
 
     [Fact]

@@ -70,9 +70,25 @@ public class StockTests : System.IDisposable
         // the rows, as the record's optionString joined them
         string rows = string.Join("* ", Shown<UILabel>("QuoteBar/Rows").Select(l => l.text));
         Assert.Equal(record["optionString"].Value, rows.Replace(",", "*"));
+        // built already: no size tab, the stock button in its place
+        Assert.Null(Engine.FindPath("Tabs/Size", false));
+        Assert.Equal(Engine.FindPath("Tabs/Size", true).transform.position, Engine.FindPath("Tabs/Stock", false).transform.position);
         runner.Run("click QuoteBar/GetQuote");
         Assert.Equal("Siding - Clay", Play.Text("QuoteWindow/Siding"));
         Assert.Equal("Shingles - Weathered Wood", Play.Text("QuoteWindow/Roof"));
+    }
+
+    [Theory]
+    [InlineData("STK-24032")] // a custom item
+    [InlineData("STK-24034")] // the electric package with its light
+    [InlineData("STK-24035")] // a shelter with its tack room
+    public void AStockBuildingLoadsAtItsRecordsPriceAndRows(string sku)
+    {
+        OpenMenu();
+        runner.Run("click stockMenuItem(Clone)#" + (Shown().ToList().IndexOf(sku) + 1), "wait 5");
+        JSONNode record = JSON.Parse(File.ReadLines(Inventory).First(l => l.Contains(sku)));
+        Assert.Equal("$" + record["price"].Value, Play.Text("QuoteBar/Price/Price"));
+        Assert.Equal(record["optionString"].Value, string.Join("* ", Play.Rows()).Replace(",", "*"));
     }
 
     [Fact]
