@@ -5,7 +5,7 @@ using UnityEngine;
 public static partial class Configurator
 {
     public static GameObject Options, QuoteBar, Rows, QuoteWindow, Tabs, SizeMenu, SidingMenu, TrimMenu,
-        RoofMenu, OptionMenu, SidingHolder, TrimHolder, DoorHolder, RoofingHolder, ElectricLayout;
+        RoofMenu, OptionMenu, DoorsMenu, SidingHolder, TrimHolder, DoorHolder, RoofingHolder, ElectricLayout;
     public static itemAmount Amounts;
     public static infoHolder Info;
     public static buildShed Spawner;
@@ -34,18 +34,21 @@ public static partial class Configurator
         Store();
         Placing(shelter);
         Quote(baseUrl, shelter);
+        TabsArea();
         Glue();
     }
 
     // Help (hidden while the quote window shows), the camera controls' tip, screenshots (P, O), the camera buttons
-    // raised while a menu shows, the quote window's total and a stock building's delivery and tabs.
+    // raised while a menu shows and the menus hidden while the quote window shows, the quote window's total and a
+    // stock building's delivery and tabs.
     static void Glue()
     {
-        GameObject[] menus = { SizeMenu, SidingMenu, TrimMenu, RoofMenu, OptionMenu };
+        GameObject[] menus = { SizeMenu, SidingMenu, TrimMenu, RoofMenu, OptionMenu, DoorsMenu };
         deactivateItem hide = QuoteBar.AddComponent<deactivateItem>();
         hide.quoteMenu = QuoteWindow;
         hide.HelpButton = Scenes.Help(Scenes.Button("Help", null, "?"), menus, "Pick the width, then the length",
-            "Pick the siding colour", "Pick the trim or door colour", "Pick the roof", "Add doors, windows and options");
+            "Pick the siding colour", "Pick the trim or door colour", "Pick the roof", "Add the options",
+            "Add doors and windows, drag them onto a wall, and a ramp to a door");
         GameObject tip = Scenes.Obj("ControlTip", null, false);
         Scenes.Label("Label", tip, "Drag to turn the building, or use the arrows and the zoom bar");
         tip.AddComponent<closeTip>();
@@ -54,6 +57,7 @@ public static partial class Configurator
         moveIfActive raise = Tabs.AddComponent<moveIfActive>();
         raise.menus = menus;
         raise.rotaterObject = CameraButtons;
+        QuoteWindow.AddComponent<deactivateOnEnable>().itemsToDeactivate = Tabs.GetComponent<GroupToggle>().buttons;
         matchLabel total = Scenes.Label("Total", QuoteWindow).gameObject.AddComponent<matchLabel>();
         total.setLabel = total.GetComponent<UILabel>();
         total.getLabel = Price.totalLabel[0];
@@ -113,7 +117,8 @@ public static partial class Configurator
         return holder;
     }
 
-    // The menus and the tabs that open them; the size menu shows from the start, where makeLenghtList clicks.
+    // The menus; the size menu shows from the start, where makeLenghtList clicks. Doors and windows with their ramps
+    // have a menu of their own. Their tabs are made once the plan is (TabsArea).
     static void Menus()
     {
         SizeMenu = Scenes.Obj("SizeMenu");
@@ -121,14 +126,28 @@ public static partial class Configurator
         TrimMenu = Scenes.Obj("TrimMenu", null, false);
         RoofMenu = Scenes.Obj("RoofMenu", null, false);
         OptionMenu = Scenes.Obj("OptionMenu", null, false);
+        DoorsMenu = Scenes.Obj("DoorsMenu", null, false);
         Tabs = Scenes.Obj("Tabs");
-        GameObject[] menus = { SizeMenu, SidingMenu, TrimMenu, RoofMenu, OptionMenu };
-        string[] names = { "Size", "Siding", "Trim", "Roof", "Options" };
+    }
+
+    // Seven tabs, one menu shown at a time (GroupToggle), its tab tinted; the loft tab's menu is the plan.
+    static void TabsArea()
+    {
+        GameObject[] menus = { SizeMenu, SidingMenu, TrimMenu, RoofMenu, OptionMenu, DoorsMenu, Plan };
+        string[] names = { "Size", "Siding", "Trim", "Roof", "Options", "Doors", "Loft" };
+        string[] texts = { null, null, null, null, null, "Doors & windows", "Loft & shelves" };
+        GroupToggle group = Tabs.AddComponent<GroupToggle>();
+        group.buttons = menus;
+        group.buttonScript = new UISprite[menus.Length];
+        group.buttonColor = Color.green;
         for (int i = 0; i < menus.Length; i++)
         {
-            GameObject tab = Scenes.Button(names[i], Tabs);
-            tab.AddComponent<openWindow>().mainWindow = menus[i];
+            GameObject tab = Scenes.Button(names[i], Tabs, texts[i]);
             tab.transform.localPosition = new Vector3(0, -40 * i, 0);
+            group.buttonScript[i] = tab.AddComponent<UISprite>();
+            GroupToggleer click = tab.AddComponent<GroupToggleer>();
+            click.toggler = group;
+            click._button = i;
         }
     }
 
@@ -257,7 +276,7 @@ public static partial class Configurator
     static void RampsArea()
     {
         GameObject ramps = Scenes.Obj("DoorRamps");
-        GameObject toggles = Scenes.Obj("Ramps", OptionMenu);
+        GameObject toggles = Scenes.Obj("Ramps", DoorsMenu);
         Ramps = ramps.AddComponent<doorListForRamps>();
         Ramps.options = Options;
         Ramps.rampHolder = Scenes.Obj("RampHolder", ramps);
@@ -349,13 +368,13 @@ public static partial class Configurator
         Stalls();
     }
 
-    // The electric packages, one or none (switchElectric prices the one for the length, with the exterior light and RV
-    // plug; a click takes the package off);
+    // The electric packages, one or none (switchElectric, beside the price list, prices the one for the length also
+    // while the option menu is hidden, with the exterior light and RV plug; a click takes the package off);
     // flipElectricMenu puts the package for the length first and shows the electric layout while one is chosen.
     static void Electric()
     {
         GameObject electric = Scenes.Obj("Electric", OptionMenu);
-        switchElectric switcher = electric.AddComponent<switchElectric>();
+        switchElectric switcher = Options.AddComponent<switchElectric>();
         switcher.optionHolder = Options;
         switcher.info = Info;
         switcher.nameUpTo = "Electrical Package (up to 20')";
@@ -366,8 +385,8 @@ public static partial class Configurator
         Spawner.electric = switcher;
         switcher.eLightTog = Toggle("ExteriorLight", electric, "Exterior light");
         switcher.rvPlugTog = Toggle("RVPlug", electric, "RV Plug");
-        Send(switcher.eLightTog, electric, "toggleSwitcher1");
-        Send(switcher.rvPlugTog, electric, "toggleSwitcher2");
+        Send(switcher.eLightTog, Options, "toggleSwitcher1");
+        Send(switcher.rvPlugTog, Options, "toggleSwitcher2");
         ElectricLayout = Scenes.Obj("ElectricLayout", null, false);
         switcher.eLight = Scenes.Obj("ExteriorLight", ElectricLayout);
         switcher.rvPlug = Scenes.Obj("RVPlug", ElectricLayout);

@@ -21,7 +21,7 @@ public static partial class Configurator
     // garage's roll-up door buttons add that door. A ramp toggle switches its ramp (makeRamp) and prices it.
     static void Doors()
     {
-        GameObject items = Scenes.Obj("Items", OptionMenu);
+        GameObject items = Scenes.Obj("Items", DoorsMenu);
         foreach (string name in new[] { "SingleDoor3", "DoubleDoor5", "DoubleDoor6", "PrehungDoor3", "Window24x36", "Window18x27" })
             Adder(Scenes.Button(name, items), name);
         Adder(Engine.FindPath("GarageDoors/RollUp8", true), "RollUpDoor8");
@@ -69,7 +69,8 @@ public static partial class Configurator
         Scenes.Obj("SceneControl").AddComponent<sceneControl>();
 
         // The ramp marker at the first 3', 5' or 6' door; the walls that doors face (S, R, N, L) switch their
-        // ramp buttons on (sortShelves) and their shelf buttons off (shelfCheck).
+        // ramp buttons on (sortShelves), shown with the doors menu (toggleButtonsOff), and their shelf buttons off
+        // (shelfCheck).
         findDoor marker = Scenes.Obj("RampMarker").AddComponent<findDoor>();
         marker.lists = Ramps;
         marker.offsetX = new float[3];
@@ -79,7 +80,8 @@ public static partial class Configurator
         DoorWalls.doorList = Ramps;
         DoorWalls.check = new bool[4];
         DoorWalls.menus = new GameObject[4];
-        GameObject wallRamps = Scenes.Obj("WallRamps");
+        GameObject wallRamps = Scenes.Obj("WallRamps", null, false);
+        DoorsMenu.AddComponent<toggleButtonsOff>().otherButtons = new[] { wallRamps };
         for (int i = 0; i < 4; i++)
             DoorWalls.menus[i] = Switch(sides[i], wallRamps, Scenes.Obj("Ramp", wallRamps, false));
     }
@@ -103,9 +105,9 @@ public static partial class Configurator
         return button;
     }
 
-    // The plan (the top view of lineCam, which the Loft tab opens with it): the outline, the corners P1..P4 following
-    // c1..c4, the lofts at the front and back (loftCalc prices them), the shelves of each wall by depth
-    // (shelfCalculator), a shelter's divider.
+    // The plan (the top view of lineCam, which shows with it (openLoft); the Loft tab opens it): the outline, the
+    // corners P1..P4 following c1..c4, the lofts at the front and back (loftCalc prices them), the shelves of each
+    // wall by depth (shelfCalculator), a shelter's divider.
     static void Drawings(bool shelter)
     {
         LineCam = Scenes.Obj("lineCam", null, false);
@@ -118,9 +120,6 @@ public static partial class Configurator
         size.mult = 40;
         size.height = 40;
         Plan = Scenes.Obj("Plan", null, false);
-        GameObject tab = Scenes.Button("Loft", Tabs, "Loft & shelves");
-        tab.AddComponent<openWindow>().mainWindow = LineCam;
-        tab.AddComponent<openWindow>().mainWindow = Plan;
         Scenes.Button("Close", Plan).AddComponent<closeWindow>().mainWindow = Plan;
         Scenes.Obj("Outline", Plan).AddComponent<Outline>();
         GameObject[] p = new GameObject[4];
@@ -253,8 +252,8 @@ public static partial class Configurator
         return marks;
     }
 
-    // The orbit camera round the building's centre (mousedrag, centerCamera) with its start spin, zoom bar, spin
-    // and tip buttons, hidden while the plan shows (openLoft); the ramp marker's icon looks at it.
+    // The orbit camera round the building's centre (mousedrag, centerCamera) with its start spin, zoom bar and its
+    // arrows, spin and tip buttons, hidden while the plan shows (openLoft); the ramp marker's icon looks at it.
     static void Cameras()
     {
         GameObject camera = Engine.FindPath("Main Camera", true);
@@ -284,6 +283,13 @@ public static partial class Configurator
         zoomScript zoom = Scenes.Obj("Zoom", CameraButtons).AddComponent<zoomScript>();
         zoom.scrollBar = zoom.gameObject.AddComponent<UIScrollBar>();
         zoom.cameraScript = Orbit;
+        // two arrows beside the zoom bar move it while held
+        for (int i = 0; i < 2; i++)
+        {
+            changeSlideValue arrow = Scenes.Button(i == 0 ? "ZoomIn" : "ZoomOut", CameraButtons).AddComponent<changeSlideValue>();
+            arrow.scrollBar = zoom.scrollBar;
+            arrow.speed = i == 0 ? 0.02f : -0.02f;
+        }
         string[] turns = { "Left", "Right", "Up", "Down" };
         for (int i = 0; i < 4; i++)
         {

@@ -130,8 +130,9 @@ public static partial class Configurator
         return sender;
     }
 
-    // The older quote screen (Quoting, IMGUI), opened from the quote window; StatHolder keeps the shed's stats and the
-    // SKU price files (statScript, Pricing), and a placed 24x36 window counts itself in (windowStatSender).
+    // The older quote screen (Quoting, IMGUI), opened from the quote window with the current design; StatHolder keeps
+    // the shed's stats and the SKU price files (statScript, Pricing), and a placed 24x36 window counts itself in and
+    // its Delete button out (windowStatSender).
     static void OlderScreen(string baseUrl)
     {
         GameObject holder = Scenes.Obj("StatHolder");
@@ -140,13 +141,7 @@ public static partial class Configurator
         Stats.quoteURL = baseUrl + "quote";
         Stats.webName = new string[65];
         Stats.skuPriceString = new string[65];
-        Stats.buildingType = data.ShedName;
-        Stats.size = data.Width + "x" + data.Length;
         Stats.sidingType = "Painted";
-        Stats.sidingColor = data.sidingName;
-        Stats.trimColor = data.trimName;
-        Stats.roofColor = data.roofName;
-        Stats.doorColor = data.doorName;
         Stats.windowName = new string[4];
         Stats.windowField = new string[4];
         Stats.windowNumber = new int[4];
@@ -158,6 +153,7 @@ public static partial class Configurator
         ItemPrices.skuPriceString = new string[62];
 
         GameObject screen = Scenes.Obj("QuoteScreen", null, false);
+        screen.AddComponent<OlderScreenDesign>().stats = Stats;
         Stats.quote = OldScreen = screen.AddComponent<Quoting>();
         OldScreen.screenShotURL = baseUrl + "upload";
         OldScreen.background = Scenes.Obj("Background", screen);
@@ -176,5 +172,6 @@ public static partial class Configurator
         counted.twindowNumber = 2;
         counted.priceN = 1;
         counted.twindowName = "24x36 slider window";
+        Send(window.transform.Find("Delete").gameObject, window, "stopper");
     }
 }

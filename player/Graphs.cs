@@ -80,3 +80,22 @@ public class AddressPrices : MonoBehaviour
         zipPath.dataHolder.SendMessage("getOptionsPrices");
     }
 }
+
+// The older quote screen's graph: on opening, the current design goes into statScript, with the building's price
+// from its SKU table ("<siding type> <building> <size>") where the table has one.
+public class OlderScreenDesign : MonoBehaviour
+{
+    public statScript stats;
+
+    void OnEnable()
+    {
+        stats.buildingType = data.ShedName;
+        stats.size = data.Width + "x" + data.Length;
+        stats.sidingColor = data.sidingName;
+        stats.trimColor = data.trimName;
+        stats.roofColor = data.roofName;
+        stats.doorColor = data.doorName;
+        int entry = System.Array.IndexOf(stats.webName, stats.sidingType + " " + stats.buildingType + " " + stats.size);
+        stats.sizePrice = entry < 0 ? 0 : (int)float.Parse(stats.skuPriceString[entry]);
+    }
+}

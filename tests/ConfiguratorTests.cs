@@ -47,7 +47,7 @@ public class ConfiguratorTests : System.IDisposable
         Open("Garden Shed");
         Assert.Equal("24'", Play.Text("SizeMenu/Lengths/Length 24/Label"));
         Assert.Equal("$3385", Play.Text("QuoteBar/Price/Price"));
-        runner.Run("click Tabs/Options", "click OptionMenu/Floor/Insulation", "click SizeMenu/Lengths/Length 16", "frames 1");
+        runner.Run("click Tabs/Options", "click OptionMenu/Floor/Insulation", "click Tabs/Size", "click SizeMenu/Lengths/Length 16", "frames 1");
         Assert.Equal("$4365", Play.Text("QuoteBar/Price/Price")); // 10x16 4165 + 160 * 1.25
         Assert.Equal("Floor Insulation, R 10 $200", Play.Text("QuoteBar/Rows/Floor Insulation, R 10"));
 
@@ -78,7 +78,7 @@ public class ConfiguratorTests : System.IDisposable
         runner.Run("click SizeMenu/TackLengths/Length 8");
         Assert.Equal("Size: 10x8 Tack $2105", Play.Text("SizeMenu/TackLabel"));
         Assert.Equal(80, C.Info.sSqft);
-        runner.Run("click Tabs/Siding", "click SidingMenu/Siding-Clay", "click SizeMenu/Widths/Width-12", "frames 3");
+        runner.Run("click Tabs/Siding", "click SidingMenu/Siding-Clay", "click Tabs/Size", "click SizeMenu/Widths/Width-12", "frames 3");
         Assert.Equal("$5450", Play.Text("QuoteBar/Price/Price")); // 2995 + 2455
         // redoRoof: the new building's shelter wall takes the chosen siding
         Assert.Equal(Prefabs.Paints["Clay"], Mat("AS_12R(Clone)/RightWall", "AnimalWall").color);
@@ -87,7 +87,7 @@ public class ConfiguratorTests : System.IDisposable
         runner.Run("click Tabs/Options", "click OptionMenu/Shelter/TackGravel", "click OptionMenu/Shelter/DividerWall",
             "click OptionMenu/Shelter/StallDivider");
         Assert.Equal(96, Play.Amount("Floorless Tack Room (for gravel pad)"));
-        runner.Run("click SizeMenu/Lengths/Length 16", "frames 2");
+        runner.Run("click Tabs/Size", "click SizeMenu/Lengths/Length 16", "frames 2");
         Assert.Equal(96, Play.Amount("Floorless Tack Room (for gravel pad)")); // still the tack room's 12x8
         Assert.Equal(0, Play.Amount("Divider Wall"));
         Assert.Equal(1, Play.Amount("Stall Divider"));
@@ -146,7 +146,8 @@ public class ConfiguratorTests : System.IDisposable
         Assert.True(Engine.FindPath("ElectricLayout/ExteriorLight", false) != null);
 
         // the floor back on, a longer building, a placed door, the anchor taken off
-        runner.Run("click OptionMenu/Floor/Gravel", "click SizeMenu/Lengths/Length 24", "click OptionMenu/Anchors/Auger", "frames 1");
+        runner.Run("click OptionMenu/Floor/Gravel", "click Tabs/Size", "click SizeMenu/Lengths/Length 24", "click Tabs/Options",
+            "click OptionMenu/Anchors/Auger", "frames 1");
         GameObject door = (GameObject)Object.Instantiate(Resources.Load("SingleDoor3"));
         Assert.Equal(240, Play.Amount("On Site Construction"));
         Assert.Equal(0, Play.Amount("On Site Construction for Floorless Option"));
@@ -171,12 +172,12 @@ public class ConfiguratorTests : System.IDisposable
 
         // the package of the length, with its light and plug, then none
         runner.Run("click OptionMenu/Electric/UpTo20", "click OptionMenu/Electric/ExteriorLight", "click OptionMenu/Electric/RVPlug",
-            "click SizeMenu/Lengths/Length 24", "frames 2");
+            "click Tabs/Size", "click SizeMenu/Lengths/Length 24", "frames 2");
         Assert.False(Engine.FindPath("OptionMenu/Electric/UpTo20", true).GetComponent<UIToggle>().value);
         Assert.Equal(0, Play.Amount("Electrical Package (up to 20')"));
         Assert.Equal(1, Play.Amount("Electrical Package (over 20')"));
         Assert.Equal(1, Play.Amount("RV Plug"));
-        runner.Run("click OptionMenu/Electric/Over20", "frames 2");
+        runner.Run("click Tabs/Options", "click OptionMenu/Electric/Over20", "frames 2");
         Assert.Equal(0, Play.Amount("Electrical Package (over 20')"));
         Assert.Equal(0, Play.Amount("Exterior light"));
         Assert.Null(Engine.FindPath("ElectricLayout", false));

@@ -38,27 +38,36 @@ public class GlueTests : IDisposable
         runner.Run("drag Tabs 250 100", "release Tabs");
         Assert.False(Shown("ControlTip"));
 
-        // the replay left the option menu open: its help only; a closed help opens again, any click closes it
-        runner.Run("click Tabs/Siding", "click Help", "click HelpSidingMenu");
-        Assert.True(Shown("HelpOptionMenu"));
-        Assert.False(Shown("HelpSidingMenu") || Shown("HelpSizeMenu"));
-        runner.Run("click Help");
+        // a tab shows its menu alone and tints its tab (the doors tab with the walls' ramp buttons); help opens for
+        // that menu; a closed help opens again, any click closes it
+        runner.Run("click Tabs/Doors");
+        Assert.True(Shown("WallRamps"));
+        runner.Run("click Tabs/Siding", "click Help");
+        Assert.True(Shown("SidingMenu"));
+        Assert.False(Shown("OptionMenu") || Shown("DoorsMenu") || Shown("WallRamps"));
+        Assert.Equal(Color.green, Engine.FindPath("Tabs/Siding", true).GetComponent<UISprite>().color);
+        Assert.Equal(Color.white, Engine.FindPath("Tabs/Doors", true).GetComponent<UISprite>().color);
+        Assert.True(Shown("HelpSidingMenu"));
+        Assert.False(Shown("HelpOptionMenu"));
+        runner.Run("click HelpSidingMenu", "click Help");
         Assert.True(Shown("HelpSidingMenu"));
         runner.Run("press Tabs", "release Tabs");
-        Assert.False(Shown("HelpOptionMenu") || Shown("HelpSidingMenu"));
+        Assert.False(Shown("HelpSidingMenu"));
         Assert.Equal(-200, Engine.FindPath("CameraButtons", true).transform.localPosition.y);
 
-        // the help button hides while the quote window shows; a stock building goes with delivery
+        // the quote window shows alone, without the help button; a stock building goes with delivery
         runner.Run("click QuoteBar/GetQuote", "frames 2");
         Assert.False(Shown("Help"));
+        Assert.False(Shown("SidingMenu"));
         Assert.True(Shown("QuoteWindow/StockNote"));
         Assert.True(Configurator.Sender.delivery.value);
         Assert.Equal(Play.Text("QuoteBar/Price/Total"), Play.Text("QuoteWindow/Total"));
         runner.Run("click QuoteWindow/Close", "frames 2");
         Assert.True(Shown("Help"));
+        Assert.Equal(-314, Engine.FindPath("CameraButtons", true).transform.localPosition.y);
 
         // a door style shows its description, the only one
-        runner.Run("click Tabs/Options", "click OptionMenu/Items/PrehungDoor3", "frames 2", "click PrehungDoor3(Clone)/Style",
+        runner.Run("click Tabs/Doors", "click DoorsMenu/Items/PrehungDoor3", "frames 2", "click PrehungDoor3(Clone)/Style",
             "click DoorPanelHolder/DoorMenu/15 Lite", "frames 2", "click PrehungDoor3(Clone)/Style", "show DoorPanelHolder/DoorMenu");
         Assert.Equal(new[] { "DoorPanelHolder/DoorMenu/About2: Prehung steel door, 15 Lite" },
             runner.Lines.Where(l => l.Contains("/About")));

@@ -16,12 +16,12 @@ public class PlacingTests : System.IDisposable
     void Open(string building)
     {
         Play.Open(runner, building);
-        runner.Run("wait 1.5", "click Tabs/Options");
+        runner.Run("wait 1.5", "click Tabs/Doors");
     }
 
     void Add(string item)
     {
-        runner.Run("click OptionMenu/Items/" + item, "frames 10");
+        runner.Run("click Tabs/Doors", "click DoorsMenu/Items/" + item, "frames 10");
     }
 
     void Drag(string item, int x, int y)
@@ -50,7 +50,7 @@ public class PlacingTests : System.IDisposable
         Open("Garden Shed");
         Add("SingleDoor3");
         Drag("SingleDoor3", 640, 400);
-        runner.Run("click OptionMenu/Ramps/Ramp3", "frames 3");
+        runner.Run("click DoorsMenu/Ramps/Ramp3", "frames 3");
         GameObject door = Get("SingleDoor3(Clone)");
         Assert.Equal("SouthWall", door.transform.parent.name);
         At(0, 0, -6.25f, "SingleDoor3(Clone)");
@@ -68,14 +68,14 @@ public class PlacingTests : System.IDisposable
         Assert.Equal(0, Play.Amount("3' single wood door"));
         Assert.Equal(0, Play.Amount("3' Door Ramp"));
         Assert.Empty(Play.Rows());
-        Assert.False(Get("OptionMenu/Ramps/Ramp3").activeSelf);
+        Assert.False(Get("DoorsMenu/Ramps/Ramp3").activeSelf);
         At(0, 0, 0, "DoorRamps/Ramp3");
         Assert.False(C.DoorWalls.fullS);
 
         // a new door's ramp sits at it
         Add("SingleDoor3");
         Drag("SingleDoor3", 640, 400);
-        runner.Run("click OptionMenu/Ramps/Ramp3", "frames 3");
+        runner.Run("click DoorsMenu/Ramps/Ramp3", "frames 3");
         Assert.Equal(1, Play.Amount("3' Door Ramp"));
         At(0, 0, -6.25f, "DoorRamps/Ramp3");
     }
@@ -93,7 +93,7 @@ public class PlacingTests : System.IDisposable
         At(-5.25f, 3, z, "Window24x36(Clone)");
         foreach (int width in new[] { 12, 8 })
         {
-            runner.Run("click SizeMenu/Widths/Width-" + width, "frames 3");
+            runner.Run("click Tabs/Size", "click SizeMenu/Widths/Width-" + width, "frames 3");
             Assert.Equal("GardenShed" + width + "(Clone)", Get("SingleDoor3(Clone)").transform.parent.parent.name);
             Assert.Equal("LeftWall", Get("Window24x36(Clone)").transform.parent.name);
             At(-width / 2f - 0.26f, 3, z, "Window24x36(Clone)");
@@ -132,17 +132,17 @@ public class PlacingTests : System.IDisposable
         Open("Single Car Garage");
         runner.Run("click GarageDoors/RollUp8", "frames 10", "click RollUpDoor8(Clone)/Delete", "frames 2");
         Assert.Equal(1, Play.Amount("8'x7' Roll-Up Door")); // the garage's own
-        runner.Run("click GarageDoors/RollUp8", "frames 10", "click OptionMenu/Ramps/Ramp8", "frames 3");
+        runner.Run("click GarageDoors/RollUp8", "frames 10", "click DoorsMenu/Ramps/Ramp8", "frames 3");
         Assert.Equal(2, Play.Amount("8'x7' Roll-Up Door")); // the garage's own and the one added
         Assert.Equal(1, Play.Amount("8' Door Ramp"));
-        runner.Run("click SizeMenu/Widths/Width-14", "frames 6");
+        runner.Run("click Tabs/Size", "click SizeMenu/Widths/Width-14", "frames 6");
         Assert.Null(Engine.FindPath("RollUpDoor8(Clone)", true));
         Assert.NotNull(Engine.FindPath("RollUpDoor9(Clone)", false));
         Assert.Equal(0, Play.Amount("8'x7' Roll-Up Door"));
         Assert.Equal(2, Play.Amount("9'x7' Roll-Up Door"));
         Assert.Equal(0, Play.Amount("8' Door Ramp"));
-        Assert.False(Get("OptionMenu/Ramps/Ramp8").activeSelf);
-        Assert.True(Get("OptionMenu/Ramps/Ramp9").activeSelf);
+        Assert.False(Get("DoorsMenu/Ramps/Ramp8").activeSelf);
+        Assert.True(Get("DoorsMenu/Ramps/Ramp9").activeSelf);
     }
 
     [Fact]
@@ -171,11 +171,12 @@ public class PlacingTests : System.IDisposable
         Assert.Equal("12\" Shelves", Get("Plan/Shelves/N/Label").GetComponent<TextMesh>().text);
         // a door facing north takes the north wall's shelves off
         Add("SingleDoor3");
+        runner.Run("click Tabs/Loft", "frames 2");
         Assert.Equal(0, Play.Amount("12-3x Shelves"));
         Assert.False(Get("Plan/Shelves/N/Line12in").activeSelf);
 
         // a new length keeps the loft's dragged size and its price
-        runner.Run("click SizeMenu/Lengths/Length 16", "frames 3");
+        runner.Run("click Tabs/Size", "click SizeMenu/Lengths/Length 16", "click Tabs/Loft", "frames 3");
         Assert.Equal("10'x 8' \n Loft", Get("Plan/Front/Label").GetComponent<TextMesh>().text);
         Assert.Equal(80, Play.Amount("Loft (Per sq ft)"));
     }
@@ -184,11 +185,11 @@ public class PlacingTests : System.IDisposable
     public void TheElectricLayoutSpreadsOverTheLength()
     {
         Open("Garden Shed");
-        runner.Run("click OptionMenu/Electric/UpTo20", "frames 2");
+        runner.Run("click Tabs/Options", "click OptionMenu/Electric/UpTo20", "frames 2");
         At(0, 25, -3, "ElectricLayout/Under21/Light0");
         At(0, 25, 3, "ElectricLayout/Under21/Light1");
         At(-4.65f, 25, 3, "ElectricLayout/Under21/Outlet0");
-        runner.Run("click SizeMenu/Lengths/Length 24", "frames 2");
+        runner.Run("click Tabs/Size", "click SizeMenu/Lengths/Length 24", "frames 2");
         Assert.False(Get("ElectricLayout/Under21").activeSelf);
         At(0, 25, -6, "ElectricLayout/Over21/Light0");
         At(0, 25, 6, "ElectricLayout/Over21/Light2");
@@ -199,7 +200,7 @@ public class PlacingTests : System.IDisposable
     public void AShelterLayoutSpansTheRunUpToItsDivider()
     {
         Open("Animal Shelter");
-        runner.Run("click OptionMenu/Electric/UpTo20", "frames 2");
+        runner.Run("click Tabs/Options", "click OptionMenu/Electric/UpTo20", "frames 2");
         At(0, 25, 1.5f, "ElectricLayout/Under21/Light0"); // c1 at z 6, d1 at 0
         At(0, 25, 4.5f, "ElectricLayout/Under21/Light1");
         At(0, 25, 0.35f, "ElectricLayout/Under21/Outlet2");
@@ -209,9 +210,9 @@ public class PlacingTests : System.IDisposable
     public void AShelterLoftSpansItsTackRoomAndALongRunIsDivided()
     {
         Open("Animal Shelter");
-        runner.Run("click SizeMenu/TackLengths/Length 8", "click Tabs/Loft", "frames 2", "click Plan/FrontLoft", "frames 2");
+        runner.Run("click Tabs/Size", "click SizeMenu/TackLengths/Length 8", "click Tabs/Loft", "frames 2", "click Plan/FrontLoft", "frames 2");
         Assert.Equal("10'x 4' \n Loft", Get("Plan/Front/Label").GetComponent<TextMesh>().text);
-        runner.Run("click SizeMenu/Lengths/Length 16", "frames 2");
+        runner.Run("click Tabs/Size", "click SizeMenu/Lengths/Length 16", "frames 2");
         Assert.False(Get("ShedSpawn/DividingWall").activeSelf);
         runner.Run("click SizeMenu/Lengths/Length 20", "frames 2");
         Assert.True(Get("ShedSpawn/DividingWall").activeSelf);
@@ -228,5 +229,9 @@ public class PlacingTests : System.IDisposable
         Assert.Equal(45, C.Orbit.y, 2);
         Assert.Equal(30, C.Orbit.distance, 2);
         Assert.Equal(30, Vector3.Distance(Get("Main Camera").transform.position, Get("CameraTarget").transform.position), 2);
+        // an arrow beside the zoom bar moves it while held: 0.02 a frame, 11 frames
+        runner.Run("press CameraButtons/ZoomOut", "frames 10", "release CameraButtons/ZoomOut", "frames 1");
+        Assert.Equal(0.28f, Get("CameraButtons/Zoom").GetComponent<UIScrollBar>().value, 2);
+        Assert.Equal(36.6f, C.Orbit.distance, 1);
     }
 }

@@ -128,10 +128,16 @@ public class QuoteTests : System.IDisposable
     public void TheOlderQuoteScreenNeedsNameEmailAndPhoneThenPostsTheShedAndItsWindows()
     {
         Play.Open(runner, "Garden Shed");
-        Object.Instantiate(Resources.Load("Window24x36"));
-        runner.Run("click QuoteBar/GetQuote", "click QuoteWindow/EmailQuote", "frames 1");
+        // the current design: its size, colours and building price, and the windows standing
+        runner.Run("click Tabs/Size", "click SizeMenu/Widths/Width-8", "frames 2", "click SizeMenu/Lengths/Length 10",
+            "click Tabs/Siding", "click SidingMenu/Siding-Gray", "click Tabs/Doors", "click DoorsMenu/Items/Window24x36",
+            "click DoorsMenu/Items/Window24x36", "frames 10", "click Window24x36(Clone)/Delete", "frames 2",
+            "click QuoteBar/GetQuote", "click QuoteWindow/EmailQuote", "frames 1");
+        Assert.Contains("Painted ~ 8x10", GUI.DrawnTexts);
+        Assert.Contains("Gray", GUI.DrawnTexts);
+        Assert.Contains("$2605", GUI.DrawnTexts); // Painted Garden Shed 8x10
         Assert.Contains("• (1) 24x36 slider window, $95", GUI.DrawnTexts);
-        Assert.Contains("$95", GUI.DrawnTexts);
+        Assert.Contains("$2700", GUI.DrawnTexts);
         Assert.Equal("24x36 slider window", C.ItemPrices.webName[1]);
         Assert.Equal("95", C.ItemPrices.skuPriceString[1]);
         runner.Run("gui Your Name=Ann Lee", "gui Your Email=ann@example.com", "gui Get Quote!", "frames 1");

@@ -117,7 +117,7 @@ public class StockTests : System.IDisposable
     public void ABuildingSentAsAStockUnitAppearsInTheMenu()
     {
         Play.Open(runner, "Garden Shed");
-        runner.Run("click Tabs/Siding", "click SidingMenu/Siding-Gray", "click Tabs/Options", "click OptionMenu/Items/Window24x36",
+        runner.Run("click Tabs/Siding", "click SidingMenu/Siding-Gray", "click Tabs/Doors", "click DoorsMenu/Items/Window24x36",
             "key ctrl+F2", "wait 1",
             "click Container/Lots/LotButton(Clone)", "frames 2", "click QuoteBar/GetQuote", "click QuoteWindow/Send", "wait 3");
         Assert.Equal(2, runner.Lines.Count(l => l == "Loading scene 0 \"ShedMenu\""));

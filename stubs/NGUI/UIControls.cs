@@ -14,8 +14,8 @@ public class UIButton : MonoBehaviour
 }
 
 /// <summary>A checkbox: its own OnClick flips value. isChecked is the older name of value. The toggles of one group (not
-/// 0) are radio buttons: checking one unchecks the others of its group on screen; optionCanBeNone lets a click uncheck
-/// the checked one.</summary>
+/// 0) are radio buttons: checking one unchecks the others of its group (those of a hidden menu too); optionCanBeNone
+/// lets a click uncheck the checked one.</summary>
 public class UIToggle : MonoBehaviour
 {
     public int group;
@@ -29,8 +29,11 @@ public class UIToggle : MonoBehaviour
         {
             if (group != 0 && !value && !optionCanBeNone) return;
             if (group != 0 && value)
-                foreach (UIToggle other in FindObjectsOfType(typeof(UIToggle)))
-                    if (other != this && other.group == group) other.mValue = false;
+                foreach (GameObject scene in Engine.SceneObjects())
+                {
+                    UIToggle other = scene.GetComponent<UIToggle>();
+                    if (other != null && other != this && other.group == group) other.mValue = false;
+                }
             mValue = value;
         }
     }
