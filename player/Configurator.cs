@@ -145,6 +145,8 @@ public static partial class Configurator
             GameObject tab = Scenes.Button(names[i], Tabs, texts[i]);
             tab.transform.localPosition = new Vector3(0, -40 * i, 0);
             group.buttonScript[i] = tab.AddComponent<UISprite>();
+            // the plan's line camera shows before the plan, whose drawings look for it as they show
+            if (menus[i] == Plan) tab.AddComponent<openWindow>().mainWindow = LineCam;
             GroupToggleer click = tab.AddComponent<GroupToggleer>();
             click.toggler = group;
             click._button = i;

@@ -62,10 +62,16 @@ public class divderLine : MonoBehaviour
     }
 
     /// <summary>
-    /// The line is destroyed on both disable and destroy, so it is rebuilt only by Start.
+    /// The line is destroyed on both disable and destroy, so an enable after the first rebuilds it
+    /// through Start.
     /// </summary>
     public void OnDisable() {
         VectorLine.Destroy(ref myLine);
         Debug.Log("disabled");
+    }
+
+    public void OnEnable() {
+        if (lineCam != null)
+            Start();
     }
 }

@@ -179,6 +179,8 @@ public class PlacingTests : System.IDisposable
         runner.Run("click Tabs/Size", "click SizeMenu/Lengths/Length 16", "click Tabs/Loft", "frames 3");
         Assert.Equal("10'x 8' \n Loft", Get("Plan/Front/Label").GetComponent<TextMesh>().text);
         Assert.Equal(80, Play.Amount("Loft (Per sq ft)"));
+        // the plan's lines came back each time its tab showed it again
+        Assert.DoesNotContain(runner.Lines, l => l.StartsWith("Exception"));
     }
 
     [Fact]
@@ -216,6 +218,10 @@ public class PlacingTests : System.IDisposable
         Assert.False(Get("ShedSpawn/DividingWall").activeSelf);
         runner.Run("click SizeMenu/Lengths/Length 20", "frames 2");
         Assert.True(Get("ShedSpawn/DividingWall").activeSelf);
+        // the plan's lines come back when its tab shows it again
+        runner.Run("click Tabs/Loft", "frames 2");
+        Assert.NotNull(Get("Plan/Divider").GetComponent<divderLine>().myLine);
+        Assert.DoesNotContain(runner.Lines, l => l.StartsWith("Exception"));
     }
 
     [Fact]
