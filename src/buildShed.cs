@@ -213,10 +213,13 @@ public partial class buildShed : MonoBehaviour
 			// from their toggles; the light and plug show once the package is on.
 			string name = dataScript.hOptions[i].Split("|"[0])[0];
 			GameObject toggle = null;
-			if (electric != null && name == electric.nameUpTo) toggle = electric.upto20.gameObject;
-			if (electric != null && name == electric.nameOver) toggle = electric.over20.gameObject;
-			if (electric != null && name == "Exterior light") toggle = electric.eLightTog;
-			if (electric != null && name == "RV Plug") toggle = electric.rvPlugTog;
+			if (electric != null)
+			{
+				if (name == electric.nameUpTo) toggle = electric.upto20.gameObject;
+				if (name == electric.nameOver) toggle = electric.over20.gameObject;
+				if (name == "Exterior light") toggle = electric.eLightTog;
+				if (name == "RV Plug") toggle = electric.rvPlugTog;
+			}
 			if (toggle == null)
 			{
 				itemList.setOptionAmount(dataScript.hOptions[i]);

@@ -28,7 +28,7 @@ public class UIToggle : MonoBehaviour
         set
         {
             if (group != 0 && !value && !optionCanBeNone) return;
-            if (group != 0 && value)
+            if (group != 0 && value && !mValue)
                 foreach (GameObject scene in Engine.SceneObjects())
                 {
                     UIToggle other = scene.GetComponent<UIToggle>();
