@@ -1,7 +1,8 @@
 // The start's runner: resets the engine and the scripts' static fields as a new process would have them, starts the
 // replacement server, registers the app's scenes, loads scene 0 and plays the user's actions, one a line:
 //   click PATH | press PATH | release PATH | drag PATH X Y | type PATH TEXT | key [ctrl+]KEY | wait SECONDS
-//   frames N | show PATH | gui BUTTON-TEXT | gui LABEL=TEXT (types into an IMGUI field) | url TEXT
+//   frames N | show PATH | show gui (the IMGUI texts of the last frame) | gui BUTTON-TEXT
+//   gui LABEL=TEXT (types into an IMGUI field) | url TEXT
 // PATH is a path of object names; NAME#2 picks the second object of that name at its place.
 using System;
 using System.Collections.Generic;
@@ -235,6 +236,11 @@ public class Runner
     // Prints the texts a user sees under path: its active labels and text meshes.
     void Show(string path)
     {
+        if (path == "gui")
+        {
+            foreach (string text in GUI.DrawnTexts) Print(text);
+            return;
+        }
         GameObject root = Find(path);
         if (root == null) return;
         ShowTexts(root.transform, path);
