@@ -233,7 +233,7 @@ public class Runner
         else target.SendMessage(message, value, SendMessageOptions.DontRequireReceiver);
     }
 
-    // Prints the texts a user sees under path: its active labels and text meshes.
+    // Prints the texts a user sees under path: its active labels and text meshes; "gui" prints the IMGUI texts.
     void Show(string path)
     {
         if (path == "gui")
