@@ -9,10 +9,14 @@ public class FPS : MonoBehaviour {
 	public float duration = 0.1f;
 	private float lastTime;
 	/// <summary>
-	/// Screen.width is read when the field is initialised, so later resolution changes do not move
+	/// Screen.width is read when the component wakes, so later resolution changes do not move
 	/// the label.
 	/// </summary>
-	public int width = Screen.width - 400, height = 110;
+	public int width, height = 110;
+
+	public void Awake () {
+		width = Screen.width - 400;
+	}
 
 	public void Update () {
 		// Counts frames that end within each one-second window.
@@ -28,8 +32,8 @@ public class FPS : MonoBehaviour {
 	   	else if (lastTime >= duration) {
 	    	fpsCount = 0; sec = 0;
 			// Loops on the same deltaTime until it reaches one second, so this gives about
-			// 1/deltaTime, e.g. 0.02 gives 50; a zero deltaTime never leaves the loop.
-			while (sec < 1) {
+			// 1/deltaTime, e.g. 0.02 gives 50; a zero deltaTime (paused) gives 0.
+			while (sec < 1 && Time.deltaTime > 0) {
 		        sec += Time.deltaTime;
 		        fpsCount++;
 		   	}
