@@ -84,6 +84,11 @@ public class alignObject : MonoBehaviour
 			secondObject = GameObject.Find(secondObjectName);
 		}
 
+		if (otherObject == null || (alignBetween && secondObject == null))
+		{
+			return;
+		}
+
 		// Each axis is copied on its own; unchecked axes keep this object's own coordinate.
 		if (alignX)
 		{
@@ -116,10 +121,10 @@ public class alignObject : MonoBehaviour
 			gameObject.transform.position = new Vector3(Mathf.Lerp(otherObject.transform.position.x, secondObject.transform.position.x, 0.5f), Mathf.Lerp(otherObject.transform.position.y, secondObject.transform.position.y, 0.5f), Mathf.Lerp(otherObject.transform.position.z, secondObject.transform.position.z, 0.5f));
 		}
 
-		// Added after alignment, on every frame this runs, so it shifts the aligned position.
+		// Added after alignment, to the axes aligned this frame, so it shifts the aligned position.
 		if (offset)
 		{
-			gameObject.transform.position = new Vector3(gameObject.transform.position.x + x, gameObject.transform.position.y + y, gameObject.transform.position.z + vz);
+			gameObject.transform.position = new Vector3(gameObject.transform.position.x + (alignX || alignBetween ? x : 0f), gameObject.transform.position.y + (alignY || alignBetween ? y : 0f), gameObject.transform.position.z + (alignZ || alignBetween ? vz : 0f));
 		}
 	}
 }
