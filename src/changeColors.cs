@@ -144,7 +144,7 @@ public class changeColors : MonoBehaviour
 				}
 				
 				// The door material gets the colour but keeps its own texture scale.
-				if (text == "M_9_lite_panel_door_prehung")
+				if (text == "M_9_lite_panel_door_prehung (Instance)" || text == "M_9_lite_panel_door_prehung")
 					((Renderer)(object)Trimmer.GetComponent(typeof(Renderer))).materials[i].color = newColor;
 				
 				i++;
