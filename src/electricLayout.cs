@@ -112,10 +112,10 @@ public class electricLayout : MonoBehaviour
 			outlets[6].transform.position = new Vector3(c3.transform.position.x + 0.35f, 25, middle - tempSpace);
 			middle = Mathf.Lerp(c2.transform.position.x, c3.transform.position.x, 0.5f);
 			tempSpace = info.width / 3;
-			// This line reads divider without a null check, so this path expects d1 to exist.
+			// These sit on the divider, or on the c2 wall when there is none, as in the short span.
 			// Outlets sit at ±width/3 around x 0. For example, width 12 gives ±4.
-			outlets[3].transform.position = new Vector3(0 - tempSpace, 25, divider.transform.position.z + 0.35f);
-			outlets[4].transform.position = new Vector3(0 + tempSpace, 25, divider.transform.position.z + 0.35f);
+			outlets[3].transform.position = new Vector3(0 - tempSpace, 25, (divider != null ? divider : c2).transform.position.z + 0.35f);
+			outlets[4].transform.position = new Vector3(0 + tempSpace, 25, (divider != null ? divider : c2).transform.position.z + 0.35f);
 			outlets[7].transform.position = new Vector3(0 - tempSpace, 25, c1.transform.position.z - 0.35f);
 			outlets[8].transform.position = new Vector3(0 + tempSpace, 25, c1.transform.position.z - 0.35f);
 		}
