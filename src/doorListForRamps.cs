@@ -267,9 +267,11 @@ public class doorListForRamps : MonoBehaviour {
                 if (door_9.Count != 0)
                 {
                     var x = 0;
-                    while (x < door_9.Count)
+                    // Update rebuilds door_9 every frame while this loop yields, so it walks a copy.
+                    var doors9 = door_9.ToArray();
+                    while (x < doors9.Length)
                     {
-                        var door8 = door_9[x];
+                        var door8 = doors9[x];
                         var pos8 = new Vector3();
                         pos8 = door8.transform.position;
                         options.SendMessage("setOptionZero", names[1]);
@@ -291,9 +293,10 @@ public class doorListForRamps : MonoBehaviour {
             if (door_8.Count != 0)
             {
                 var x = 0;
-                while (x < door_8.Count)
+                var doors8 = door_8.ToArray();
+                while (x < doors8.Length)
                 {
-                    var door9 = door_8[x];
+                    var door9 = doors8[x];
                     var pos9 = new Vector3();
                     pos9 = door9.transform.position;
                     options.SendMessage("setOptionZero", names[0]);

@@ -143,6 +143,15 @@ public class PlacingTests : System.IDisposable
         Assert.Equal(0, Play.Amount("8' Door Ramp"));
         Assert.False(Get("DoorsMenu/Ramps/Ramp8").activeSelf);
         Assert.True(Get("DoorsMenu/Ramps/Ramp9").activeSelf);
+
+        // each of several doors changes, though the lists are rebuilt while the doors are swapped
+        runner.Run("click GarageDoors/RollUp9", "frames 10", "click GarageDoors/RollUp9", "frames 10",
+            "click Tabs/Size", "click SizeMenu/Widths/Width-12", "frames 8");
+        Assert.Null(Engine.FindPath("RollUpDoor9(Clone)", true));
+        Assert.Equal(3, GameObject.FindGameObjectsWithTag("Item").Length);
+        runner.Run("click GarageDoors/RollUp8", "frames 10", "click SizeMenu/Widths/Width-14", "frames 10");
+        Assert.Null(Engine.FindPath("RollUpDoor8(Clone)", true));
+        Assert.Equal(4, GameObject.FindGameObjectsWithTag("Item").Length);
     }
 
     [Fact]
