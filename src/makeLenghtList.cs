@@ -59,6 +59,8 @@ public class makeLenghtList : MonoBehaviour
 			// Only untagged children are removed, so tagged children survive the rebuild.
 			if (theChild.tag == "Untagged")
 			{
+				// Hidden at once, so the table laid out below leaves it out before it goes at frame end.
+				theChild.SetActive(false);
 				Destroy(theChild);
 			}
 		}

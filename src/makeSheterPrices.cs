@@ -31,6 +31,8 @@ public class makeSheterPrices : MonoBehaviour
 			theChild = lengthParent.transform.GetChild(n).gameObject;
 			if (theChild.tag == "Untagged")
 			{
+				// Hidden at once, so the table laid out below leaves it out before it goes at frame end.
+				theChild.SetActive(false);
 				Destroy(theChild);
 			}
 		}
@@ -43,6 +45,7 @@ public class makeSheterPrices : MonoBehaviour
 			theChild = tackParent.transform.GetChild(n).gameObject;
 			if (theChild.tag == "Untagged")
 			{
+				theChild.SetActive(false);
 				Destroy(theChild);
 			}
 		}

@@ -80,6 +80,8 @@ public class ConfiguratorTests : System.IDisposable
         Assert.Equal(80, C.Info.sSqft);
         runner.Run("click Tabs/Siding", "click SidingMenu/Siding-Clay", "click Tabs/Size", "click SizeMenu/Widths/Width-12", "frames 3");
         Assert.Equal("$5450", Play.Text("QuoteBar/Price/Price")); // 2995 + 2455
+        // the new width's lengths are laid out from the top, without the old width's rows
+        Assert.Equal(0, Engine.FindPath("SizeMenu/Lengths", true).transform.GetChild(0).localPosition.y);
         // redoRoof: the new building's shelter wall takes the chosen siding
         Assert.Equal(Prefabs.Paints["Clay"], Mat("AS_12R(Clone)/RightWall", "AnimalWall").color);
 
