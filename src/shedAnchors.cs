@@ -55,8 +55,8 @@ public class shedAnchors : MonoBehaviour {
 		print(y);
 		
 		// Steps back to the plain slot before flipping, since changeAnchor adds 2 again when
-		// installed.
-		if(installation)
+		// installed; 5 (none chosen) stays.
+		if(installation && y != 5)
 			y = y-2;
 		
 		installation = !installation;

@@ -184,6 +184,10 @@ public class ConfiguratorTests : System.IDisposable
         Assert.Equal(0, Play.Amount("Exterior light"));
         Assert.Null(Engine.FindPath("ElectricLayout", false));
         Assert.Equal("$5810", Play.Text("QuoteBar/Price/Price")); // 10x24 5725 + 85 auger anchors
+
+        // anchors taken off while installed stay off when installation is switched
+        runner.Run("click OptionMenu/Anchors/Installed", "click OptionMenu/Anchors/Auger", "click OptionMenu/Anchors/Installed", "frames 1");
+        Assert.Equal("$5725", Play.Text("QuoteBar/Price/Price"));
     }
 
     [Fact]
