@@ -209,8 +209,7 @@ public class itemAmount : MonoBehaviour
 	public  void  setShelter ( string _name  ){
 		//sets the shelter total label
 		Int32 i = 0;
-		// Unlike setAnimalSize, other size amounts are not reset here, so earlier selections stay
-		// at 1.
+		// As in setAnimalSize, other size amounts are reset, so earlier selections go back to 0.
 		currentPrice = 0;
 		i = 0;
 		while (i < sizeList.optionList.Count)
@@ -233,6 +232,9 @@ public class itemAmount : MonoBehaviour
 				//sets label
 				currentPrice = currentPrice + sizeList.optionList[i].price;
 				//adds the amount
+			}else
+			{
+				sizeList.optionList[i].amount = 0;
 			}
 			++i;
 		}
