@@ -24,10 +24,10 @@ public class QuakerDoorHeight : MonoBehaviour {
 
     public void LateUpdate()
     {
-        // Only acts for the named shed. Exact y equal to angle shows the short door, any other
-        // angle the tall one. The float compare is exact.
+        // Only acts for the named shed. A y at angle shows the short door, any other angle the
+        // tall one. The compare allows the float error of eulerAngles and its wrap at 360.
         if (shedName == data.ShedName)
-            if (transform.eulerAngles.y == angle)
+            if (Mathf.Abs(Mathf.DeltaAngle(transform.eulerAngles.y, angle)) < 0.01f)
             {
                 // Swaps only when the wrong door is active, so settled frames make no SetActive
                 // calls.
