@@ -53,6 +53,8 @@ public class Outline : MonoBehaviour
 			c3 = GameObject.Find("c3");
 
 			c4 = GameObject.Find("c4");
+			if (c1 == null)
+				return;
 		}
 		// The five points are kept in the same order as in Start, with point 4 repeating c1.
 		myLine.points3[0] = c1.transform.position;

@@ -65,8 +65,8 @@ public class objectDragger : MonoBehaviour {
 	}
 	
 	public void OnPress(bool pressed) {
-	    if (!pressed) {
-	    	//When the drag ends parent our item to the wall
+	    if (!pressed && currentWall != null) {
+	    	//When the drag ends parent our item to the wall it was dragged onto (a click alone keeps its own)
 	    	Parent.transform.parent = null;
 	    	Parent.transform.localScale = new Vector3(1, 1, 1);
 	    	Parent.transform.parent = currentWall;

@@ -66,6 +66,10 @@ public class setCornerPoints : MonoBehaviour {
 			}
 		}
 		
+		//No corner found yet: nothing to mark
+		if (near == null)
+			return closest;
+
 		//Instantiates or clones created closest corner
 		GameObject First = (GameObject)Instantiate(cornerPoint, new Vector3(near.transform.position.x, near.transform.position.y + 20, near.transform.position.z), Quaternion.identity);
 		First.transform.parent = near.transform;
