@@ -122,8 +122,7 @@ public class getWWW : MonoBehaviour
 		
 		
 		
-		// An error only shows the error holder. Parsing still proceeds below on whatever text came
-		// back.
+		// An error shows the error holder and stops here, with no text to parse.
 		if (!String.IsNullOrEmpty(zipRequest.error))
 		{
 			errorHolder.SetActive(true);
@@ -131,7 +130,7 @@ public class getWWW : MonoBehaviour
 			{
 				popupText.text = zipRequest.error;
 			}
-			
+			yield break;
 		}
 		
 		
@@ -216,6 +215,8 @@ public class getWWW : MonoBehaviour
 		testZip = Zip;
 		Distance = new List<float> ();
 		Destination = new List<string> ();
+		currentSize = groupSize;
+		codes = string.Empty;
 		timesRun = timesRun + 1;
 		Int32 zipIndex = 0;
 		//setup loop
@@ -258,6 +259,7 @@ public class getWWW : MonoBehaviour
 				{
 					//if there are errors
 					print("There was an error - " + newWWW.error);
+					yield break;
 				}
 				//if we have errors we remeber it, they usually come from no free zips for the day
 				JSONNode newJson = JSONNode.Parse(newWWW.text);
@@ -314,6 +316,7 @@ public class getWWW : MonoBehaviour
 				{
 					//if there are errors
 					print("There was an error - " + newWWW.error);
+					yield break;
 				}
 				//if we have errors we remeber it, they usually come from no free zips for the day
 				JSONNode newerJson = JSONNode.Parse(newWWW.text);
@@ -371,6 +374,8 @@ public class getWWW : MonoBehaviour
 		
 		if (!String.IsNullOrEmpty(newWWW2.error)&&(ifPopp))//if there are errors add the error to the error popup
 		popupText.text = newWWW2.error;
+		if (!String.IsNullOrEmpty(newWWW2.error))
+			yield break;
 		
 		if (ifPopp)
 		{
@@ -386,10 +391,10 @@ public class getWWW : MonoBehaviour
 			yield return null;
 			yield return null;
 		}
-		// combined_rate is parsed with the current culture's float format. A missing field makes
-		// float.Parse throw.
+		// combined_rate is parsed with a dot as the decimal point, whatever the culture. A missing
+		// field makes float.Parse throw.
 		salesTax = (taxJson["rate"]["combined_rate"].Value); //get the json tax rate
-		data.sSalesTax = (float.Parse(salesTax));
+		data.sSalesTax = (float.Parse(salesTax, System.Globalization.CultureInfo.InvariantCulture));
 		//convert to float and store it
 		priceCode = groupCodes[Convert.ToInt32(s) ];
 		//gets the correct price code

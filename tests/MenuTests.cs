@@ -28,9 +28,13 @@ public class MenuTests : System.IDisposable
         runner.Run("wait 1", "type ZipWindow/ZipInput 8091", "click ZipWindow/Continue", "click SplashButtons/Single Car Garage");
         Assert.True(runner.Logged("ZipWindow/Continue is disabled"));
         Assert.True(runner.Logged("SplashButtons/Single Car Garage is disabled"));
-        // a zip the tax service does not know: float.Parse of the empty rate ends the look-up
+        // the distance service failing, then a zip the tax service does not know: each error stops the look-up
+        getWWW lookup = Part<getWWW>("ZipData");
+        lookup.url = runner.BaseUrl + "nowhere";
+        runner.Run("type ZipWindow/ZipInput 80918", "click ZipWindow/Continue", "wait 1");
+        lookup.url = runner.BaseUrl + "distance";
         runner.Run("type ZipWindow/ZipInput 99999", "click ZipWindow/Continue", "wait 1");
-        Assert.Contains(runner.Lines, l => l.StartsWith("Exception: FormatException"));
+        Assert.DoesNotContain(runner.Lines, l => l.StartsWith("Exception:"));
         Assert.Equal("loading...", Play.Text("ZipWindow/Continue/Label"));
         Assert.Equal(0, data.sSalesTax);
 
@@ -40,6 +44,7 @@ public class MenuTests : System.IDisposable
         Assert.True(Shown("Help"));
         Assert.Equal(0.0844f, data.sSalesTax);
         Assert.Equal(123.2f, data.distance, 0.1f); // Santa Fe to the Alamosa lot, group 2
+        Assert.Equal(2, runner.Lines.Count(l => l == "82001|87401|69101|67801")); // each look-up's last batch
         Assert.Equal("prices-2.txt", data.priceList);
         Assert.Equal("prices-2.txt", Part<openShed>("SplashButtons/Single Car Garage").priceList);
         Assert.EndsWith("/prices/options/prices-2.txt", data.optionsP.url);
