@@ -74,6 +74,7 @@ public class locationConfirm : MonoBehaviour
 		{
 			print("There was an error - " + www.error);
 			Debug.Log("ranIt3");
+			yield break;
 		}
 
 		print(www.text);
@@ -122,12 +123,14 @@ public class locationConfirm : MonoBehaviour
 		www = new WWW(taxUrl, form);
 		yield return www;
 		Debug.Log(www.text);
+		if (!string.IsNullOrEmpty(www.error))
+			yield break;
 
 		JSONNode T = JSONNode.Parse(www.text);
 		salesTax = T["rate"]["combined_rate"].Value;
 
-		// float.Parse needs combined_rate to be a plain number string.
-		data.sSalesTax = float.Parse(salesTax);
+		// float.Parse needs combined_rate to be a plain number string, with a dot as the decimal point.
+		data.sSalesTax = float.Parse(salesTax, System.Globalization.CultureInfo.InvariantCulture);
 
 		Debug.Log(data.sSalesTax + " data test");
 		Debug.Log(data.distance + " distance");

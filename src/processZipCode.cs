@@ -20,6 +20,10 @@ public class processZipCode : MonoBehaviour {
         WWW www = new WWW(url);
 
         yield return www;
+        if (!string.IsNullOrEmpty(www.error))
+        {
+            yield break;
+        }
         webText = www.text;
         string[] regBox = webText.Split(new[] {','});
         string[] zipArray = regBox[0].Split(new[] {'|'});

@@ -69,6 +69,7 @@ public class testWWW : MonoBehaviour {
 
 		if(!string.IsNullOrEmpty(www.error)){
 			print (www.error);
+			yield break;
 		}
 
 		//Split sheet text into individual codes and then into groups
@@ -141,6 +142,7 @@ public class testWWW : MonoBehaviour {
 				print ( "first" + www.text);
 				if(!string.IsNullOrEmpty(www.error)){
 					print ("There was an error - " + www.error);
+					yield break;
 				}
 				
 				//orgInfo get the info the google sheet within the limits 
@@ -184,6 +186,7 @@ public class testWWW : MonoBehaviour {
 				print ("first" + www.text);
 				if(!string.IsNullOrEmpty(www.error)){
 					print ("There was an error - " + www.error);
+					yield break;
 				}
 				
 				//Same code as above
@@ -232,6 +235,9 @@ public class testWWW : MonoBehaviour {
 		if(!string.IsNullOrEmpty(wwww.error) && ifPopp == true){
 			popupText.text =wwww.error;
 		}
+		if(!string.IsNullOrEmpty(wwww.error)){
+			yield break;
+		}
 		
 		// Extra yielded frames let the popup label draw before the next step.
 		if(ifPopp == true){
@@ -259,7 +265,7 @@ public class testWWW : MonoBehaviour {
 		salesTax = taxInfo["rate"]["combined_rate"].Value;
 		// float.Parse throws when combined_rate is empty or not numeric, which ends the coroutine
 		// before priceCode and dest are set.
-		data.sSalesTax = float.Parse(salesTax);
+		data.sSalesTax = float.Parse(salesTax, System.Globalization.CultureInfo.InvariantCulture);
 		
 		//PriceCode is and the distance matter
 		priceCode = groupCodes [(int)s];

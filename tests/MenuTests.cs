@@ -1,4 +1,5 @@
 // The menu scene's jobs as a user drives them: zip look-up, plan link, choosing a building, store settings.
+using System.Globalization;
 using System.Linq;
 using UnityEngine;
 using Xunit;
@@ -20,6 +21,21 @@ public class MenuTests : System.IDisposable
     static T Part<T>(string path) where T : Component
     {
         return Engine.FindPath(path, true).GetComponent<T>();
+    }
+
+    // The actions on a kiosk whose culture writes a comma for the decimal point (the services send a dot).
+    void RunWithCommaDecimals(params string[] actions)
+    {
+        CultureInfo culture = CultureInfo.CurrentCulture;
+        CultureInfo.CurrentCulture = new CultureInfo("de-DE");
+        try
+        {
+            runner.Run(actions);
+        }
+        finally
+        {
+            CultureInfo.CurrentCulture = culture;
+        }
     }
 
     [Fact]
@@ -62,9 +78,19 @@ public class MenuTests : System.IDisposable
     [Fact]
     public void StreetAddressLooksUpInPlaceOfTheZip()
     {
-        runner.Run("wait 1", "click ZipWindow/Address", "type ZipWindow/AddressWindow/Street 120 Main St",
+        // the distance service failing, then a zip the tax service does not know: each error stops the look-up
+        runner.Run("wait 1");
+        locationConfirm confirm = Part<locationConfirm>("ZipWindow/AddressWindow");
+        confirm.url = runner.BaseUrl + "nowhere";
+        runner.Run("click ZipWindow/Address", "type ZipWindow/AddressWindow/Street 120 Main St",
             "type ZipWindow/AddressWindow/City Santa Fe", "type ZipWindow/AddressWindow/State nm",
-            "type ZipWindow/AddressWindow/Zip 87501", "click ZipWindow/AddressWindow/Find", "wait 1");
+            "type ZipWindow/AddressWindow/Zip 99999", "click ZipWindow/AddressWindow/Find", "wait 1");
+        confirm.url = runner.BaseUrl + "distance";
+        runner.Run("click ZipWindow/AddressWindow/Find", "wait 1");
+        Assert.DoesNotContain(runner.Lines, l => l.StartsWith("Exception:"));
+        Assert.True(Shown("ZipWindow/AddressWindow"));
+
+        RunWithCommaDecimals("type ZipWindow/AddressWindow/Zip 87501", "click ZipWindow/AddressWindow/Find", "wait 1");
         Assert.Equal(0.0844f, data.sSalesTax);
         Assert.Equal(123.2f, data.distance, 0.1f); // to the Alamosa lot, as the zip gives, with its price group
         Assert.True(runner.Logged("Closing"));
@@ -133,8 +159,8 @@ public class MenuTests : System.IDisposable
     [Fact]
     public void DataWindowTestLooksUpFromItsFixedOrigin()
     {
-        runner.Run("key `", "type PrefWindow/PassWindow/Password shedadmin", "click PrefWindow/PassWindow/OK",
-            "click PrefWindow/DataWindow/Test", "wait 1");
+        runner.Run("key `", "type PrefWindow/PassWindow/Password shedadmin", "click PrefWindow/PassWindow/OK");
+        RunWithCommaDecimals("click PrefWindow/DataWindow/Test", "wait 1");
         Assert.True(runner.Logged("waiting"));
         Assert.Equal(2, runner.Lines.Count(l => l.StartsWith("80808|80903|") && l.EndsWith("|3|3")));
         testWWW test = Part<testWWW>("ZipTest");

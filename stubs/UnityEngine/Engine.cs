@@ -48,7 +48,8 @@ namespace UnityEngine
             UseInvariantCulture();
         }
 
-        // Numbers print and parse with a dot, as in Unity.
+        // Numbers print and parse with a dot, as in Unity on an English system; a culture set once the
+        // first scene is loaded holds for the frames after it (a kiosk set to another language).
         internal static void UseInvariantCulture()
         {
             CultureInfo.DefaultThreadCurrentCulture = CultureInfo.InvariantCulture;
@@ -114,7 +115,6 @@ namespace UnityEngine
 
         public static void Step(Action input = null)
         {
-            UseInvariantCulture();
             inStep = true;
             endOfFramePassed = false;
             try
