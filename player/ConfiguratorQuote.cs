@@ -151,6 +151,7 @@ public static partial class Configurator
         ItemPrices.url = baseUrl + "prices/sku/itemprices.txt";
         ItemPrices.webName = new string[61];
         ItemPrices.skuPriceString = new string[62];
+        ItemPrices.skuPrice = new float[62];
 
         GameObject screen = Scenes.Obj("QuoteScreen", null, false);
         screen.AddComponent<OlderScreenDesign>().stats = Stats;

@@ -24,6 +24,10 @@ public class Pricing : MonoBehaviour
 	{
 		WWW www = new WWW(url);
 		yield return www;
+		if (!string.IsNullOrEmpty(www.error))
+		{
+			yield break;
+		}
 
 		// Next we're going to take this loaded text and split it into an array wherever there is a comma in the text (this is where our SKU's and such live)
 		string myTextFile = www.text;
@@ -41,8 +45,9 @@ public class Pricing : MonoBehaviour
 		for (int d = 123; d <= 184; d++)
 		{
 			int d1 = d - 123;
-			// d1 runs from 0 to 61, and skuPriceString needs at least 62 entries.
+			// d1 runs from 0 to 61, and skuPriceString and skuPrice need at least 62 entries.
 			skuPriceString[d1] = stringArray[d];
+			skuPrice[d1] = float.Parse(stringArray[d], System.Globalization.CultureInfo.InvariantCulture);
 		}
 
 		yield return new WaitForSeconds(1);

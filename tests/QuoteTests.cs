@@ -140,6 +140,9 @@ public class QuoteTests : System.IDisposable
         Assert.Contains("$2700", GUI.DrawnTexts);
         Assert.Equal("24x36 slider window", C.ItemPrices.webName[1]);
         Assert.Equal("95", C.ItemPrices.skuPriceString[1]);
+        C.ItemPrices.itemSku = new[] { 1, 2 }; // the SKU price file's total: a 24x27 and two 24x36 windows
+        runner.Run("frames 1");
+        Assert.Equal(85 + 2 * 95, C.ItemPrices.totalPrice);
         runner.Run("gui Your Name=Ann Lee", "gui Your Email=ann@example.com", "gui Get Quote!", "frames 1");
         Assert.Contains("Please enter valid information and resubit your quote request", GUI.DrawnTexts);
         Assert.False(Directory.Exists(Server("quotes")));
