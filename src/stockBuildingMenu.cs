@@ -33,14 +33,14 @@ public class stockBuildingMenu : MonoBehaviour
     yield return www;
     string txt = www.text;
     string[] seperator = { "\n" };
-    // Splitting on "\n" leaves the text after the last newline as a final piece, and the loop
-    // stops before it. "a\nb\n" gives three pieces and two records; a file with no trailing
-    // newline loses its last record.
+    // Splitting on "\n" leaves the text after the last newline as a final piece, empty when the
+    // file ends with a newline, and empty pieces are skipped. "a\nb\n" and "a\nb" both give two
+    // records.
     string[] jsonSeperated = txt.Split(seperator, StringSplitOptions.None);
-    for (int j = 0; j < (jsonSeperated.Length - 1); ++j)
+    for (int j = 0; j < jsonSeperated.Length; ++j)
     {
       this.building = new stockBuilding();
-      if (jsonSeperated[j] != null)
+      if (jsonSeperated[j] != string.Empty)
       {
           // Every space becomes "^" before parsing, except one right after a comma. A value "Barn
           // Red" is read as "Barn^Red", and a key "option 0 name" becomes "option^0^name". Fields
@@ -141,9 +141,10 @@ public class stockBuildingMenu : MonoBehaviour
         this.building.stockCityStZip = this.building.stockCityStZip.Replace("^", " ");
         int result = 0;
         string str = (string) null;
-        // jsi is the count of placed options and must be an integer string. int.Parse throws on
-        // anything else, which ends this coroutine before any menu item is built.
-        if ((str = this.jsNode["jsi"].Value) != null)
+        // jsi is the count of placed options; a line without it has none. Any other value must be
+        // an integer string: int.Parse throws on anything else, which ends this coroutine before
+        // any menu item is built.
+        if ((str = this.jsNode["jsi"].Value) != string.Empty)
           result = int.Parse(str);
         this.parserList = new List<objectsParse>();
         for (int index1 = 0; index1 < result; ++index1)

@@ -115,6 +115,10 @@ public class stockMenuItem : MonoBehaviour
         WWW www = new WWW(layoutURLBase + sku + ".png");
 
         yield return www;
+        if (!string.IsNullOrEmpty(www.error))
+        {
+            yield break;
+        }
 
         Texture2D tex = null;
         tex = new Texture2D(727, 204);
@@ -215,25 +219,26 @@ public class stockMenuItem : MonoBehaviour
         data.stockDeliveryLot = Location + "\n" + stockItem.stockStreet + " " + stockItem.stockCityStZip;
         print(data.stockDeliveryLot);
 
-        // Appends the URL part for every matching name; priceURL is never reset, so a second click
-        // on the same entry appends again.
+        // Appends the URL part for every matching name to a copy of priceURL, so a second click on
+        // the same entry asks for the same list.
+        string shedPriceURL = priceURL;
         for (int u = 0; u < ShedNames.Length; u++)
         {
 
             if(ShedNames[u] == shedName.text)
             {
 
-                priceURL += shedURLS[u];
+                shedPriceURL += shedURLS[u];
 
             }
         }
 
         // The price list is fetched before the option lists are rebuilt, so data.sizesP is set
         // before the loading bar shows.
-        WWW tempData = new WWW(priceURL + data.priceList);
+        WWW tempData = new WWW(shedPriceURL + data.priceList);
         yield return tempData;
 
-        print(priceURL + data.priceList);
+        print(shedPriceURL + data.priceList);
         data.sizesP = tempData;
 
         data.LoadingBar.SetActive(true);
@@ -285,8 +290,8 @@ public class stockMenuItem : MonoBehaviour
         }
         print(dataScript.Options.Count);
         dataScript.Options.Clear();
-        // Coops skip placed items, so Options stays empty for them.
-        if (isCoop != isTrue)
+        // Coops skip placed items, and a record without any leaves items unset, so Options stays empty.
+        if (isCoop != isTrue && stockItem.items != null)
         {
             for (int x = 0; x < stockItem.items.Count; x++)
             {

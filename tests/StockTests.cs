@@ -49,7 +49,8 @@ public class StockTests : System.IDisposable
         runner.Run("click StockNav/Select All", "frames 3");
         Assert.Equal(5, Shown().Length);
 
-        runner.Run("click LotButton(Clone)", "frames 3", "click stockMenuItem(Clone)", "wait 3");
+        // chosen with a double click: the second asks for the same price list
+        runner.Run("click LotButton(Clone)", "frames 3", "click stockMenuItem(Clone)", "click stockMenuItem(Clone)", "wait 3");
         Assert.True(runner.Logged("Loading scene 1 \"ShedConfigurator\""));
         Assert.Equal("STK-24031", data.stockSKU);
         Assert.Equal("Calhan Sales Lot\n555 Colorado Ave Calhan, CO 80808", data.stockDeliveryLot);
@@ -92,7 +93,7 @@ public class StockTests : System.IDisposable
     }
 
     [Fact]
-    public void ABrokenCountEmptiesTheMenuAndARecordWithoutItemsDoesNotLoad()
+    public void ABrokenCountEmptiesTheMenuAndARecordWithoutItemsLoads()
     {
         string[] lines = File.ReadAllLines(Inventory);
         string shed = lines.First(l => l.Contains("STK-24031"));
@@ -101,16 +102,14 @@ public class StockTests : System.IDisposable
         Assert.Contains(runner.Lines, l => l.StartsWith("Exception: FormatException"));
         Assert.Empty(Shown());
 
-        // a new SKU (first) whose layout picture the server has not made yet, and with no placed items
-        File.WriteAllLines(Inventory, lines.Prepend(shed.Replace("\"jsi\":\"2\"", "\"jsi\":\"0\"").Replace("STK-24031", "STK-24099")));
+        // a new SKU (first) whose layout picture the server has not made yet, and with no count of placed items (none)
+        File.WriteAllLines(Inventory, lines.Prepend(shed.Replace("\"jsi\":\"2\",", "").Replace("STK-24031", "STK-24099")));
         runner.Run("click StartOver", "frames 2", "key ctrl+F2", "wait 1");
         Assert.Equal(6, Shown().Length);
-        Assert.Contains(runner.Lines, l => l.StartsWith("Exception: ArgumentException: Texture rectangle is out of bounds"));
         Assert.Null(Engine.FindPath("stockMenuItem(Clone)/Layout", false).GetComponent<UITexture>().mainTexture);
         runner.Run("click stockMenuItem(Clone)", "wait 2");
-        Assert.Contains(runner.Lines, l => l.StartsWith("Exception: NullReferenceException") && l.Contains("stockMenuItem.OnClick"));
         Assert.Equal("STK-24099", data.stockSKU);
-        Assert.False(runner.Logged("Loading scene 1 \"ShedConfigurator\""));
+        Assert.True(runner.Logged("Loading scene 1 \"ShedConfigurator\""));
     }
 
     [Fact]
