@@ -23,19 +23,11 @@ public class MenuTests : System.IDisposable
         return Engine.FindPath(path, true).GetComponent<T>();
     }
 
-    // The actions on a kiosk whose culture writes a comma for the decimal point (the services send a dot).
-    void RunWithCommaDecimals(params string[] actions)
+    // From here on, a kiosk whose culture writes a comma for the decimal point (the services send a dot).
+    static void CommaDecimals()
     {
-        CultureInfo culture = CultureInfo.CurrentCulture;
-        CultureInfo.CurrentCulture = new CultureInfo("de-DE");
-        try
-        {
-            runner.Run(actions);
-        }
-        finally
-        {
-            CultureInfo.CurrentCulture = culture;
-        }
+        Engine.Culture = (CultureInfo)CultureInfo.InvariantCulture.Clone();
+        (Engine.Culture.NumberFormat.NumberDecimalSeparator, Engine.Culture.NumberFormat.NumberGroupSeparator) = (",", ".");
     }
 
     [Fact]
@@ -90,7 +82,8 @@ public class MenuTests : System.IDisposable
         Assert.DoesNotContain(runner.Lines, l => l.StartsWith("Exception:"));
         Assert.True(Shown("ZipWindow/AddressWindow"));
 
-        RunWithCommaDecimals("type ZipWindow/AddressWindow/Zip 87501", "click ZipWindow/AddressWindow/Find", "wait 1");
+        CommaDecimals();
+        runner.Run("type ZipWindow/AddressWindow/Zip 87501", "click ZipWindow/AddressWindow/Find", "wait 1");
         Assert.Equal(0.0844f, data.sSalesTax);
         Assert.Equal(123.2f, data.distance, 0.1f); // to the Alamosa lot, as the zip gives, with its price group
         Assert.True(runner.Logged("Closing"));
@@ -159,8 +152,9 @@ public class MenuTests : System.IDisposable
     [Fact]
     public void DataWindowTestLooksUpFromItsFixedOrigin()
     {
-        runner.Run("key `", "type PrefWindow/PassWindow/Password shedadmin", "click PrefWindow/PassWindow/OK");
-        RunWithCommaDecimals("click PrefWindow/DataWindow/Test", "wait 1");
+        CommaDecimals();
+        runner.Run("key `", "type PrefWindow/PassWindow/Password shedadmin", "click PrefWindow/PassWindow/OK",
+            "click PrefWindow/DataWindow/Test", "wait 1");
         Assert.True(runner.Logged("waiting"));
         Assert.Equal(2, runner.Lines.Count(l => l.StartsWith("80808|80903|") && l.EndsWith("|3|3")));
         testWWW test = Part<testWWW>("ZipTest");
