@@ -1,4 +1,5 @@
 // The menu scene's jobs as a user drives them: zip look-up, plan link, choosing a building, store settings.
+using System.Globalization;
 using System.Linq;
 using UnityEngine;
 using Xunit;
@@ -22,15 +23,26 @@ public class MenuTests : System.IDisposable
         return Engine.FindPath(path, true).GetComponent<T>();
     }
 
+    // From here on, a kiosk whose culture writes a comma for the decimal point (the services send a dot).
+    static void CommaDecimals()
+    {
+        Engine.Culture = (CultureInfo)CultureInfo.InvariantCulture.Clone();
+        (Engine.Culture.NumberFormat.NumberDecimalSeparator, Engine.Culture.NumberFormat.NumberGroupSeparator) = (",", ".");
+    }
+
     [Fact]
     public void ZipLookupTakesTaxDistanceAndPriceGroupOfTheNearestLot()
     {
         runner.Run("wait 1", "type ZipWindow/ZipInput 8091", "click ZipWindow/Continue", "click SplashButtons/Single Car Garage");
         Assert.True(runner.Logged("ZipWindow/Continue is disabled"));
         Assert.True(runner.Logged("SplashButtons/Single Car Garage is disabled"));
-        // a zip the tax service does not know: float.Parse of the empty rate ends the look-up
+        // the distance service failing, then a zip the tax service does not know: each error stops the look-up
+        getWWW lookup = Part<getWWW>("ZipData");
+        lookup.url = runner.BaseUrl + "nowhere";
+        runner.Run("type ZipWindow/ZipInput 80918", "click ZipWindow/Continue", "wait 1");
+        lookup.url = runner.BaseUrl + "distance";
         runner.Run("type ZipWindow/ZipInput 99999", "click ZipWindow/Continue", "wait 1");
-        Assert.Contains(runner.Lines, l => l.StartsWith("Exception: FormatException"));
+        Assert.DoesNotContain(runner.Lines, l => l.StartsWith("Exception:"));
         Assert.Equal("loading...", Play.Text("ZipWindow/Continue/Label"));
         Assert.Equal(0, data.sSalesTax);
 
@@ -40,6 +52,7 @@ public class MenuTests : System.IDisposable
         Assert.True(Shown("Help"));
         Assert.Equal(0.0844f, data.sSalesTax);
         Assert.Equal(123.2f, data.distance, 0.1f); // Santa Fe to the Alamosa lot, group 2
+        Assert.Equal(2, runner.Lines.Count(l => l == "82001|87401|69101|67801")); // each look-up's last batch
         Assert.Equal("prices-2.txt", data.priceList);
         Assert.Equal("prices-2.txt", Part<openShed>("SplashButtons/Single Car Garage").priceList);
         Assert.EndsWith("/prices/options/prices-2.txt", data.optionsP.url);
@@ -57,9 +70,20 @@ public class MenuTests : System.IDisposable
     [Fact]
     public void StreetAddressLooksUpInPlaceOfTheZip()
     {
-        runner.Run("wait 1", "click ZipWindow/Address", "type ZipWindow/AddressWindow/Street 120 Main St",
+        // the distance service failing, then a zip the tax service does not know: each error stops the look-up
+        runner.Run("wait 1");
+        locationConfirm confirm = Part<locationConfirm>("ZipWindow/AddressWindow");
+        confirm.url = runner.BaseUrl + "nowhere";
+        runner.Run("click ZipWindow/Address", "type ZipWindow/AddressWindow/Street 120 Main St",
             "type ZipWindow/AddressWindow/City Santa Fe", "type ZipWindow/AddressWindow/State nm",
-            "type ZipWindow/AddressWindow/Zip 87501", "click ZipWindow/AddressWindow/Find", "wait 1");
+            "type ZipWindow/AddressWindow/Zip 99999", "click ZipWindow/AddressWindow/Find", "wait 1");
+        confirm.url = runner.BaseUrl + "distance";
+        runner.Run("click ZipWindow/AddressWindow/Find", "wait 1");
+        Assert.DoesNotContain(runner.Lines, l => l.StartsWith("Exception:"));
+        Assert.True(Shown("ZipWindow/AddressWindow"));
+
+        CommaDecimals();
+        runner.Run("type ZipWindow/AddressWindow/Zip 87501", "click ZipWindow/AddressWindow/Find", "wait 1");
         Assert.Equal(0.0844f, data.sSalesTax);
         Assert.Equal(123.2f, data.distance, 0.1f); // to the Alamosa lot, as the zip gives, with its price group
         Assert.True(runner.Logged("Closing"));
@@ -128,6 +152,7 @@ public class MenuTests : System.IDisposable
     [Fact]
     public void DataWindowTestLooksUpFromItsFixedOrigin()
     {
+        CommaDecimals();
         runner.Run("key `", "type PrefWindow/PassWindow/Password shedadmin", "click PrefWindow/PassWindow/OK",
             "click PrefWindow/DataWindow/Test", "wait 1");
         Assert.True(runner.Logged("waiting"));
