@@ -209,9 +209,8 @@ else
         System.String sendTime = null;
         int quoteNumber = default(int);
         System.String quoteNumbS = null;
-        // The "hh" format gives a 12-hour clock with no AM/PM marker, so a morning time and an
-        // evening time can produce the same stamp.
-        sendTime = System.DateTime.Now.ToString("yyMMddhhmmss");
+        // The "HH" format gives a 24-hour clock, so a morning time and an evening time differ.
+        sendTime = System.DateTime.Now.ToString("yyMMddHHmmss");
         UnityEngine.WWWForm form = new UnityEngine.WWWForm();
         form.AddField("quoteTime", sendTime);
         form.AddField("product", productUI.text);

@@ -144,9 +144,8 @@ public class sendQuote1
 		String sendTime = null;
 		int quoteNumber = 0;
 		String quoteNumbS = null;
-		// The hh format gives a 12-hour clock with no AM/PM, so morning and evening times share
-		// the same string.
-		sendTime = DateTime.Now.ToString("yyMMddhhmmss");
+		// The HH format gives a 24-hour clock, so morning and evening times differ.
+		sendTime = DateTime.Now.ToString("yyMMddHHmmss");
 		WWWForm form = new WWWForm();
 		form.AddField("quoteTime", sendTime);
 		form.AddField("product", productUI.text);

@@ -115,9 +115,8 @@ public class statScript : MonoBehaviour {
 	public IEnumerator getScores () {
 		var form = new WWWForm();
 
-		// Day, 12-hour clock hour, minutes and seconds, e.g. "14093005"; with no AM/PM, morning
-		// and evening times on the same day can match.
-		theTime = System.DateTime.Now.ToString("ddhhmmss");
+		// Day, 24-hour clock hour, minutes and seconds, e.g. "14213005" for 21:30:05 on the 14th.
+		theTime = System.DateTime.Now.ToString("ddHHmmss");
 		
 		form.AddField("shedType", buildingType);
 		form.AddField("shedSize", size);

@@ -112,6 +112,7 @@ public class QuoteTests : System.IDisposable
     public void TheOlderSenderAndTheStaffTestSendersSendWhatTheySend()
     {
         Play.Open(runner, "Garden Shed");
+        System.DateTime sent = System.DateTime.Now;
         runner.Run("key ctrl+F2", "click Container/TestRTO", "click Container/TestQuote", "click Tabs/Options",
             "click OptionMenu/OnSite", "click QuoteBar/GetQuote", "type QuoteWindow/FirstName Ann", "click QuoteWindow/SendQuote1", "wait 3");
         Assert.Equal("10x12 Garden Shed", (string)JsonNode.Parse(File.ReadAllText(Server("rto/00001.json")))["fields"]["frameCount"]);
@@ -121,6 +122,8 @@ public class QuoteTests : System.IDisposable
         Assert.Equal("Ann", (string)quote["firstName"]);
         Assert.Equal("On site construction", (string)quote["delivery"]);
         Assert.Equal("190", (string)quote["quessityCom"]); // 5% of 3385 + 420 on site
+        // the quote time on a 24-hour clock, as of the send
+        Assert.Contains(((string)quote["quoteTime"]).Substring(0, 8), new[] { sent, System.DateTime.Now }.Select(t => t.ToString("yyMMddHH")));
         Assert.Contains("ExternalCall: openWin(http://www.quote-site.example/" + title + ")", runner.Lines);
     }
 
