@@ -394,7 +394,12 @@ else
         UnityEngine.WWW w = new UnityEngine.WWW(quoteURLA, form);
         yield return w;
         UnityEngine.MonoBehaviour.print((object) "uploaded");
-        if(w.error != null) UnityEngine.MonoBehaviour.print((object) w.error);
+        // On a failed send, the chain stops here: the dialog closes, back to the form, and no
+        // scene is loaded.
+        if(w.error != null) {
+            UnityEngine.MonoBehaviour.print((object) w.error);
+            NGUITools.SetActive(finishedDialog, false);
+        }
 else
         {
             UnityEngine.MonoBehaviour.print((object) "Finished Uploading Screenshot");
@@ -403,8 +408,6 @@ else
             imageTitle = title;
             progressBar.width += 5;
             UnityEngine.PlayerPrefs.Save();
-            // On a failed send, the chain stops here: the dialog stays open and no scene is
-            // loaded.
             StartCoroutine(loop1());
         }
     }

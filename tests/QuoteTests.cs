@@ -171,7 +171,11 @@ public class QuoteTests : System.IDisposable
 
         // a custom item with no price stops addLocation after the lot; cn sends past its failed uploads and empty fields
         Custom("Extra shelf", "");
+        C.Sender.quoteURLA = runner.BaseUrl + "nowhere"; // a failed post closes the sending dialog, back to the form
         runner.Run("key ctrl+F2", "wait 0.5", "click Container/Lots/LotButton(Clone)", "click QuoteWindow/Send", "wait 3");
+        Assert.False(Engine.FindPath("Sending", true).activeSelf);
+        C.Sender.quoteURLA = runner.BaseUrl + "quote";
+        runner.Run("click QuoteWindow/Send", "wait 3");
         Assert.Contains(runner.Lines, l => l.StartsWith("Exception: FormatException"));
         JsonNode quote = Quote("Web-GS-*");
         Assert.Equal("", (string)quote["firstName"]);
