@@ -142,6 +142,16 @@ public class statScript : MonoBehaviour {
 				Debug.Log(wfR);
 			}
 		}
+		// Doors go the same way, as doors0, doors1 and so on.
+		for (var df=0; df < doorField.Length; df++) {
+			if (df == 0) {
+				dfR = 0;
+			}
+			if (doorNumber[df] != 0) {
+				form.AddField("doors" + dfR, doorField[df]);
+				dfR+=1;
+			}
+		}
 
 		var w = new WWW(quoteURL, form);
 		

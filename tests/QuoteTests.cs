@@ -147,6 +147,9 @@ public class QuoteTests : System.IDisposable
         Assert.Contains("Please enter valid information and resubit your quote request", GUI.DrawnTexts);
         Assert.False(Directory.Exists(Server("quotes")));
 
+        // a door chosen goes with the quote too
+        C.Stats.doorName = new[] { "3 wooden Garden Shed single door" };
+        (C.Stats.doorNumber, C.Stats.doorPrice, C.Stats.doorTotalPrice, C.Stats.doorField) = (new[] { 1 }, new[] { 195f }, new float[1], new string[1]);
         runner.Run("gui Ok", "gui Your Phone=719-555-0101", "gui Get Quote!", "wait 0.5");
         Assert.Contains("Your quote has been submited. Your qoute should be in your inbox shortly", GUI.DrawnTexts);
         Assert.True(File.Exists(Server("images/screenShot6.png")));
@@ -154,6 +157,7 @@ public class QuoteTests : System.IDisposable
         Assert.Equal("Garden Shed", (string)quote["shedType"]);
         Assert.Equal("ann@example.com", (string)quote["emailAddress"]);
         Assert.Equal("(1) 24x36 slider window, $95", (string)quote["windows0"]);
+        Assert.Equal("(1) 3 wooden Garden Shed single door, $195", (string)quote["doors0"]);
     }
 
     [Fact]
