@@ -35,7 +35,7 @@ public class windowStatSender : MonoBehaviour {
 			yield return new WaitForSeconds (2);
 			
 			//Sets all the information
-			twindowPrice = (int) float.Parse(sendScript.skuPriceString[priceN]);
+			twindowPrice = (int) float.Parse(sendScript.skuPriceString[priceN], System.Globalization.CultureInfo.InvariantCulture);
 			// Each enabled window adds one to the count; stopper must run to take it back off.
 			sendScript.windowNumber[twindowNumber] = sendScript.windowNumber[twindowNumber] + 1;
 			sendScript.windowName[twindowNumber] = twindowName;
@@ -47,7 +47,7 @@ public class windowStatSender : MonoBehaviour {
 		else{
 			
 			
-			twindowPrice = (int) float.Parse(sendScript.skuPriceString[priceN]);
+			twindowPrice = (int) float.Parse(sendScript.skuPriceString[priceN], System.Globalization.CultureInfo.InvariantCulture);
 
 			sendScript.windowNumber[twindowNumber] = sendScript.windowNumber[twindowNumber] + 1;
 			sendScript.windowName[twindowNumber] = twindowName;

@@ -1,4 +1,5 @@
 // The design record and the quote senders (PLAN 14-16) as a user plays them, read back from the server's files.
+using System.Globalization;
 using System.IO;
 using System.Linq;
 using System.Text.Json.Nodes;
@@ -130,12 +131,18 @@ public class QuoteTests : System.IDisposable
     [Fact]
     public void TheOlderQuoteScreenNeedsNameEmailAndPhoneThenPostsTheShedAndItsWindows()
     {
+        string prices = Server("prices/sku/shedprices.txt"); // the window's price with cents
+        File.WriteAllText(prices, File.ReadAllText(prices).Replace(",85,95,", ",85,95.50,"));
         Play.Open(runner, "Garden Shed");
         // the current design: its size, colours and building price, and the windows standing
         runner.Run("click Tabs/Size", "click SizeMenu/Widths/Width-8", "frames 2", "click SizeMenu/Lengths/Length 10",
-            "click Tabs/Siding", "click SidingMenu/Siding-Gray", "click Tabs/Doors", "click DoorsMenu/Items/Window24x36",
-            "click DoorsMenu/Items/Window24x36", "frames 10", "click Window24x36(Clone)/Delete", "frames 2",
-            "click QuoteBar/GetQuote", "click QuoteWindow/EmailQuote", "frames 1");
+            "click Tabs/Siding", "click SidingMenu/Siding-Gray", "click Tabs/Doors");
+        // placed on a machine whose decimal separator is a comma
+        Engine.Culture = (CultureInfo)CultureInfo.InvariantCulture.Clone();
+        (Engine.Culture.NumberFormat.NumberDecimalSeparator, Engine.Culture.NumberFormat.NumberGroupSeparator) = (",", ".");
+        runner.Run("click DoorsMenu/Items/Window24x36", "click DoorsMenu/Items/Window24x36", "frames 10");
+        Engine.Culture = CultureInfo.InvariantCulture;
+        runner.Run("click Window24x36(Clone)/Delete", "frames 2", "click QuoteBar/GetQuote", "click QuoteWindow/EmailQuote", "frames 1");
         Assert.Contains("Painted ~ 8x10", GUI.DrawnTexts);
         Assert.Contains("Gray", GUI.DrawnTexts);
         Assert.Contains("$2605", GUI.DrawnTexts); // Painted Garden Shed 8x10

@@ -138,7 +138,7 @@ namespace UnityEngine
 
         static Debug()
         {
-            Engine.UseInvariantCulture();
+            Engine.UseCulture();
         }
 
         public static void Log(object message)

@@ -11,7 +11,7 @@
 //   Engine.Step(Action input = null)             runs one frame (below); input runs at the start of its Update
 //                                                phase, where NGUI's camera sends its clicks
 //   Engine.Reset()                               forgets scenes, objects, prefabs, coroutines, pending loads,
-//                                                input, time, Resources, GUI state, requests (between tests)
+//                                                input, time, Resources, GUI state, requests, Culture (between tests)
 //   Engine.MakePrefab(GameObject root)           takes a tree out of the scene: it is not found, gets no
 //                                                messages and survives scene loads; Instantiate makes scene
 //                                                copies of it. Make prefabs inside a scene's build (where
@@ -19,6 +19,7 @@
 //   Engine.SceneObjects()                        every scene object, active or not, parents before children
 //   Engine.FindPath(string path, bool includeInactive)
 //                                                a scene object by name or by path "a/b/c" from a root
+//   Engine.Culture                               the player machine's culture, set each frame (invariant)
 //
 // Other driver members sit with what they drive: Input.PressKey/SetKey/SetMouseButton/mousePosition,
 // GUI.Press/Type/DrawnTexts, Resources.Register, Debug.Logged, PlayerPrefs.FilePath, Application.absoluteURL
@@ -45,16 +46,18 @@ namespace UnityEngine
 
         static Engine()
         {
-            UseInvariantCulture();
+            UseCulture();
         }
 
-        // Numbers print and parse with a dot, as in Unity.
-        internal static void UseInvariantCulture()
+        // The player machine's culture: numbers print and parse with a dot unless a test sets another.
+        public static CultureInfo Culture = CultureInfo.InvariantCulture;
+
+        internal static void UseCulture()
         {
-            CultureInfo.DefaultThreadCurrentCulture = CultureInfo.InvariantCulture;
-            CultureInfo.DefaultThreadCurrentUICulture = CultureInfo.InvariantCulture;
-            CultureInfo.CurrentCulture = CultureInfo.InvariantCulture;
-            CultureInfo.CurrentUICulture = CultureInfo.InvariantCulture;
+            CultureInfo.DefaultThreadCurrentCulture = Culture;
+            CultureInfo.DefaultThreadCurrentUICulture = Culture;
+            CultureInfo.CurrentCulture = Culture;
+            CultureInfo.CurrentUICulture = Culture;
         }
 
         public static void AddScene(string name, Action build)
@@ -71,7 +74,7 @@ namespace UnityEngine
 
         public static void LoadScene(int index)
         {
-            UseInvariantCulture();
+            UseCulture();
             Load(index);
         }
 
@@ -114,7 +117,7 @@ namespace UnityEngine
 
         public static void Step(Action input = null)
         {
-            UseInvariantCulture();
+            UseCulture();
             inStep = true;
             endOfFramePassed = false;
             try
@@ -202,6 +205,8 @@ namespace UnityEngine
             Application.Reset();
             PlayerPrefs.Unload();
             Random.Reseed();
+            Culture = CultureInfo.InvariantCulture;
+            UseCulture();
         }
 
         public static void MakePrefab(GameObject root)
