@@ -260,10 +260,11 @@ public class saveLoad : MonoBehaviour
 		//restore toggle coop options
 
 		if (isCoop == true) {
+			coopOptionString = string.Empty;
 			for (int i = 0; i < toggles.Length; i++) {
 				if (toggles[i].toggle.value == true) {
 					// One character per toggle in array order, "1" on and "0" off, e.g. three
-					// toggles on, off, on give "101". The string is appended to, not reset.
+					// toggles on, off, on give "101". The string starts again on each run.
 					coopOptionString += "1";
 				}
 				else {

@@ -117,8 +117,8 @@ public class CoopTests : IDisposable
     {
         Open("Chicken Coop");
         runner.Run("click OptionMenu/Run", "click OptionMenu/Tarp", "click QuoteBar/GetQuote",
-            "type QuoteWindow/FirstName Ada", "click QuoteWindow/Months24", "key ctrl+F2", "frames 6");
-        Assert.Equal("10001", Coop.Storage.jsNode["coopOptions"].Value);
+            "type QuoteWindow/FirstName Ada", "click QuoteWindow/Months24", "key ctrl+F2", "frames 6", "key ctrl+F2", "frames 6");
+        Assert.Equal("10001", Coop.Storage.jsNode["coopOptions"].Value); // gathered again, not appended
         runner.Run("click QuoteWindow/SendRTO", "wait 5");
         string folder = Path.Combine(runner.RunFolder, "server");
         string quote = File.ReadAllText(Directory.GetFiles(Path.Combine(folder, "quotes")).Single());
