@@ -293,7 +293,7 @@ public class saveLoad : MonoBehaviour
 				UILabel tempLabel = (UILabel)child.gameObject.GetComponent ("UILabel");
 				print(tempLabel.text);
 				if (optionString == string.Empty) {
-					optionString = tempLabel.text;
+					optionString = tempLabel.text.Replace(",", "*");
 				}
 				else {
 					optionString += "* " + tempLabel.text;
