@@ -165,21 +165,21 @@ public class saveLoad : MonoBehaviour
 		}
 
 		jsNode["length"] = lengthText;
-		// SimpleJSON lets a child key be set on the value just assigned, so each setting carries
-		// both its text and its button name.
-		jsNode["length"]["button"] = lengthButtonName;
+		// A string node takes no child key, so each button name has a key of its own, as parseJSON
+		// writes it and the stock menu reads it.
+		jsNode["lengthbutton"] = lengthButtonName;
 		jsNode["lengthTack"] = tackText;
-		jsNode["lengthTack"]["button"] = tackButtonName;
+		jsNode["lengthTackButton"] = tackButtonName;
 		jsNode["width"] = widthText;
-		jsNode["width"]["button"] = widthButtonName;
+		jsNode["widthbutton"] = widthButtonName;
 		jsNode["siding"] = sidingText;
-		jsNode["siding"]["button"] = sidingButtonName;
+		jsNode["sidingbutton"] = sidingButtonName;
 		jsNode["trim"] = trimText;
-		jsNode["trim"]["button"] = trimButtonName;
+		jsNode["trimbutton"] = trimButtonName;
 		jsNode["roof"] = roofText;
-		jsNode["roof"]["button"] = roofButtonName;
+		jsNode["roofbutton"] = roofButtonName;
 		jsNode["door"] = doorText;
-		jsNode["door"]["button"] = doorButtonName;
+		jsNode["doorbutton"] = doorButtonName;
 		jsNode["lot"] = "Sample Lot Location";
 		jsNode["price"] = basePrice;
 
