@@ -41,8 +41,12 @@ public class makeQuoteList : MonoBehaviour
 				tempObj = lengthParent.transform.GetChild(i).gameObject;
 				print(tempObj.tag);
 
+				// Hidden at once, so the table below lays out the new rows alone.
 				if(tempObj.tag == tagToDestroy)
+				{
+					tempObj.SetActive(false);
 					Destroy(tempObj);
+				}
 			}
 			
 			// Options with an amount of 0 get no row.

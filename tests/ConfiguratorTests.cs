@@ -1,4 +1,5 @@
 // The configurator's jobs (PLAN 6-10) as a user plays them: the building, its size, colours, options and the quote bar.
+using System.Linq;
 using UnityEngine;
 using Xunit;
 using C = Configurator;
@@ -223,6 +224,11 @@ public class ConfiguratorTests : System.IDisposable
         Assert.Equal("Unpainted Siding & Trim -$338.5", Play.Text("QuoteBar/Rows/Unpainted Siding & Trim"));
         Assert.Equal("Floor Insulation, R 10 $150", Play.Text("QuoteBar/Rows/Floor Insulation, R 10"));
         Assert.Equal("(2)  24x36 Window $190", Play.Text("QuoteBar/Rows/24x36 Window"));
+        C.QuoteBar.SetActive(false); // shown again, the rows are laid out afresh
+        C.QuoteBar.SetActive(true);
+        runner.Run("frames 1");
+        Assert.Equal(new[] { 0f, -40f, -80f }, Enumerable.Range(0, C.Rows.transform.childCount)
+            .Select(i => C.Rows.transform.GetChild(i).localPosition.y));
         Assert.Equal("$3386.5", Play.Text("QuoteBar/Price/Price"));
         Assert.Equal("$279.39", Play.Text("QuoteBar/Price/Tax"));
         Assert.Equal("$0", Play.Text("QuoteBar/Price/Delivery"));
