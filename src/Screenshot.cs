@@ -29,6 +29,7 @@ public class Screenshot : MonoBehaviour {
 
             foreach (Camera cam in cams) {
                 RenderTexture rt = null;
+                RenderTexture camTarget = cam.targetTexture;
 
                 if (useRenderTexture) {
                     rt = new RenderTexture(resWidth, resHeight, 24, RenderTextureFormat.RGB565);
@@ -47,7 +48,7 @@ public class Screenshot : MonoBehaviour {
                 screenShot.ReadPixels(new Rect(0, 0, resWidth, resHeight), 0, 0, false); // if useScreenWidth method
 
                 if (useRenderTexture) RenderTexture.active = null; // added to avoid errors
-                cam.targetTexture = null;
+                cam.targetTexture = camTarget; // a camera that fed its own render texture goes on feeding it
                 if (useRenderTexture) Destroy(rt);
                 // get the png
                 var bytes = screenShot.EncodeToPNG();

@@ -82,7 +82,9 @@ public class GlueTests : IDisposable
         runner.Run("key o");
         Assert.Equal(new[] { 5000, 2200 }, Png(Directory.GetFiles(shots).Single()));
         Assert.NotNull(Engine.FindPath("QuoteBar/Rows/Custom Quote(Clone)", false)); // the quote bar's custom row too
+        Configurator.LineCam.GetComponent<Camera>().targetTexture = Configurator.Sender.lineText; // the plan feeds the drawing
         runner.Run("click Tabs/Loft", "frames 2", "key p");
+        Assert.Equal(Configurator.Sender.lineText, Configurator.LineCam.GetComponent<Camera>().targetTexture);
         string[] screens = Directory.GetFiles(shots).Where(f => Png(f)[0] == 1280).ToArray();
         Assert.Equal(new[] { " 1.png", " 2.png" }, screens.Select(f => f.Substring(f.Length - 6)).OrderBy(s => s));
         Assert.Equal(800, Png(screens[0])[1]);
