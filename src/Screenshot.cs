@@ -32,7 +32,7 @@ public class Screenshot : MonoBehaviour {
                 RenderTexture camTarget = cam.targetTexture;
 
                 if (useRenderTexture) {
-                    rt = new RenderTexture(resWidth, resHeight, 24, RenderTextureFormat.RGB565);
+                    rt = new RenderTexture(resWidth, resHeight, 24, RenderTextureFormat.ARGB32);
                     cam.targetTexture = rt;
                     cam.Render(); // if rendertexture method
                 }

@@ -140,7 +140,7 @@ namespace UnityEngine
 
     public enum RenderTextureFormat
     {
-        RGB565 = 4,
+        ARGB32 = 0,
         Default = 7
     }
 
