@@ -81,17 +81,17 @@ public class Quoting : MonoBehaviour
 	// Update is called once per frame
 	void Update () {
 	
-	// Any change of menuSelector starts starter; that coroutine sets oldSelector back to
-	// menuSelector two frames later, so it can be started again on each of those frames.
-	if(oldSelector!=menuSelector)
+	// A change of menuSelector to a value other than 0 starts starter once: oldSelector follows
+	// it at once.
+	if(oldSelector!=menuSelector&&menuSelector!=0)
 	{
+		oldSelector = menuSelector;
 		StartCoroutine("starter");	
 	}
 	
-			// Runs when the selectors match, including straight after starter finishes, and forces
-			// oldSelector to 0; a menuSelector of 0 therefore holds the screen hidden, and any
-			// other value brings it back.
-			if(oldSelector==menuSelector)
+			// A menuSelector of 0 holds the screen hidden, with oldSelector at 0, and any other
+			// value brings it back.
+			if(menuSelector==0)
 		{
 			
 			background.SetActiveRecursively(false);

@@ -165,6 +165,15 @@ public class QuoteTests : System.IDisposable
         Assert.Equal("ann@example.com", (string)quote["emailAddress"]);
         Assert.Equal("(1) 24x36 slider window, $95", (string)quote["windows0"]);
         Assert.Equal("(1) 3 wooden Garden Shed single door, $195", (string)quote["doors0"]);
+
+        // set to show, the screen shows and stays shown
+        C.OldScreen.shots = Enumerable.Range(0, 4).Select(i => new GameObject("Shot").AddComponent<Camera>()).ToArray();
+        C.OldScreen.menuSelector = 1;
+        for (int frame = 0; frame < 8; frame++)
+        {
+            runner.Run("frames 1");
+            Assert.True(C.OldScreen.background.activeSelf);
+        }
     }
 
     [Fact]
