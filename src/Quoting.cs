@@ -198,7 +198,8 @@ public class Quoting : MonoBehaviour
 		{
 			
 			// Only an exact empty string blocks sending; a field holding only spaces still passes.
-			if(yourName !=""&&yourEmail!=""&&yourPhone!="")
+			// A quote still sending is not sent again.
+			if(yourName !=""&&yourEmail!=""&&yourPhone!=""&&!QuoteSending)
 			{
 				StartCoroutine("UploadPNG");
 			}
