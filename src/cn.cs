@@ -182,11 +182,10 @@ else
             progressBar.width += 5;
         }
         yield return new UnityEngine.WaitForEndOfFrame();
-        // This fetch uses imageTitle, not rCode, so it only finds the drawing when imageTitle
-        // already holds the rCode value; either way the result is only used to advance the
-        // progress bar.
-        imagewww = new UnityEngine.WWW((string) Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition(imageURL, "drawing_"), imageTitle), ".png"));
-        UnityEngine.MonoBehaviour.print((object) Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition(imageURL, "drawing_"), imageTitle), ".png"));
+        // This fetches the drawing just uploaded under rCode; the result is only used to advance
+        // the progress bar.
+        imagewww = new UnityEngine.WWW((string) Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition(imageURL, "drawing_"), rCode), ".png"));
+        UnityEngine.MonoBehaviour.print((object) Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition(imageURL, "drawing_"), rCode), ".png"));
         yield return imagewww;
         if(imagewww.error != null) {
             if(progressBar.width < 400) {
