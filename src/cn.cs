@@ -168,6 +168,7 @@ else
         myTexture2D.ReadPixels(new UnityEngine.Rect(0f, 256f, (float) lineText.width, (float) lineText.height - 512f), 0, 0);
         myTexture2D.Apply();
         bytes = myTexture2D.EncodeToPNG();
+        UnityEngine.Object.Destroy(myTexture2D);
         form = new UnityEngine.WWWForm();
         form.AddField("action", "Upload Image");
         form.AddBinaryData("fileUpload", bytes, (string) Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition("drawing_", rCode), ".png"), "image/png");
