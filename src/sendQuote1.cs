@@ -236,15 +236,17 @@ public class sendQuote1
 		WWW w = new WWW(quoteURLA, form);
 		yield return w;
 		debugText.text = "Uploading done";
+		// On an error the chain stops here with the error shown, as on a failed screen upload;
+		// the image is polled only for a quote that was sent.
 		if (w.error != null)
 		{
 			debugText.text = w.error;
+			yield break;
 		}
 		else
 		{
 			print("Finished Uploading Screenshot");
 		}
-		// The image is polled whether or not the quote upload succeeded.
 		imageTitle = title;
 		progressBar.width = (progressBar.width + 5);
 		PlayerPrefs.Save();

@@ -184,6 +184,10 @@ public class QuoteTests : System.IDisposable
         // the older sender stops at its upload, the older screen shows its error
         runner.Run("click QuoteBar/GetQuote", "click QuoteWindow/SendQuote1", "wait 1");
         Assert.Equal("404 Not Found", Play.Text("Sending/Debug"));
+        C.OldSender.screenShotURL = runner.BaseUrl + "upload"; // and at a failed post, with its error shown
+        C.OldSender.quoteURLA = runner.BaseUrl + "nowhere";
+        runner.Run("click QuoteWindow/SendQuote1", "wait 3");
+        Assert.Equal("404 Not Found", Play.Text("Sending/Debug"));
         runner.Run("click QuoteWindow/EmailQuote", "gui Your Name=A", "gui Your Email=a@example.com", "gui Your Phone=1",
             "gui Get Quote!", "wait 0.5");
         Assert.Contains("We are unable to process your request at this time. Please try again later.", GUI.DrawnTexts);
