@@ -156,8 +156,12 @@ public class statScript : MonoBehaviour {
 		var w = new WWW(quoteURL, form);
 		
 		yield return w;
+		// The screen shows the quote sent once its picture is up; a quote that fails here shows
+		// the error instead.
 		if (w.error != null) {
 			print(w.error);
+			quote.QuoteSent = false;
+			quote.error = true;
 		}
 		else {
 			print("Finished Uploading Screenshot");

@@ -191,6 +191,10 @@ public class QuoteTests : System.IDisposable
         runner.Run("click QuoteWindow/EmailQuote", "gui Your Name=A", "gui Your Email=a@example.com", "gui Your Phone=1",
             "gui Get Quote!", "wait 0.5");
         Assert.Contains("We are unable to process your request at this time. Please try again later.", GUI.DrawnTexts);
+        C.OldScreen.screenShotURL = runner.BaseUrl + "upload"; // and when its quote post fails
+        C.Stats.quoteURL = runner.BaseUrl + "nowhere";
+        runner.Run("gui Ok", "frames 1", "gui Get Quote!", "wait 0.5");
+        Assert.Contains("We are unable to process your request at this time. Please try again later.", GUI.DrawnTexts);
         Assert.False(Directory.Exists(Server("quotes")));
 
         // a custom item with no price stops addLocation after the lot; cn sends past its failed uploads and empty fields
