@@ -168,6 +168,7 @@ else
         myTexture2D.ReadPixels(new UnityEngine.Rect(0f, 256f, (float) lineText.width, (float) lineText.height - 512f), 0, 0);
         myTexture2D.Apply();
         bytes = myTexture2D.EncodeToPNG();
+        UnityEngine.Object.Destroy(myTexture2D);
         form = new UnityEngine.WWWForm();
         form.AddField("action", "Upload Image");
         form.AddBinaryData("fileUpload", bytes, (string) Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition("drawing_", rCode), ".png"), "image/png");
@@ -182,11 +183,10 @@ else
             progressBar.width += 5;
         }
         yield return new UnityEngine.WaitForEndOfFrame();
-        // This fetch uses imageTitle, not rCode, so it only finds the drawing when imageTitle
-        // already holds the rCode value; either way the result is only used to advance the
-        // progress bar.
-        imagewww = new UnityEngine.WWW((string) Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition(imageURL, "drawing_"), imageTitle), ".png"));
-        UnityEngine.MonoBehaviour.print((object) Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition(imageURL, "drawing_"), imageTitle), ".png"));
+        // This fetches the drawing just uploaded under rCode; the result is only used to advance
+        // the progress bar.
+        imagewww = new UnityEngine.WWW((string) Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition(imageURL, "drawing_"), rCode), ".png"));
+        UnityEngine.MonoBehaviour.print((object) Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition(imageURL, "drawing_"), rCode), ".png"));
         yield return imagewww;
         if(imagewww.error != null) {
             if(progressBar.width < 400) {
@@ -209,9 +209,8 @@ else
         System.String sendTime = null;
         int quoteNumber = default(int);
         System.String quoteNumbS = null;
-        // The "hh" format gives a 12-hour clock with no AM/PM marker, so a morning time and an
-        // evening time can produce the same stamp.
-        sendTime = System.DateTime.Now.ToString("yyMMddhhmmss");
+        // The "HH" format gives a 24-hour clock, so a morning time and an evening time differ.
+        sendTime = System.DateTime.Now.ToString("yyMMddHHmmss");
         UnityEngine.WWWForm form = new UnityEngine.WWWForm();
         form.AddField("quoteTime", sendTime);
         form.AddField("product", productUI.text);
@@ -395,7 +394,12 @@ else
         UnityEngine.WWW w = new UnityEngine.WWW(quoteURLA, form);
         yield return w;
         UnityEngine.MonoBehaviour.print((object) "uploaded");
-        if(w.error != null) UnityEngine.MonoBehaviour.print((object) w.error);
+        // On a failed send, the chain stops here: the dialog closes, back to the form, and no
+        // scene is loaded.
+        if(w.error != null) {
+            UnityEngine.MonoBehaviour.print((object) w.error);
+            NGUITools.SetActive(finishedDialog, false);
+        }
 else
         {
             UnityEngine.MonoBehaviour.print((object) "Finished Uploading Screenshot");
@@ -404,8 +408,6 @@ else
             imageTitle = title;
             progressBar.width += 5;
             UnityEngine.PlayerPrefs.Save();
-            // On a failed send, the chain stops here: the dialog stays open and no scene is
-            // loaded.
             StartCoroutine(loop1());
         }
     }

@@ -165,21 +165,21 @@ public class saveLoad : MonoBehaviour
 		}
 
 		jsNode["length"] = lengthText;
-		// SimpleJSON lets a child key be set on the value just assigned, so each setting carries
-		// both its text and its button name.
-		jsNode["length"]["button"] = lengthButtonName;
+		// A string node takes no child key, so each button name has a key of its own, as parseJSON
+		// writes it and the stock menu reads it.
+		jsNode["lengthbutton"] = lengthButtonName;
 		jsNode["lengthTack"] = tackText;
-		jsNode["lengthTack"]["button"] = tackButtonName;
+		jsNode["lengthTackButton"] = tackButtonName;
 		jsNode["width"] = widthText;
-		jsNode["width"]["button"] = widthButtonName;
+		jsNode["widthbutton"] = widthButtonName;
 		jsNode["siding"] = sidingText;
-		jsNode["siding"]["button"] = sidingButtonName;
+		jsNode["sidingbutton"] = sidingButtonName;
 		jsNode["trim"] = trimText;
-		jsNode["trim"]["button"] = trimButtonName;
+		jsNode["trimbutton"] = trimButtonName;
 		jsNode["roof"] = roofText;
-		jsNode["roof"]["button"] = roofButtonName;
+		jsNode["roofbutton"] = roofButtonName;
 		jsNode["door"] = doorText;
-		jsNode["door"]["button"] = doorButtonName;
+		jsNode["doorbutton"] = doorButtonName;
 		jsNode["lot"] = "Sample Lot Location";
 		jsNode["price"] = basePrice;
 
@@ -260,10 +260,11 @@ public class saveLoad : MonoBehaviour
 		//restore toggle coop options
 
 		if (isCoop == true) {
+			coopOptionString = string.Empty;
 			for (int i = 0; i < toggles.Length; i++) {
 				if (toggles[i].toggle.value == true) {
 					// One character per toggle in array order, "1" on and "0" off, e.g. three
-					// toggles on, off, on give "101". The string is appended to, not reset.
+					// toggles on, off, on give "101". The string starts again on each run.
 					coopOptionString += "1";
 				}
 				else {
@@ -292,7 +293,7 @@ public class saveLoad : MonoBehaviour
 				UILabel tempLabel = (UILabel)child.gameObject.GetComponent ("UILabel");
 				print(tempLabel.text);
 				if (optionString == string.Empty) {
-					optionString = tempLabel.text;
+					optionString = tempLabel.text.Replace(",", "*");
 				}
 				else {
 					optionString += "* " + tempLabel.text;

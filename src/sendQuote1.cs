@@ -144,9 +144,8 @@ public class sendQuote1
 		String sendTime = null;
 		int quoteNumber = 0;
 		String quoteNumbS = null;
-		// The hh format gives a 12-hour clock with no AM/PM, so morning and evening times share
-		// the same string.
-		sendTime = DateTime.Now.ToString("yyMMddhhmmss");
+		// The HH format gives a 24-hour clock, so morning and evening times differ.
+		sendTime = DateTime.Now.ToString("yyMMddHHmmss");
 		WWWForm form = new WWWForm();
 		form.AddField("quoteTime", sendTime);
 		form.AddField("product", productUI.text);
@@ -237,15 +236,17 @@ public class sendQuote1
 		WWW w = new WWW(quoteURLA, form);
 		yield return w;
 		debugText.text = "Uploading done";
+		// On an error the chain stops here with the error shown, as on a failed screen upload;
+		// the image is polled only for a quote that was sent.
 		if (w.error != null)
 		{
 			debugText.text = w.error;
+			yield break;
 		}
 		else
 		{
 			print("Finished Uploading Screenshot");
 		}
-		// The image is polled whether or not the quote upload succeeded.
 		imageTitle = title;
 		progressBar.width = (progressBar.width + 5);
 		PlayerPrefs.Save();

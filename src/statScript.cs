@@ -115,9 +115,8 @@ public class statScript : MonoBehaviour {
 	public IEnumerator getScores () {
 		var form = new WWWForm();
 
-		// Day, 12-hour clock hour, minutes and seconds, e.g. "14093005"; with no AM/PM, morning
-		// and evening times on the same day can match.
-		theTime = System.DateTime.Now.ToString("ddhhmmss");
+		// Day, 24-hour clock hour, minutes and seconds, e.g. "14213005" for 21:30:05 on the 14th.
+		theTime = System.DateTime.Now.ToString("ddHHmmss");
 		
 		form.AddField("shedType", buildingType);
 		form.AddField("shedSize", size);
@@ -143,12 +142,26 @@ public class statScript : MonoBehaviour {
 				Debug.Log(wfR);
 			}
 		}
+		// Doors go the same way, as doors0, doors1 and so on.
+		for (var df=0; df < doorField.Length; df++) {
+			if (df == 0) {
+				dfR = 0;
+			}
+			if (doorNumber[df] != 0) {
+				form.AddField("doors" + dfR, doorField[df]);
+				dfR+=1;
+			}
+		}
 
 		var w = new WWW(quoteURL, form);
 		
 		yield return w;
+		// The screen shows the quote sent once its picture is up; a quote that fails here shows
+		// the error instead.
 		if (w.error != null) {
 			print(w.error);
+			quote.QuoteSent = false;
+			quote.error = true;
 		}
 		else {
 			print("Finished Uploading Screenshot");

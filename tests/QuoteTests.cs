@@ -1,4 +1,5 @@
 // The design record and the quote senders (PLAN 14-16) as a user plays them, read back from the server's files.
+using System.Globalization;
 using System.IO;
 using System.Linq;
 using System.Text.Json.Nodes;
@@ -112,6 +113,7 @@ public class QuoteTests : System.IDisposable
     public void TheOlderSenderAndTheStaffTestSendersSendWhatTheySend()
     {
         Play.Open(runner, "Garden Shed");
+        System.DateTime sent = System.DateTime.Now;
         runner.Run("key ctrl+F2", "click Container/TestRTO", "click Container/TestQuote", "click Tabs/Options",
             "click OptionMenu/OnSite", "click QuoteBar/GetQuote", "type QuoteWindow/FirstName Ann", "click QuoteWindow/SendQuote1", "wait 3");
         Assert.Equal("10x12 Garden Shed", (string)JsonNode.Parse(File.ReadAllText(Server("rto/00001.json")))["fields"]["frameCount"]);
@@ -121,18 +123,26 @@ public class QuoteTests : System.IDisposable
         Assert.Equal("Ann", (string)quote["firstName"]);
         Assert.Equal("On site construction", (string)quote["delivery"]);
         Assert.Equal("190", (string)quote["quessityCom"]); // 5% of 3385 + 420 on site
+        // the quote time on a 24-hour clock, as of the send
+        Assert.Contains(((string)quote["quoteTime"]).Substring(0, 8), new[] { sent, System.DateTime.Now }.Select(t => t.ToString("yyMMddHH")));
         Assert.Contains("ExternalCall: openWin(http://www.quote-site.example/" + title + ")", runner.Lines);
     }
 
     [Fact]
     public void TheOlderQuoteScreenNeedsNameEmailAndPhoneThenPostsTheShedAndItsWindows()
     {
+        string prices = Server("prices/sku/shedprices.txt"); // the window's price with cents
+        File.WriteAllText(prices, File.ReadAllText(prices).Replace(",85,95,", ",85,95.50,"));
         Play.Open(runner, "Garden Shed");
         // the current design: its size, colours and building price, and the windows standing
         runner.Run("click Tabs/Size", "click SizeMenu/Widths/Width-8", "frames 2", "click SizeMenu/Lengths/Length 10",
-            "click Tabs/Siding", "click SidingMenu/Siding-Gray", "click Tabs/Doors", "click DoorsMenu/Items/Window24x36",
-            "click DoorsMenu/Items/Window24x36", "frames 10", "click Window24x36(Clone)/Delete", "frames 2",
-            "click QuoteBar/GetQuote", "click QuoteWindow/EmailQuote", "frames 1");
+            "click Tabs/Siding", "click SidingMenu/Siding-Gray", "click Tabs/Doors");
+        // placed on a machine whose decimal separator is a comma
+        Engine.Culture = (CultureInfo)CultureInfo.InvariantCulture.Clone();
+        (Engine.Culture.NumberFormat.NumberDecimalSeparator, Engine.Culture.NumberFormat.NumberGroupSeparator) = (",", ".");
+        runner.Run("click DoorsMenu/Items/Window24x36", "click DoorsMenu/Items/Window24x36", "frames 10");
+        Engine.Culture = CultureInfo.InvariantCulture;
+        runner.Run("click Window24x36(Clone)/Delete", "frames 2", "click QuoteBar/GetQuote", "click QuoteWindow/EmailQuote", "frames 1");
         Assert.Contains("Painted ~ 8x10", GUI.DrawnTexts);
         Assert.Contains("Gray", GUI.DrawnTexts);
         Assert.Contains("$2605", GUI.DrawnTexts); // Painted Garden Shed 8x10
@@ -147,6 +157,9 @@ public class QuoteTests : System.IDisposable
         Assert.Contains("Please enter valid information and resubit your quote request", GUI.DrawnTexts);
         Assert.False(Directory.Exists(Server("quotes")));
 
+        // a door chosen goes with the quote too
+        C.Stats.doorName = new[] { "3 wooden Garden Shed single door" };
+        (C.Stats.doorNumber, C.Stats.doorPrice, C.Stats.doorTotalPrice, C.Stats.doorField) = (new[] { 1 }, new[] { 195f }, new float[1], new string[1]);
         runner.Run("gui Ok", "gui Your Phone=719-555-0101", "gui Get Quote!", "wait 0.5");
         Assert.Contains("Your quote has been submited. Your qoute should be in your inbox shortly", GUI.DrawnTexts);
         Assert.True(File.Exists(Server("images/screenShot6.png")));
@@ -154,6 +167,16 @@ public class QuoteTests : System.IDisposable
         Assert.Equal("Garden Shed", (string)quote["shedType"]);
         Assert.Equal("ann@example.com", (string)quote["emailAddress"]);
         Assert.Equal("(1) 24x36 slider window, $95", (string)quote["windows0"]);
+        Assert.Equal("(1) 3 wooden Garden Shed single door, $195", (string)quote["doors0"]);
+
+        // set to show, the screen shows and stays shown
+        C.OldScreen.shots = Enumerable.Range(0, 4).Select(i => new GameObject("Shot").AddComponent<Camera>()).ToArray();
+        C.OldScreen.menuSelector = 1;
+        for (int frame = 0; frame < 8; frame++)
+        {
+            runner.Run("frames 1");
+            Assert.True(C.OldScreen.background.activeSelf);
+        }
     }
 
     [Fact]
@@ -164,14 +187,26 @@ public class QuoteTests : System.IDisposable
         // the older sender stops at its upload, the older screen shows its error
         runner.Run("click QuoteBar/GetQuote", "click QuoteWindow/SendQuote1", "wait 1");
         Assert.Equal("404 Not Found", Play.Text("Sending/Debug"));
+        C.OldSender.screenShotURL = runner.BaseUrl + "upload"; // and at a failed post, with its error shown
+        C.OldSender.quoteURLA = runner.BaseUrl + "nowhere";
+        runner.Run("click QuoteWindow/SendQuote1", "wait 3");
+        Assert.Equal("404 Not Found", Play.Text("Sending/Debug"));
         runner.Run("click QuoteWindow/EmailQuote", "gui Your Name=A", "gui Your Email=a@example.com", "gui Your Phone=1",
             "gui Get Quote!", "wait 0.5");
+        Assert.Contains("We are unable to process your request at this time. Please try again later.", GUI.DrawnTexts);
+        C.OldScreen.screenShotURL = runner.BaseUrl + "upload"; // and when its quote post fails
+        C.Stats.quoteURL = runner.BaseUrl + "nowhere";
+        runner.Run("gui Ok", "frames 1", "gui Get Quote!", "wait 0.5");
         Assert.Contains("We are unable to process your request at this time. Please try again later.", GUI.DrawnTexts);
         Assert.False(Directory.Exists(Server("quotes")));
 
         // a custom item with no price stops addLocation after the lot; cn sends past its failed uploads and empty fields
         Custom("Extra shelf", "");
+        C.Sender.quoteURLA = runner.BaseUrl + "nowhere"; // a failed post closes the sending dialog, back to the form
         runner.Run("key ctrl+F2", "wait 0.5", "click Container/Lots/LotButton(Clone)", "click QuoteWindow/Send", "wait 3");
+        Assert.False(Engine.FindPath("Sending", true).activeSelf);
+        C.Sender.quoteURLA = runner.BaseUrl + "quote";
+        runner.Run("click QuoteWindow/Send", "wait 3");
         Assert.Contains(runner.Lines, l => l.StartsWith("Exception: FormatException"));
         JsonNode quote = Quote("Web-GS-*");
         Assert.Equal("", (string)quote["firstName"]);
