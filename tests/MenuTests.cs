@@ -1,5 +1,4 @@
 // The menu scene's jobs as a user drives them: zip look-up, plan link, choosing a building, store settings.
-using System.Globalization;
 using System.Linq;
 using UnityEngine;
 using Xunit;
@@ -21,13 +20,6 @@ public class MenuTests : System.IDisposable
     static T Part<T>(string path) where T : Component
     {
         return Engine.FindPath(path, true).GetComponent<T>();
-    }
-
-    // From here on, a kiosk whose culture writes a comma for the decimal point (the services send a dot).
-    static void CommaDecimals()
-    {
-        Engine.Culture = (CultureInfo)CultureInfo.InvariantCulture.Clone();
-        (Engine.Culture.NumberFormat.NumberDecimalSeparator, Engine.Culture.NumberFormat.NumberGroupSeparator) = (",", ".");
     }
 
     [Fact]
@@ -82,7 +74,7 @@ public class MenuTests : System.IDisposable
         Assert.DoesNotContain(runner.Lines, l => l.StartsWith("Exception:"));
         Assert.True(Shown("ZipWindow/AddressWindow"));
 
-        CommaDecimals();
+        Play.CommaDecimals();
         runner.Run("type ZipWindow/AddressWindow/Zip 87501", "click ZipWindow/AddressWindow/Find", "wait 1");
         Assert.Equal(0.0844f, data.sSalesTax);
         Assert.Equal(123.2f, data.distance, 0.1f); // to the Alamosa lot, as the zip gives, with its price group
@@ -152,7 +144,7 @@ public class MenuTests : System.IDisposable
     [Fact]
     public void DataWindowTestLooksUpFromItsFixedOrigin()
     {
-        CommaDecimals();
+        Play.CommaDecimals();
         runner.Run("key `", "type PrefWindow/PassWindow/Password shedadmin", "click PrefWindow/PassWindow/OK",
             "click PrefWindow/DataWindow/Test", "wait 1");
         Assert.True(runner.Logged("waiting"));

@@ -1,6 +1,7 @@
 // Starts the player as a user would, in a fresh run folder, for one test; the engine is one per process, so the
 // tests run one at a time.
 using System;
+using System.Globalization;
 using System.IO;
 using System.Linq;
 using UnityEngine;
@@ -14,6 +15,13 @@ public static class Play
     {
         string folder = Path.Combine(Path.GetTempPath(), "sheds-tests", Guid.NewGuid().ToString("N"));
         return Runner.Start(app, folder);
+    }
+
+    // From here on, a kiosk whose culture writes a comma for the decimal point (the services send a dot).
+    public static void CommaDecimals()
+    {
+        Engine.Culture = (CultureInfo)CultureInfo.InvariantCulture.Clone();
+        (Engine.Culture.NumberFormat.NumberDecimalSeparator, Engine.Culture.NumberFormat.NumberGroupSeparator) = (",", ".");
     }
 
     public static string Text(string path)

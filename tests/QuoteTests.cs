@@ -138,8 +138,7 @@ public class QuoteTests : System.IDisposable
         runner.Run("click Tabs/Size", "click SizeMenu/Widths/Width-8", "frames 2", "click SizeMenu/Lengths/Length 10",
             "click Tabs/Siding", "click SidingMenu/Siding-Gray", "click Tabs/Doors");
         // placed on a machine whose decimal separator is a comma
-        Engine.Culture = (CultureInfo)CultureInfo.InvariantCulture.Clone();
-        (Engine.Culture.NumberFormat.NumberDecimalSeparator, Engine.Culture.NumberFormat.NumberGroupSeparator) = (",", ".");
+        Play.CommaDecimals();
         runner.Run("click DoorsMenu/Items/Window24x36", "click DoorsMenu/Items/Window24x36", "frames 10");
         Engine.Culture = CultureInfo.InvariantCulture;
         runner.Run("click Window24x36(Clone)/Delete", "frames 2", "click QuoteBar/GetQuote", "click QuoteWindow/EmailQuote", "frames 1");
