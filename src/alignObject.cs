@@ -2,50 +2,35 @@ using System;
 using HutongGames.PlayMaker;
 using UnityEngine;
 
-// Token: 0x02000009 RID: 9
 [Serializable]
 public class alignObject : MonoBehaviour
 {
-	// Token: 0x04000008 RID: 8
 	public string otherObjectName;
 
-	// Token: 0x04000009 RID: 9
 	public string secondObjectName;
 
-	// Token: 0x0400000A RID: 10
 	public GameObject otherObject;
 
-	// Token: 0x0400000B RID: 11
 	public GameObject secondObject;
 
-	// Token: 0x0400000C RID: 12
 	public bool alignX;
 
-	// Token: 0x0400000D RID: 13
 	public bool alignY;
 
-	// Token: 0x0400000E RID: 14
 	public bool alignZ;
 
-	// Token: 0x0400000F RID: 15
 	public bool offset;
 
-	// Token: 0x04000010 RID: 16
 	public float x;
 
-	// Token: 0x04000011 RID: 17
 	public float y;
 
-	// Token: 0x04000012 RID: 18
 	public float z;
 
-	// Token: 0x04000013 RID: 19
 	public bool alignBetween;
 
-	// Token: 0x04000014 RID: 20
 	public bool shelterFlip;
 
-	// Token: 0x06000017 RID: 23 RVA: 0x00002121 File Offset: 0x00002121
 	public void Start()
 	{
 		// An Inspector reference wins; the name lookup runs only when none was assigned.
@@ -60,7 +45,6 @@ public class alignObject : MonoBehaviour
 		}
 	}
 
-	// Token: 0x06000022 RID: 34 RVA: 0x0000240C File Offset: 0x0000240C
 	public void Update()
 	{
 		// Read every frame so the global flipShelter flag applies at once; flipping mirrors only

@@ -3,72 +3,50 @@ using System.Collections;
 using UnityEngine;
 using UnityScript.Lang;
 
-// Token: 0x0200001E RID: 30
 [Serializable]
 public class shedCodes
 {
-	// Token: 0x0400002E RID: 46
 	public string shedName;
 
-	// Token: 0x0400002F RID: 47
 	public string shedCode;
 }
-// Token: 0x0200001E RID: 30
 [Serializable]
 public partial class buildShed : MonoBehaviour
 {
-	// Token: 0x0400002F RID: 47
 	public GameObject sizeMenu;
 
-	// Token: 0x04000030 RID: 48
 	public GameObject widthMenu;
 
-	// Token: 0x04000031 RID: 49
 	public GameObject lengthMenu;
 
-	// Token: 0x04000032 RID: 50
 	public GameObject tackMenu;
 
-	// Token: 0x04000033 RID: 51
 	public GameObject sidingMenu;
 
-	// Token: 0x04000034 RID: 52
 	public GameObject trimMenu;
 
-	// Token: 0x04000035 RID: 53
 	public GameObject roofMenu;
 
-	// Token: 0x04000036 RID: 54
 	public GameObject optionMenu;
 
-	// Token: 0x04000037 RID: 55
 	public doorColorButton doorScript;
 
-	// Token: 0x04000038 RID: 56
 	public GameObject startShed;
 
-	// Token: 0x04000039 RID: 57
 	public data dataScript;
 
-	// Token: 0x0400003A RID: 58
 	public shedCodes[] codes;
 
-	// Token: 0x0400003B RID: 59
 	public GameObject shed;
 
-	// Token: 0x0400003C RID: 60
 	public bool isCoop;
 
-	// Token: 0x0400003D RID: 61
 	public saveLoad storage;
 
-	// Token: 0x0400003E RID: 62
 	public itemAmount itemList;
 
-	// Token: 0x0400003F RID: 63
 	public _pricesOption optionList;
 
-	// Token: 0x06000091 RID: 145 RVA: 0x00003A1C File Offset: 0x00003A1C
 	public void Start()
 	{
 		// Cached for other scripts; the checks below read static fields on data.
@@ -116,7 +94,6 @@ public partial class buildShed : MonoBehaviour
 		}
 	}
 
-	// Token: 0x0600009B RID: 155 RVA: 0x00003B70 File Offset: 0x00003B70
 	public IEnumerator rebuild()
 	{
 		// Three frames pass first, so objects spawned above have run their Start.
@@ -154,7 +131,6 @@ public partial class buildShed : MonoBehaviour
 		StartCoroutine(buildItems());
 	}
 
-	// Token: 0x0600009D RID: 157 RVA: 0x00003B87 File Offset: 0x00003B87
 	public IEnumerator getButtonByName(string buttonName, GameObject menu, bool isDoor)
 	{
 		yield return null;

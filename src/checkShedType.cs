@@ -1,17 +1,13 @@
 using System;
 using UnityEngine;
 
-// Token: 0x0200005C RID: 92
 [Serializable]
 public class checkShedType : MonoBehaviour
 {
-	// Token: 0x04000112 RID: 274
 	public string Name;
 
-	// Token: 0x04000113 RID: 275
 	public bool activate;
 
-	// Token: 0x060001D2 RID: 466 RVA: 0x000270FC File Offset: 0x000270FC
 	public void Start()
 	{
 		bool val = true;

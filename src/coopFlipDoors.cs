@@ -1,20 +1,15 @@
 using System;
 using UnityEngine;
 
-// Token: 0x0200006A RID: 106
 [Serializable]
 public class coopFlipDoors : MonoBehaviour
 {
-	// Token: 0x0400012A RID: 298
 	public GameObject chickDoor;
 
-	// Token: 0x0400012B RID: 299
 	public GameObject manDoor;
 
-	// Token: 0x0400012C RID: 300
 	public bool clicked;
 
-	// Token: 0x0600022A RID: 554 RVA: 0x00031C0C File Offset: 0x00031C0C
 	public void OnClick()
 	{
 		// When clicked is false, z scale goes to -1 and isFlipped is set; when true, z scale goes
