@@ -1,4 +1,4 @@
-// The configurator's jobs (PLAN 6-10) as a user plays them: the building, its size, colours, options and the quote bar.
+// The configurator as a user plays it: the building, its size, colours, options and the quote bar.
 using System.Linq;
 using UnityEngine;
 using Xunit;

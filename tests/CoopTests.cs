@@ -1,4 +1,4 @@
-// The coops app (PLAN 18) as a user plays it: the coop menu, the coop's options, chicken run, flipping, quote and record.
+// The coops app as a user plays it: the coop menu, the coop's options, chicken run, flipping, quote and record.
 using System;
 using System.IO;
 using System.Linq;

@@ -1,4 +1,4 @@
-// Job 17 as a user plays it: help and tips, screenshots to files, the kiosk's display settings and the small UI glue.
+// Help and tips, screenshots to files, the kiosk's display settings and the small UI glue, as a user plays them.
 using System;
 using System.IO;
 using System.Linq;

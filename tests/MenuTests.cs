@@ -1,4 +1,4 @@
-// The menu scene's jobs as a user drives them: zip look-up, plan link, choosing a building, store settings.
+// The menu scene as a user drives it: zip look-up, plan link, choosing a building, store settings.
 using System.Linq;
 using UnityEngine;
 using Xunit;

@@ -1,5 +1,5 @@
-// The configurator's jobs 11-13 as a user plays them: doors and windows on the walls with their ramps and door panel,
-// the loft, shelf and electric drawings, the orbit camera.
+// The configurator's placing, drawings and camera as a user plays them: doors and windows on the walls with their
+// ramps and door panel, the loft, shelf and electric drawings, the orbit camera.
 using UnityEngine;
 using Xunit;
 using C = Configurator;

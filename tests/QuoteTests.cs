@@ -1,4 +1,4 @@
-// The design record and the quote senders (PLAN 14-16) as a user plays them, read back from the server's files.
+// The design record and the quote senders as a user plays them, read back from the server's files.
 using System.Globalization;
 using System.IO;
 using System.Linq;

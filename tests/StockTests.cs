@@ -1,4 +1,4 @@
-// Job 4 as a user plays it: the stock menu (Ctrl+F2), its lot buttons, a stock building loaded and rebuilt in the configurator.
+// The stock buildings as a user plays them: the stock menu (Ctrl+F2), its lot buttons, a stock building loaded and rebuilt in the configurator.
 using System.IO;
 using System.Linq;
 using SimpleJSON;
