@@ -25,8 +25,7 @@ public class setCornerPoints : MonoBehaviour {
 			DestroyImmediate(Temp);
 		
 		//Find all objects with tags Corner
-		GameObject[] gos ;
-		gos = GameObject.FindGameObjectsWithTag("Corner"); 
+		GameObject[] gos = GameObject.FindGameObjectsWithTag("Corner"); 
 
 		//method to find closest point using magnitude
 		

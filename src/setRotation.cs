@@ -17,9 +17,8 @@ public class setRotation : MonoBehaviour {
 		
 		//Keeps the parent of this object at 1 scale on Z axis
 		var zedd = transform.parent.localScale;
-		float cheight;
 		// Forces the parent's Z scale to 1 every frame, undoing any other change to it.
-		zedd.z = cheight = 1;
+		zedd.z = 1;
 		transform.parent.localScale = zedd;
 		
 	}

@@ -15,15 +15,13 @@ public class spamTest : MonoBehaviour {
 
     public IEnumerator Start () {
 
-		bool test = true;
-
 		form = new WWWForm ();
 		form.AddField("title", title);
 		form.AddField("sidingColor", sidingColor);
 		form.AddField("basePrice", basePrice);
 		form.AddField("SKU", sku);
 		// taxPrice is sent only when sendTax is true.
-		if(sendTax == test)
+		if(sendTax)
 			form.AddField("taxPrice", taxPrice);
 
 		WWW www = new WWW (url, form);

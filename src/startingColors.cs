@@ -51,12 +51,12 @@ public class startingColors : MonoBehaviour
   {
     // Resends the stored values once, then clears doIt, so setting doIt repaints the holders for a
     // single frame.
-    if (!doIt == true)
+    if (!doIt)
       return;
-    this.sidingHolder.SendMessage("changeColor", (object) this.tempS);
-    this.trimHolder.SendMessage("changeColor", (object) this.tempT);
-    this.roofHolder.SendMessage("changeColor", (object) this.tempR);
-    this.doorHolder.SendMessage("changeColor", (object) this.tempD);
+    this.sidingHolder.SendMessage("changeColor", this.tempS);
+    this.trimHolder.SendMessage("changeColor", this.tempT);
+    this.roofHolder.SendMessage("changeColor", this.tempR);
+    this.doorHolder.SendMessage("changeColor", this.tempD);
     this.doIt = false;
   }
 }

@@ -105,10 +105,10 @@ public class statScript : MonoBehaviour {
 	
 	public void getStrings() {
 		for (var i=0; i < doorField.Length; i++) {
-			doorField[i] = ("(" + doorNumber[i].ToString()) + ") " + doorName[i] + ", $" + doorTotalPrice[i].ToString();
+			doorField[i] = "(" + doorNumber[i].ToString() + ") " + doorName[i] + ", $" + doorTotalPrice[i].ToString();
 		}
 		for (var j=0; j < windowField.Length; j++) {
-			windowField[j] = ("(" + windowNumber[j].ToString()) + ") " + windowName[j] + ", $" + windowTotalPrice[j].ToString();
+			windowField[j] = "(" + windowNumber[j].ToString() + ") " + windowName[j] + ", $" + windowTotalPrice[j].ToString();
 		}
 	}
 

@@ -140,7 +140,7 @@ public class stockBuildingMenu : MonoBehaviour
         this.building.stockStreet = this.building.stockStreet.Replace("^", " ");
         this.building.stockCityStZip = this.building.stockCityStZip.Replace("^", " ");
         int result = 0;
-        string str = (string) null;
+        string str = null;
         // jsi is the count of placed options; a line without it has none. Any other value must be
         // an integer string: int.Parse throws on anything else, which ends this coroutine before
         // any menu item is built.
@@ -149,19 +149,19 @@ public class stockBuildingMenu : MonoBehaviour
         this.parserList = new List<objectsParse>();
         for (int index1 = 0; index1 < result; ++index1)
         {
-          if (this.jsNode["options"]["option " + (object) index1]["name"].Value != null)
+          if (this.jsNode["options"]["option " + index1]["name"].Value != null)
           {
-            string option = null;
-            string location = null;
-            string rotation = null;
             this.parser = new objectsParse();
             // Option fields come from flat keys such as "option^0^name", the form a key "option 0
             // name" takes after the space swap above.
-            if ((option = this.jsNode["option^" + (object) index1 + "^name"].Value) != null)
+            string option = this.jsNode["option^" + index1 + "^name"].Value;
+            if (option != null)
               this.parser.name = option;
-            if ((location = this.jsNode["option^" + (object) index1 + "^location"].Value) != null)
+            string location = this.jsNode["option^" + index1 + "^location"].Value;
+            if (location != null)
               this.parser.location = location;
-            if ((rotation = this.jsNode["option^" + (object) index1 + "^rotation"].Value) != null)
+            string rotation = this.jsNode["option^" + index1 + "^rotation"].Value;
+            if (rotation != null)
               this.parser.rotation = rotation;
             this.parserList.Add(this.parser);
             // items points at the same list each time and stays unset when no option entry is
@@ -178,17 +178,16 @@ public class stockBuildingMenu : MonoBehaviour
           if (str != null)
             result = int.Parse(str);
           List<cObjects> cObjectsList = new List<cObjects>();
-          cObjects cObjects = null;
           for (int index1 = 0; index1 < result; ++index1)
           {
-            if (this.jsNode["coption^" + (object) index1 + "^name"].Value != null)
+            if (this.jsNode["coption^" + index1 + "^name"].Value != null)
             {
-              cObjects = new cObjects();
-              string option = null;
-              string price = null;
-              if ((option = this.jsNode["coption^" + (object) index1 + "^name"].Value) != null)
+              cObjects cObjects = new cObjects();
+              string option = this.jsNode["coption^" + index1 + "^name"].Value;
+              if (option != null)
                 cObjects.name = option;
-              if ((price = this.jsNode["coption^" + (object) index1 + "^price"].Value) != null)
+              string price = this.jsNode["coption^" + index1 + "^price"].Value;
+              if (price != null)
                 int.TryParse(price, out cObjects.price);
               cObjectsList.Add(cObjects);
             }
@@ -201,18 +200,17 @@ public class stockBuildingMenu : MonoBehaviour
           if (str != null)
             result = int.Parse(str);
           List<hObjects> hObjectsList = new List<hObjects>();
-          hObjects hObjects = null;
           for (int index1 = 0; index1 < result; ++index1)
           {
-            if (this.jsNode["hoption^" + (object) index1 + "^name"].Value != null)
+            if (this.jsNode["hoption^" + index1 + "^name"].Value != null)
             {
-              hObjects = new hObjects();
-              string option = null;
-              string amount = null;
-              if ((option = this.jsNode["hoption^" + (object) index1 + "^name"].Value) != null)
+              hObjects hObjects = new hObjects();
+              string option = this.jsNode["hoption^" + index1 + "^name"].Value;
+              if (option != null)
                 hObjects.name = option;
               // TryParse leaves amount at 0 when the text is not a whole number.
-              if ((amount = this.jsNode["hoption^" + (object) index1 + "^amount"].Value) != null)
+              string amount = this.jsNode["hoption^" + index1 + "^amount"].Value;
+              if (amount != null)
                 int.TryParse(amount, out hObjects.amount);
               hObjectsList.Add(hObjects);
             }
@@ -229,7 +227,7 @@ public class stockBuildingMenu : MonoBehaviour
         // Items are created in the order of buildings, and each one receives its stockBuilding
         // through generateMenu.
         var menu = NGUITools.AddChild(stockMenu, menuItem);
-        menu.SendMessage("generateMenu", (object)this.buildings[index]);
+        menu.SendMessage("generateMenu", this.buildings[index]);
     }
     // Sent once after every item is added, so the layout sees the full set. BroadcastMessage also
     // reaches stockMenu's children.
@@ -265,7 +263,7 @@ public class stockBuildingMenu : MonoBehaviour
     }
     // Only "Select All" runs this second pass, which shows every child again after the first pass
     // has hidden them.
-    if (!(Location == "Select All"))
+    if (Location != "Select All")
       return;
     IEnumerator enumerator1 = UnityScript.Lang.UnityRuntimeServices.GetEnumerator((object) this.transform);
     while (enumerator1.MoveNext())

@@ -120,8 +120,7 @@ public class stockMenuItem : MonoBehaviour
             yield break;
         }
 
-        Texture2D tex = null;
-        tex = new Texture2D(727, 204);
+        Texture2D tex = new Texture2D(727, 204);
         www.LoadImageIntoTexture(tex);
         // GetPixels throws if 6 + imgWidth or 32 + imgHeight runs past the loaded texture's size.
         Color[] pix = tex.GetPixels(6, 32, imgWidth, imgHeight);
@@ -137,8 +136,6 @@ public class stockMenuItem : MonoBehaviour
     /// </summary>
     public virtual IEnumerator OnClick()
     {
-        bool isTrue = true;
-
         print("Clicked it");
 
         data.Width = width;
@@ -291,7 +288,7 @@ public class stockMenuItem : MonoBehaviour
         print(dataScript.Options.Count);
         dataScript.Options.Clear();
         // Coops skip placed items, and a record without any leaves items unset, so Options stays empty.
-        if (isCoop != isTrue && stockItem.items != null)
+        if (!isCoop && stockItem.items != null)
         {
             for (int x = 0; x < stockItem.items.Count; x++)
             {
@@ -310,7 +307,7 @@ public class stockMenuItem : MonoBehaviour
 
         // Sheds load scene 2 only for "Animal Shelter" and scene 1 otherwise; coops do the
         // reverse, with scene 1 only for "Mini Chicken Coop".
-        if (isCoop != isTrue)
+        if (!isCoop)
         {
             if(data.ShedName == "Animal Shelter")
             {
@@ -323,7 +320,7 @@ public class stockMenuItem : MonoBehaviour
             }
         }
 
-        if(isCoop == isTrue)
+        if(isCoop)
         {
             if (data.ShedName == "Mini Chicken Coop")
             {

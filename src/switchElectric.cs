@@ -32,32 +32,30 @@ public class switchElectric : MonoBehaviour
 
     public virtual void LateUpdate()
     {
-        bool isTrue = true;
-
         // The light and RV plug choices count only while one of the electric packages is on;
         // otherwise both are hidden and zeroed.
-        if (over20.value == isTrue || upto20.value == isTrue)
+        if (over20.value || upto20.value)
         {
             // switcher[0] drives the exterior light and switcher[1] the RV plug.
-            if (!(switcher[0]))
+            if (!switcher[0])
             {
                 optionHolder.SendMessage("setOptionZero", "Exterior light");
                 eLight.SetActive(false);
             }
 
-            if (!(switcher[1]))
+            if (!switcher[1])
             {
                 optionHolder.SendMessage("setOptionZero", "RV Plug");
                 rvPlug.SetActive(false);
             }
 
-            if (switcher[0] == isTrue)
+            if (switcher[0])
             {
                 optionHolder.SendMessage("setOptionOne", "Exterior light");
                 eLight.SetActive(true);
             }
 
-            if (switcher[1] == isTrue)
+            if (switcher[1])
             {
                 optionHolder.SendMessage("setOptionOne", "RV Plug");
                 rvPlug.SetActive(true);
@@ -94,11 +92,11 @@ public class switchElectric : MonoBehaviour
 
     public virtual void toggleSwitcher1()
     {
-        switcher[0] = !(switcher[0]);
+        switcher[0] = !switcher[0];
     }
 
     public virtual void toggleSwitcher2()
     {
-        switcher[1] = !(switcher[1]);
+        switcher[1] = !switcher[1];
     }
 }

@@ -21,7 +21,7 @@ public class tipCamera : MonoBehaviour
             mousedrag.GUIVertical = speed;
         }
 
-        if (!(shingles))
+        if (!shingles)
         {
             mousedrag.GUIVertical = -speed;
         }

@@ -12,21 +12,17 @@ public class toggleButtonsOff : MonoBehaviour
 
     public virtual void OnEnable()
     {
-        int i = 0;
-        while (i < (otherButtons).Length)
+        for (int i = 0; i < otherButtons.Length; i++)
         {
             otherButtons[i].SetActive(true);
-            i = (i + 1);
         }
     }
 
     public virtual void OnDisable()
     {
-        int i = 0;
-        while (i < (otherButtons).Length)
+        for (int i = 0; i < otherButtons.Length; i++)
         {
             otherButtons[i].SetActive(false);
-            i = (i + 1);
         }
     }
 }
