@@ -241,39 +241,25 @@ public class stockBuildingMenu : MonoBehaviour
   /// </summary>
   public void sortLoc(string Location)
   {
-    IEnumerator enumerator = UnityScript.Lang.UnityRuntimeServices.GetEnumerator((object) this.transform);
-    while (enumerator.MoveNext())
+    foreach (Transform child in this.transform)
     {
-      object current = enumerator.Current;
-      if (!(current is Transform))
-        current = Boo.Lang.Runtime.RuntimeServices.Coerce(current, typeof (Transform));
-      Transform transform = (Transform) current;
-      stockMenuItem item = transform.gameObject.GetComponent("stockMenuItem") as stockMenuItem;
-      UnityScript.Lang.UnityRuntimeServices.Update(enumerator, (object) transform);
+      stockMenuItem item = child.gameObject.GetComponent("stockMenuItem") as stockMenuItem;
       if (item.Location == Location)
       {
-        transform.gameObject.SetActive(true);
-        UnityScript.Lang.UnityRuntimeServices.Update(enumerator, (object) transform);
+        child.gameObject.SetActive(true);
       }
       else
       {
-        transform.gameObject.SetActive(false);
-        UnityScript.Lang.UnityRuntimeServices.Update(enumerator, (object) transform);
+        child.gameObject.SetActive(false);
       }
     }
     // Only "Select All" runs this second pass, which shows every child again after the first pass
     // has hidden them.
     if (Location != "Select All")
       return;
-    IEnumerator enumerator1 = UnityScript.Lang.UnityRuntimeServices.GetEnumerator((object) this.transform);
-    while (enumerator1.MoveNext())
+    foreach (Transform child in this.transform)
     {
-      object current = enumerator1.Current;
-      if (!(current is Transform))
-        current = Boo.Lang.Runtime.RuntimeServices.Coerce(current, typeof (Transform));
-      Transform transform = (Transform) current;
-      transform.gameObject.SetActive(true);
-      UnityScript.Lang.UnityRuntimeServices.Update(enumerator1, (object) transform);
+      child.gameObject.SetActive(true);
     }
   }
 }
