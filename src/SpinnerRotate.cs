@@ -32,6 +32,4 @@ public class SpinnerRotate : MonoBehaviour
 			mousedrag.GUIHorizontal = 0;
 		}
 	}
-	
-	public  void  Main (){}
 }

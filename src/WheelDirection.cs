@@ -53,8 +53,4 @@ public class WheelDirection : MonoBehaviour
             @base .SetActive(true);  //run the base
 		}
 	}
-	
-	public  void  Main (){
-  
-	}
 }
