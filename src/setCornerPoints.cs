@@ -19,10 +19,10 @@ public class setCornerPoints : MonoBehaviour {
 		
 
 		// Deleting by name first keeps only one marker with cornerName alive.
-		GameObject Temp = GameObject.Find(cornerName);
+		GameObject oldMarker = GameObject.Find(cornerName);
 
-		if(Temp != null)
-			DestroyImmediate(Temp);
+		if(oldMarker != null)
+			DestroyImmediate(oldMarker);
 		
 		//Find all objects with tags Corner
 		GameObject[] gos = GameObject.FindGameObjectsWithTag("Corner"); 
@@ -70,9 +70,9 @@ public class setCornerPoints : MonoBehaviour {
 			return closest;
 
 		//Instantiates or clones created closest corner
-		GameObject First = (GameObject)Instantiate(cornerPoint, new Vector3(near.transform.position.x, near.transform.position.y + 20, near.transform.position.z), Quaternion.identity);
-		First.transform.parent = near.transform;
-		First.name = cornerName;
+		GameObject marker = (GameObject)Instantiate(cornerPoint, new Vector3(near.transform.position.x, near.transform.position.y + 20, near.transform.position.z), Quaternion.identity);
+		marker.transform.parent = near.transform;
+		marker.name = cornerName;
 		
 
 		return closest;

@@ -16,10 +16,10 @@ public class setRotation : MonoBehaviour {
 		transform.eulerAngles = new Vector3 (baseRotateX, baseRotateY, baseRotateZ);
 		
 		//Keeps the parent of this object at 1 scale on Z axis
-		var zedd = transform.parent.localScale;
+		var parentScale = transform.parent.localScale;
 		// Forces the parent's Z scale to 1 every frame, undoing any other change to it.
-		zedd.z = 1;
-		transform.parent.localScale = zedd;
+		parentScale.z = 1;
+		transform.parent.localScale = parentScale;
 		
 	}
 }

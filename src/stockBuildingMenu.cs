@@ -139,28 +139,28 @@ public class stockBuildingMenu : MonoBehaviour
         this.building.lot = this.building.lot.Replace("^", " ");
         this.building.stockStreet = this.building.stockStreet.Replace("^", " ");
         this.building.stockCityStZip = this.building.stockCityStZip.Replace("^", " ");
-        int result = 0;
+        int count = 0;
         string str = null;
         // jsi is the count of placed options; a line without it has none. Any other value must be
         // an integer string: int.Parse throws on anything else, which ends this coroutine before
         // any menu item is built.
         if ((str = this.jsNode["jsi"].Value) != string.Empty)
-          result = int.Parse(str);
+          count = int.Parse(str);
         this.parserList = new List<objectsParse>();
-        for (int index1 = 0; index1 < result; ++index1)
+        for (int i = 0; i < count; ++i)
         {
-          if (this.jsNode["options"]["option " + index1]["name"].Value != null)
+          if (this.jsNode["options"]["option " + i]["name"].Value != null)
           {
             this.parser = new objectsParse();
             // Option fields come from flat keys such as "option^0^name", the form a key "option 0
             // name" takes after the space swap above.
-            string option = this.jsNode["option^" + index1 + "^name"].Value;
+            string option = this.jsNode["option^" + i + "^name"].Value;
             if (option != null)
               this.parser.name = option;
-            string location = this.jsNode["option^" + index1 + "^location"].Value;
+            string location = this.jsNode["option^" + i + "^location"].Value;
             if (location != null)
               this.parser.location = location;
-            string rotation = this.jsNode["option^" + index1 + "^rotation"].Value;
+            string rotation = this.jsNode["option^" + i + "^rotation"].Value;
             if (rotation != null)
               this.parser.rotation = rotation;
             this.parserList.Add(this.parser);
@@ -176,20 +176,20 @@ public class stockBuildingMenu : MonoBehaviour
           str = this.jsNode["coi"].Value;
           str = str.Replace("\n", "x");
           if (str != null)
-            result = int.Parse(str);
+            count = int.Parse(str);
           List<cObjects> cObjectsList = new List<cObjects>();
-          for (int index1 = 0; index1 < result; ++index1)
+          for (int i = 0; i < count; ++i)
           {
-            if (this.jsNode["coption^" + index1 + "^name"].Value != null)
+            if (this.jsNode["coption^" + i + "^name"].Value != null)
             {
-              cObjects cObjects = new cObjects();
-              string option = this.jsNode["coption^" + index1 + "^name"].Value;
+              cObjects cOption = new cObjects();
+              string option = this.jsNode["coption^" + i + "^name"].Value;
               if (option != null)
-                cObjects.name = option;
-              string price = this.jsNode["coption^" + index1 + "^price"].Value;
+                cOption.name = option;
+              string price = this.jsNode["coption^" + i + "^price"].Value;
               if (price != null)
-                int.TryParse(price, out cObjects.price);
-              cObjectsList.Add(cObjects);
+                int.TryParse(price, out cOption.price);
+              cObjectsList.Add(cOption);
             }
           }
           this.building.cOptions = cObjectsList;
@@ -198,21 +198,21 @@ public class stockBuildingMenu : MonoBehaviour
         {
           str = this.jsNode["hoi"].Value;
           if (str != null)
-            result = int.Parse(str);
+            count = int.Parse(str);
           List<hObjects> hObjectsList = new List<hObjects>();
-          for (int index1 = 0; index1 < result; ++index1)
+          for (int i = 0; i < count; ++i)
           {
-            if (this.jsNode["hoption^" + index1 + "^name"].Value != null)
+            if (this.jsNode["hoption^" + i + "^name"].Value != null)
             {
-              hObjects hObjects = new hObjects();
-              string option = this.jsNode["hoption^" + index1 + "^name"].Value;
+              hObjects hOption = new hObjects();
+              string option = this.jsNode["hoption^" + i + "^name"].Value;
               if (option != null)
-                hObjects.name = option;
+                hOption.name = option;
               // TryParse leaves amount at 0 when the text is not a whole number.
-              string amount = this.jsNode["hoption^" + index1 + "^amount"].Value;
+              string amount = this.jsNode["hoption^" + i + "^amount"].Value;
               if (amount != null)
-                int.TryParse(amount, out hObjects.amount);
-              hObjectsList.Add(hObjects);
+                int.TryParse(amount, out hOption.amount);
+              hObjectsList.Add(hOption);
             }
           }
           this.building.hOptions = hObjectsList;

@@ -77,15 +77,15 @@ public class testWWW : MonoBehaviour {
 		// Assumes the sheet text has at least one comma; codes sit before it and group names after
 		// it, both split on "|".
 		var split = webText.Split(","[0]);
-		var split1 = split[0].Split("|"[0]);
-		var split2 = split[1].Split("|"[0]);
+		var codeList = split[0].Split("|"[0]);
+		var groupNames = split[1].Split("|"[0]);
 		
 		//Here is where the codes get added to groups
-		for(var i = 0; i < split1.Length; i++){
-			zipCodes.Add(split1[i]);
+		for(var i = 0; i < codeList.Length; i++){
+			zipCodes.Add(codeList[i]);
 			// Only the first character of each group name is kept as the price letter, so the two
-			// lists stay index-aligned; split2 must have at least as many entries as split1.
-			groupCodes.Add(split2[i].Substring(0,1)); 
+			// lists stay index-aligned; groupNames must have at least as many entries as codeList.
+			groupCodes.Add(groupNames[i].Substring(0,1)); 
 		}
 
 		StartCoroutine (runIt());
@@ -98,10 +98,10 @@ public class testWWW : MonoBehaviour {
 	public virtual IEnumerator runIt (){ 
 		
 		//Use bulletproof zipcode just incase
-		var leo = "80901";
+		var originZip = "80901";
 		// The origin sent with every request is always this fixed zip, not one passed in by a
 		// caller.
-		testZip = leo;
+		testZip = originZip;
 
 		Destination = new List<string>();
 
@@ -133,7 +133,7 @@ public class testWWW : MonoBehaviour {
 				//This puts the codes into post form and sends to Google Sheet. The distances are going to be re writen from
 				//code bunches that are grouped by a certain length (group size)
 				form = new WWWForm();
-				form.AddField( "zip", leo);
+				form.AddField( "zip", originZip);
 				form.AddField( "codes" ,codes );
 
 				var www = new WWW(url, form);
@@ -176,7 +176,7 @@ public class testWWW : MonoBehaviour {
 				//Again attach remainder of codes
 				print(zipBunch.Count);
 				form = new WWWForm();
-				form.AddField( "zip", leo);
+				form.AddField( "zip", originZip);
 				form.AddField( "codes" ,codes );
 				
 				
@@ -229,13 +229,13 @@ public class testWWW : MonoBehaviour {
 		
 		//Get the sales tax from the calculator
 		//Returns the sales tax rate
-		var wwww = new WWW(taxUrl, form);
-		yield return wwww;
+		var taxWww = new WWW(taxUrl, form);
+		yield return taxWww;
 		
-		if(!string.IsNullOrEmpty(wwww.error) && ifPopp == true){
-			popupText.text =wwww.error;
+		if(!string.IsNullOrEmpty(taxWww.error) && ifPopp == true){
+			popupText.text =taxWww.error;
 		}
-		if(!string.IsNullOrEmpty(wwww.error)){
+		if(!string.IsNullOrEmpty(taxWww.error)){
 			yield break;
 		}
 		
@@ -250,7 +250,7 @@ public class testWWW : MonoBehaviour {
 		}
 		
 		//Same parsing as before
-		SimpleJSON.JSONNode taxInfo = SimpleJSON.JSONNode.Parse(wwww.text);
+		SimpleJSON.JSONNode taxInfo = SimpleJSON.JSONNode.Parse(taxWww.text);
 		
 		if(ifPopp == true){
 			popupText.text ="parsed 2nd json";
