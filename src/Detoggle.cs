@@ -26,10 +26,9 @@ public class Detoggle : MonoBehaviour {
 
     public void OnClick() {
 		
-		var temp = true;
         //toggles off the other toggles
         print("Clicked");
-        print((bool)toggledObject.activeInHierarchy + " object");
+        print(toggledObject.activeInHierarchy + " object");
 
 
         // While deactivated, clicks do nothing; activater() re-enables them.
@@ -39,7 +38,7 @@ public class Detoggle : MonoBehaviour {
             {
                 Idiot.SendMessage("detoggle");
             }
-            if (toggledObject.activeInHierarchy == temp)
+            if (toggledObject.activeInHierarchy)
             {
                 print("True");
                 toggledObject.SetActive(false);

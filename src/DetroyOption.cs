@@ -11,6 +11,6 @@ public class DetroyOption : MonoBehaviour
 	public virtual void OnClick()
 	{
 		// Destroys the parent object, and this button goes with it as a child.
-		UnityEngine.Object.Destroy((UnityEngine.Object)((UnityEngine.Component)transform.parent).gameObject);
+		UnityEngine.Object.Destroy(transform.parent.gameObject);
 	}
 }

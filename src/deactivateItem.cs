@@ -13,10 +13,9 @@ public class deactivateItem : MonoBehaviour {
 	/// </summary>
 	void Update(){
 
-        var yes = true;
-        if (changed == yes)
+        if (changed)
         {
-            if (quoteMenu.activeInHierarchy == yes)
+            if (quoteMenu.activeInHierarchy)
             {
                 HelpButton.SetActive(false);
                 changed = false;

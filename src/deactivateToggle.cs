@@ -12,9 +12,8 @@ public class deactivateToggle : MonoBehaviour {
     /// is still on, it is clicked off remotely, so the two options are never both on.
     /// </summary>
     public IEnumerator OnClick() {
-		var yes = true;
 		yield return null;
-		if (otherOption.togVal == yes)
+		if (otherOption.togVal)
         {
             otherOptionObject.SendMessage("RemoteClick");
         }

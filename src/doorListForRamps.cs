@@ -272,8 +272,7 @@ public class doorListForRamps : MonoBehaviour {
                     while (x < doors9.Length)
                     {
                         var door8 = doors9[x];
-                        var pos8 = new Vector3();
-                        pos8 = door8.transform.position;
+                        var pos8 = door8.transform.position;
                         options.SendMessage("setOptionZero", names[1]);
                         yield return null;
                         Destroy(door8);
@@ -297,8 +296,7 @@ public class doorListForRamps : MonoBehaviour {
                 while (x < doors8.Length)
                 {
                     var door9 = doors8[x];
-                    var pos9 = new Vector3();
-                    pos9 = door9.transform.position;
+                    var pos9 = door9.transform.position;
                     options.SendMessage("setOptionZero", names[0]);
                     yield return null;
                     Destroy(door9);

@@ -43,7 +43,7 @@ public class dragLine : MonoBehaviour
 	/// </summary>
 	public void OnEnable()
     {
-		gap[0] = (float)150;
+		gap[0] = 150;
         // limit is half the shed length, or half the shelter width for shelters, measured in snap
         // indices.
         limit = infoholder.length / 2;
@@ -132,7 +132,7 @@ public class dragLine : MonoBehaviour
 	public void OnDrag() {
        
         
-		gap[0] = (float)150;
+		gap[0] = 150;
 		
 		 c1 = GameObject.Find(c1N);
 		 locations[0] = c1.transform.position;
@@ -141,7 +141,6 @@ public class dragLine : MonoBehaviour
 			locations[x] = new Vector3(locations[0].x, locations[0].y,  locations[0].z + x * multiplier);
 		}
 		
-		var e = Event.current;
 		var mousePos = Input.mousePosition;
 		mousePos = cam.ScreenToWorldPoint(mousePos);
 		var locPos = tempLoc.transform.position;

@@ -14,8 +14,7 @@ public class flipDivider : MonoBehaviour
 
 	public virtual void OnClick()
 	{
-		bool value = true;
-		if (otherToggle.value == value)
+		if (otherToggle.value)
 		{
 			otherToggle.value = false;
 			otherObject.SendMessage("changeVal");

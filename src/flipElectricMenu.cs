@@ -36,8 +36,7 @@ public class flipElectricMenu : MonoBehaviour
 
 	public virtual void Update()
 	{
-		bool value = true;
-		if (toggle[0].value == value || toggle[1].value == value)
+		if (toggle[0].value || toggle[1].value)
 		{
 			electricHolder.SetActive(true);
 		}

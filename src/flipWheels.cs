@@ -16,21 +16,15 @@ public class flipWheels : MonoBehaviour
 	{
 		if (data.isFlipped)
 		{
-			int num = -1;
 			Vector3 localScale = wheels.transform.localScale;
-			float z;
-			localScale.z = z = num;
-			Vector3 vector;
-			wheels.transform.localScale = vector = localScale;
+			localScale.z = -1;
+			wheels.transform.localScale = localScale;
 		}
 		if (!data.isFlipped)
 		{
-			int num2 = 1;
 			Vector3 localScale2 = wheels.transform.localScale;
-			float z2;
-			localScale2.z = z2 = num2;
-			Vector3 vector2;
-			wheels.transform.localScale = vector2 = localScale2;
+			localScale2.z = 1;
+			wheels.transform.localScale = localScale2;
 		}
 	}
 

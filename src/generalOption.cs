@@ -33,7 +33,6 @@ public class generalOption : MonoBehaviour
 
 	public virtual IEnumerator OnClick()
 	{
-		bool value = true;
 		Debug.Log(toggle.value);
 		togVal = toggle.value;
 		optionHolder = GameObject.Find("Options");
@@ -44,7 +43,7 @@ public class generalOption : MonoBehaviour
 		{
 			yield return new WaitForSeconds(1);
 		}
-		if (togVal == value)
+		if (togVal)
 		{
 			// By-foot options use the square-footage messages, and others use flat amounts.
 			if (isByFoot)
@@ -57,7 +56,7 @@ public class generalOption : MonoBehaviour
 				optionHolder.SendMessage("addOptionAmount", itemName);
 			}
 		}
-		if (togVal != value)
+		if (!togVal)
 		{
 			if (isByFoot)
 			{
@@ -78,9 +77,8 @@ public class generalOption : MonoBehaviour
 	/// </summary>
 	public virtual void changeVal()
 	{
-		bool b = true;
 		togVal = false;
-		if (togVal != b)
+		if (!togVal)
 		{
 			if (isByFoot)
 			{
@@ -101,7 +99,6 @@ public class generalOption : MonoBehaviour
 	/// </summary>
 	public virtual IEnumerator changing()
 	{
-		bool value = true;
 		Debug.Log(toggle.value);
 		togVal = toggle.value;
 		optionHolder = GameObject.Find("Options");
@@ -110,7 +107,7 @@ public class generalOption : MonoBehaviour
 		{
 			yield return new WaitForSeconds(1);
 		}
-		if (togVal == value)
+		if (togVal)
 		{
 			if (isByFoot)
 			{
@@ -122,7 +119,7 @@ public class generalOption : MonoBehaviour
 				optionHolder.SendMessage("addOptionAmount", itemName);
 			}
 		}
-		if (togVal != value)
+		if (!togVal)
 		{
 			if (isByFoot)
 			{

@@ -15,18 +15,17 @@ public class getSizePriceForLabel : MonoBehaviour {
     /// </summary>
     public void OnEnable()
     {
-        bool isTrue = true;
         if (!price)
         {
             labelText = sizeList.sizeLabel;
             label.text = labelText;
         }
-        if (price == isTrue)
+        if (price)
         {
             labelText = RuntimeServices.op_Addition("$", sizeList.currentPrice);
             label.text = labelText;
         }
-        if (tackLabel == isTrue)
+        if (tackLabel)
         {
             print(tackText.text);
             label.text = tackText.text;

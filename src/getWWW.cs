@@ -339,7 +339,7 @@ public class getWWW : MonoBehaviour
 			++zipIndex;
 		}
 		// Distance must be non-empty here, or indexing throws.
-		minvalue = Distance[ (int)0];
+		minvalue = Distance[0];
 		//store anything
 		s = 0;
 		//set to 0
@@ -348,9 +348,9 @@ public class getWWW : MonoBehaviour
 		while (d < Distance.Count)//all the minumum distances
 		{
 			// Uses "not greater", so on ties the later index wins.
-			if (!( Distance[ (int)d] > minvalue) )//if it is less than the min distance value then make it the new value
+			if (!( Distance[d] > minvalue) )//if it is less than the min distance value then make it the new value
 			{
-				minvalue = Distance[ (int)d];
+				minvalue = Distance[d];
 				//store the new value
 				s = d;
 				//store the index of this so we can find the new minimum distance
