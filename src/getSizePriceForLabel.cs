@@ -1,4 +1,3 @@
-using Boo.Lang.Runtime;
 using UnityEngine;
 
 [System.Serializable]
@@ -22,7 +21,7 @@ public class getSizePriceForLabel : MonoBehaviour {
         }
         if (price)
         {
-            labelText = RuntimeServices.op_Addition("$", sizeList.currentPrice);
+            labelText = "$" + sizeList.currentPrice;
             label.text = labelText;
         }
         if (tackLabel)
