@@ -4,10 +4,6 @@ using UnityEngine;
 [Serializable]
 public class DetroyOption : MonoBehaviour
 {
-	public DetroyOption()
-	{
-	}
-
 	public virtual void OnClick()
 	{
 		// Destroys the parent object, and this button goes with it as a child.

@@ -6,9 +6,6 @@ using System.Collections;
 public class FlipDoors : MonoBehaviour
 {
     public GameObject controller;
-    public FlipDoors()
-    {
-    }
 
     /// <summary>
     /// Resumes one frame after enabling, then asks the controller to re-apply the run side.

@@ -52,8 +52,4 @@ public class GroupToggle : MonoBehaviour
 		buttonScript[6].color = Color.white;
 		buttonScript[_button].color = buttonColor;
 	}
-
-	public virtual void Main()
-	{
-	}
 }

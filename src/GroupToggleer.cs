@@ -15,8 +15,4 @@ public class GroupToggleer : MonoBehaviour
 	{
 		toggler.SendMessage("trigger", _button);
 	}
-
-	public virtual void Main()
-	{
-	}
 }

@@ -162,12 +162,4 @@ public class electricLayout : MonoBehaviour
 			outlets[8].transform.position = new Vector3(0 + tempSpace, 25, c1.transform.position.z + 0.35f);
 		}
 	}
-
-	public virtual void Main()
-	{
-	}
-
-	public electricLayout()
-	{
-	}
 }

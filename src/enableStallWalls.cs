@@ -14,12 +14,4 @@ public class enableStallWalls : MonoBehaviour
 	public virtual void Update()
 	{
 	}
-
-	public virtual void Main()
-	{
-	}
-
-	public enableStallWalls()
-	{
-	}
 }

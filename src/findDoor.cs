@@ -45,12 +45,4 @@ public class findDoor : MonoBehaviour
 			icon.transform.localPosition = new Vector3(offsetX[2], 0, offsetZ[2]);
 		}
 	}
-
-	public virtual void Main()
-	{
-	}
-
-	public findDoor()
-	{
-	}
 }

@@ -20,12 +20,4 @@ public class flipDivider : MonoBehaviour
 			otherObject.SendMessage("changeVal");
 		}
 	}
-
-	public virtual void Main()
-	{
-	}
-
-	public flipDivider()
-	{
-	}
 }

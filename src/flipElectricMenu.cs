@@ -45,12 +45,4 @@ public class flipElectricMenu : MonoBehaviour
 			electricHolder.SetActive(false);
 		}
 	}
-
-	public virtual void Main()
-	{
-	}
-
-	public flipElectricMenu()
-	{
-	}
 }

@@ -20,12 +20,4 @@ public class flipShed : MonoBehaviour
 			transform.eulerAngles = new Vector3(0, 180, 0);
 		}
 	}
-
-	public virtual void Main()
-	{
-	}
-
-	public flipShed()
-	{
-	}
 }

@@ -27,8 +27,4 @@ public class flipWheels : MonoBehaviour
 			wheels.transform.localScale = localScale2;
 		}
 	}
-
-	public virtual void Main()
-	{
-	}
 }

@@ -15,8 +15,4 @@ public class flipperWin : MonoBehaviour
 		transform.localRotation = gameObject.transform.localRotation;
 		Debug.Log(transform.parent);
 	}
-
-	public virtual void Main()
-	{
-	}
 }

@@ -14,12 +14,4 @@ public class floorlTexture : MonoBehaviour
 	public virtual void Update()
 	{
 	}
-
-	public virtual void Main()
-	{
-	}
-
-	public floorlTexture()
-	{
-	}
 }

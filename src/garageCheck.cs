@@ -14,12 +14,4 @@ public class garageCheck : MonoBehaviour
 	public virtual void Update()
 	{
 	}
-
-	public virtual void Main()
-	{
-	}
-
-	public garageCheck()
-	{
-	}
 }

@@ -66,10 +66,6 @@ public class genLocButton : MonoBehaviour
 		}
 	}
 
-	public virtual void Main()
-	{
-	}
-
 	public genLocButton()
 	{
 		url = "https://www.lots.example/stockLocations.txt";

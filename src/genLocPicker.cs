@@ -42,10 +42,6 @@ public class genLocPicker : MonoBehaviour
 		}
 	}
 
-	public virtual void Main()
-	{
-	}
-
 	public genLocPicker()
 	{
 		url = "https://www.lots.example/stockLocations.txt";

@@ -133,8 +133,4 @@ public class generalOption : MonoBehaviour
 		}
 		quoteBar.SendMessage("redo");
 	}
-
-	public virtual void Main()
-	{
-	}
 }

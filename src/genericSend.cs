@@ -19,8 +19,4 @@ public class genericSend : MonoBehaviour
 	public virtual void Update()
 	{
 	}
-
-	public virtual void Main()
-	{
-	}
 }

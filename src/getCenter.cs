@@ -15,12 +15,4 @@ public class getCenter : MonoBehaviour
 	{
 		transform.position = 0.5f * (vent1.transform.position + vent2.transform.position);
 	}
-
-	public virtual void Main()
-	{
-	}
-
-	public getCenter()
-	{
-	}
 }

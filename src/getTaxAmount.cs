@@ -14,12 +14,4 @@ public class getTaxAmount : MonoBehaviour
 	{
 		taxAmount.text = PlayerPrefs.GetFloat("TaxRate").ToString();
 	}
-
-	public virtual void Main()
-	{
-	}
-
-	public getTaxAmount()
-	{
-	}
 }

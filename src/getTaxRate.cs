@@ -16,12 +16,4 @@ public class getTaxRate : MonoBehaviour
 			prefWindow.SetActive(true);
 		}
 	}
-
-	public virtual void Main()
-	{
-	}
-
-	public getTaxRate()
-	{
-	}
 }

@@ -444,7 +444,4 @@ public class getWWW : MonoBehaviour
 		yield return 1;
 		//wait a second before others can call it
 	}
-	
-	public  void  Main (){
-	}
 }

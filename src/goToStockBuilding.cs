@@ -14,8 +14,4 @@ public class goToStockBuilding : MonoBehaviour
 	public virtual void Update()
 	{
 	}
-
-	public virtual void Main()
-	{
-	}
 }
