@@ -34,9 +34,9 @@ public class Detoggle : MonoBehaviour {
         // While deactivated, clicks do nothing; activater() re-enables them.
         if (ready == true)
         {
-            foreach (var Idiot in otherToggles)
+            foreach (var otherToggle in otherToggles)
             {
-                Idiot.SendMessage("detoggle");
+                otherToggle.SendMessage("detoggle");
             }
             if (toggledObject.activeInHierarchy)
             {

@@ -271,14 +271,14 @@ public class doorListForRamps : MonoBehaviour {
                     var doors9 = door_9.ToArray();
                     while (x < doors9.Length)
                     {
-                        var door8 = doors9[x];
-                        var pos8 = door8.transform.position;
+                        var oldDoor = doors9[x];
+                        var oldPos = oldDoor.transform.position;
                         options.SendMessage("setOptionZero", names[1]);
                         yield return null;
-                        Destroy(door8);
+                        Destroy(oldDoor);
                         // The replacement faces opposite to this object's rotation (180° about Y)
                         // and is pushed 0.02 units back along -forward.
-                        tempDoor = Instantiate(newDoor8, pos8, transform.rotation * Quaternion.Euler(0, 180, 0));
+                        tempDoor = Instantiate(newDoor8, oldPos, transform.rotation * Quaternion.Euler(0, 180, 0));
                         tempDoor.transform.position = tempDoor.transform.position + transform.forward * -.02f;
                         x++;
                     }
@@ -295,12 +295,12 @@ public class doorListForRamps : MonoBehaviour {
                 var doors8 = door_8.ToArray();
                 while (x < doors8.Length)
                 {
-                    var door9 = doors8[x];
-                    var pos9 = door9.transform.position;
+                    var oldDoor = doors8[x];
+                    var oldPos = oldDoor.transform.position;
                     options.SendMessage("setOptionZero", names[0]);
                     yield return null;
-                    Destroy(door9);
-                    tempDoor = Instantiate(newDoor9, pos9, transform.rotation * Quaternion.Euler(0, 180, 0));
+                    Destroy(oldDoor);
+                    tempDoor = Instantiate(newDoor9, oldPos, transform.rotation * Quaternion.Euler(0, 180, 0));
                     tempDoor.transform.position = tempDoor.transform.position + transform.forward * -.02f;
                     x++;
 

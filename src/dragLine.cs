@@ -229,9 +229,9 @@ public class dragLine : MonoBehaviour
 		draggerPos.z = tempG;
         dragger.transform.position = draggerPos;
 		limit = infoholder.shelterW / 2;
-		var xx = Vector3.Distance(dragger.transform.position, otherDragger.transform.position);
+		var draggerDistance = Vector3.Distance(dragger.transform.position, otherDragger.transform.position);
 		print("not equalS");
-		if (!(xx >= 4) && isGap != 0)
+		if (!(draggerDistance >= 4) && isGap != 0)
 			isGap--;
 			
 		}
@@ -248,9 +248,9 @@ public class dragLine : MonoBehaviour
 		draggerPos.z = tempG;
         dragger.transform.position = draggerPos;
 		limit = infoholder.length / 2;
-		var xx = Vector3.Distance(dragger.transform.position, otherDragger.transform.position);
+		var draggerDistance = Vector3.Distance(dragger.transform.position, otherDragger.transform.position);
 		print("equalS");
-		if (!(xx >= 4) && isGap != 0)
+		if (!(draggerDistance >= 4) && isGap != 0)
 			isGap--;
 		}
 

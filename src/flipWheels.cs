@@ -22,9 +22,9 @@ public class flipWheels : MonoBehaviour
 		}
 		if (!data.isFlipped)
 		{
-			Vector3 localScale2 = wheels.transform.localScale;
-			localScale2.z = 1;
-			wheels.transform.localScale = localScale2;
+			Vector3 localScale = wheels.transform.localScale;
+			localScale.z = 1;
+			wheels.transform.localScale = localScale;
 		}
 	}
 }

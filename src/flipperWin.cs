@@ -10,9 +10,9 @@ public class flipperWin : MonoBehaviour
 {
 	public virtual void Awake()
 	{
-		GameObject gameObject = GameObject.Find("NorthWall");
-		transform.parent = gameObject.transform;
-		transform.localRotation = gameObject.transform.localRotation;
+		GameObject northWall = GameObject.Find("NorthWall");
+		transform.parent = northWall.transform;
+		transform.localRotation = northWall.transform.localRotation;
 		Debug.Log(transform.parent);
 	}
 }
