@@ -14,9 +14,9 @@ public class HoldPosition : MonoBehaviour
 
 	public virtual void Start()
 	{
-		x = ((UnityEngine.Component)this).transform.position.x;
-		y = ((UnityEngine.Component)this).transform.position.y;
-		z = ((UnityEngine.Component)this).transform.position.z;
+		x = transform.position.x;
+		y = transform.position.y;
+		z = transform.position.z;
 	}
 	
 	/// <summary>
@@ -26,19 +26,11 @@ public class HoldPosition : MonoBehaviour
 	public virtual void LateUpdate()
 	{
 		
-		float a = x;
-		Vector3 vector = ((UnityEngine.Component)this).transform.position;
-		float num3;
-		Vector3 local3;
-		float local7;
-		vector.x = local7 = a;
-		Vector3 vector2;
-		((UnityEngine.Component)this).transform.position = local3 = vector2 = vector;
-		num3 = y;
-		local3 = ((UnityEngine.Component)this).transform.position;
-		float local6;
-		local3.y = local6 = num3;
-		Vector3 vector3;
-		((UnityEngine.Component)this).transform.position = vector3 = local3;
+		Vector3 position = transform.position;
+		position.x = x;
+		transform.position = position;
+		position = transform.position;
+		position.y = y;
+		transform.position = position;
 	}
 }

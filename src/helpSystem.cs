@@ -30,7 +30,7 @@ public class helpSystem : MonoBehaviour
 		i = 0;
 		// Every active button's flag is set again here, so a window closed by closeHelp reopens on
 		// the next click.
-		while (i < ((Array)MenuButton).Length)
+		while (i < MenuButton.Length)
 		{
 			if (MenuButton[i].active)
 			{
@@ -43,11 +43,10 @@ public class helpSystem : MonoBehaviour
 
 	public virtual void openHelp()
 	{
-		bool value = true;
 		i = 0;
-		while (i < ((Array)MenuButton).Length)
+		while (i < MenuButton.Length)
 		{
-			if (MenuButton[i].active && menuBool[i] == value)
+			if (MenuButton[i].active && menuBool[i])
 			{
 				helpWindow[i].SetActive(true);
 			}

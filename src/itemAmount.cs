@@ -48,7 +48,6 @@ public class itemAmount : MonoBehaviour
 		//set the vars
 		string[] arrStrngs = _name.Split("|"[0]);
 		//splits the incoming string
-		i = 0;
 		while (i < optionList.optionList.Count)//runs throgh the lsit 
 		{
 			if (optionList.optionList[i].name == arrStrngs[0])
@@ -64,7 +63,6 @@ public class itemAmount : MonoBehaviour
 	public  void  addOptionAmount ( string _name  ){
 		//adds 1 to the amount of a certain string that way we can seek and destroy if we cannt over over in sketchup
 		Int32 i = 0;
-		i = 0;
 		while (i < optionList.optionList.Count)
 		{
 			if (optionList.optionList[i].name == _name)//if it mates the name we already know in sketchup we can a a count to test
@@ -84,7 +82,6 @@ public class itemAmount : MonoBehaviour
 	public  void  setSize ( string _name  ){
 		//sets the size of the structure for sketchup 
 		Int32 i = 0;
-		i = 0;
 		while (i < sizeList.optionList.Count)
 		{
 			if (sizeList.optionList[i].name == _name)//if the string matches whatever we passed
@@ -109,7 +106,6 @@ public class itemAmount : MonoBehaviour
 		Debug.Log("Removed");
 		//debug for io error
 		Int32 i = 0;
-		i = 0;
 		while (i < optionList.optionList.Count)
 		{
 			if (optionList.optionList[i].name == _name)
@@ -125,7 +121,6 @@ public class itemAmount : MonoBehaviour
 	public  void  setOptionZero ( string _name  ){
 		//sets the option to 0 no ifs
 		Int32 i = 0;
-		i = 0;
 		while (i < optionList.optionList.Count)
 		{
 			if (optionList.optionList[i].name == _name)
@@ -144,7 +139,6 @@ public class itemAmount : MonoBehaviour
 	public  void  setOptionOne ( string _name  ){
 		//same as above but to one
 		Int32 i = 0;
-		i = 0;
 		while (i < optionList.optionList.Count)
 		{
 			if (optionList.optionList[i].name == _name)
@@ -159,7 +153,6 @@ public class itemAmount : MonoBehaviour
 		//if it mates the name we already know in sketchup we can a a count to test
 		Debug.Log("Added");
 		Int32 i = 0;
-		i = 0;
 		while (i < optionList.optionList.Count)
 				{
 					if (optionList.optionList[i].name == _name)//checks to see if the name is the same
@@ -184,7 +177,6 @@ public class itemAmount : MonoBehaviour
 		//removes the squarefootage or it turns the structure back off
 		Debug.Log("Removed");
 		Int32 i = 0;
-		i = 0;
 		while (i < optionList.optionList.Count)
 		{
 			if (optionList.optionList[i].name == _name)//checks to see if the name is the same
@@ -211,7 +203,6 @@ public class itemAmount : MonoBehaviour
 		Int32 i = 0;
 		// As in setAnimalSize, other size amounts are reset, so earlier selections go back to 0.
 		currentPrice = 0;
-		i = 0;
 		while (i < sizeList.optionList.Count)
 		{
 			if (sizeList.optionList[i].name == nameS)
@@ -260,13 +251,11 @@ public class itemAmount : MonoBehaviour
 		//set vars
 		Int32 j = 0;
 		//sets the size to 0
-		j = 0;
 		while (j < sizeList.optionList.Count)
 		{
 			sizeList.optionList[j].amount = 0;
 			++j;
 		}
-		i = 0;
 		while (i < sizeList.optionList.Count)//run list
 		{
 			if (sizeList.optionList[i].name == arrStr2[0])

@@ -16,25 +16,15 @@ public class liftCoop : MonoBehaviour
 	/// </summary>
 	public virtual void OnEnable()
 	{
-		float a = 0.5f;
-		Vector3 vector = coop.transform.localPosition;
-		float num3;
-		Vector3 local3;
-		float local7;
-		vector.y = local7 = num3 = a;
-		Vector3 vector2;
-		coop.transform.localPosition = local3 = vector2 = vector;
+		Vector3 position = coop.transform.localPosition;
+		position.y = 0.5f;
+		coop.transform.localPosition = position;
 	}
 
 	public virtual void OnDisable()
 	{
-		float a = 0;
-		Vector3 vector = coop.transform.localPosition;
-		float num3;
-		Vector3 local3;
-		float local7;
-		vector.y = local7 = num3 = a;
-		Vector3 vector2;
-		coop.transform.localPosition = local3 = vector2 = vector;
+		Vector3 position = coop.transform.localPosition;
+		position.y = 0;
+		coop.transform.localPosition = position;
 	}
 }

@@ -77,7 +77,6 @@ public class listPrice : MonoBehaviour
 	//ref for getting the store amount
 	public void Start(){
 		//if there is a given tax rate for customers that have a country tax than the city tax then ent that is all the do if not they are treated as a city
-		bool cool = true;
 		// Stored as a percent, so 7.5 becomes 0.075. Zero falls back to the rate looked up by zip.
 		taxRate = PlayerPrefs.GetFloat("TaxRate",0)/100;
 		if(taxRate == 0)//if there is no country tax then revert to store city tax rate
@@ -86,7 +85,7 @@ public class listPrice : MonoBehaviour
 		taxablePercent = PlayerPrefs.GetFloat("BTaxRate",100)/100;
 		this.distance = data.distance;
 		milageCost = PlayerPrefs.GetFloat("milageCost",3.50F);
-		if(data.coops == cool)
+		if(data.coops)
 			milageCost = 1;//no milage x$ for coopsds
 		freeMiles = PlayerPrefs.GetFloat("freeMiles",500);
 		// Only miles beyond freeMiles are charged. For example, 620 miles with 500 free at 3.50

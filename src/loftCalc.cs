@@ -22,16 +22,15 @@ public class loftCalc : MonoBehaviour
 	/// </summary>
 	public virtual void Update()
 	{
-		var chk = true;
 		area1 = 0;
 		area2 = 0;
 		totalArea = 0;
 
 		
-		if(dragger[0].isActiveAndEnabled == chk)
+		if(dragger[0].isActiveAndEnabled)
 			area1 = dragger[0].area;
 
-		if(dragger[1].isActiveAndEnabled == chk)
+		if(dragger[1].isActiveAndEnabled)
 			area2 = dragger[1].area;
 
 		totalArea = area1 + area2;

@@ -22,13 +22,11 @@ public class mainMenu : MonoBehaviour
 	/// </summary>
 	public virtual void OnClick()
 	{
-		GameObject[] local3 = null;
-		local3 = GameObject.FindGameObjectsWithTag("SideBarBaseElement");
-		GameObject[] array3 =  (GameObject[])(object)local3;
-		for(int i = 0; i < array3.Length; i++)
+		GameObject[] sideBarElements = GameObject.FindGameObjectsWithTag("SideBarBaseElement");
+		for(int i = 0; i < sideBarElements.Length; i++)
 		{
-			array3[i].active = false;
-			Debug.Log(array3[i].name);
+			sideBarElements[i].active = false;
+			Debug.Log(sideBarElements[i].name);
 		}
 
 		activateButton();
@@ -52,7 +50,7 @@ public class mainMenu : MonoBehaviour
 	{
 		// A missing or zero saved TaxRate leaves data.sSalesTax as it was. If the tax is still
 		// zero afterwards, the popup window is shown.
-		taxRate = (float)PlayerPrefs.GetFloat("TaxRate", (float)0);
+		taxRate = PlayerPrefs.GetFloat("TaxRate", 0);
 		if (taxRate != 0)
 			data.sSalesTax = taxRate;
 		

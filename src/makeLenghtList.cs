@@ -44,18 +44,13 @@ public class makeLenghtList : MonoBehaviour
 	{
 		print(_name);
 
-		int n;
-
-
-		GameObject theChild;
 		currentWidth = _name;
 		//create a size list
 
 
-		n = 0;
-		for (; n < lengthParent.transform.childCount; n++)
+		for (int n = 0; n < lengthParent.transform.childCount; n++)
 		{
-			theChild = lengthParent.transform.GetChild(n).gameObject;
+			GameObject theChild = lengthParent.transform.GetChild(n).gameObject;
 			// Only untagged children are removed, so tagged children survive the rebuild.
 			if (theChild.tag == "Untagged")
 			{
@@ -67,8 +62,7 @@ public class makeLenghtList : MonoBehaviour
 
 		lengthParent.SendMessage("clearList");
 
-		n = 0;
-		for (; n < sizeList.optionList.Count; n++)
+		for (int n = 0; n < sizeList.optionList.Count; n++)
 		{
 			// Options with zero price get no button and have their amount reset to 0.
 			if (sizeList.optionList[n].price != 0)

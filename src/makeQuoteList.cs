@@ -203,7 +203,7 @@ public class makeQuoteList : MonoBehaviour
 			// Pressing O adds a customLabel row and lays the table out again.
 			if (Input.GetKeyDown(KeyCode.O))
 			{
-				GameObject titleBut = NGUITools.AddChild(lengthParent, customLabel);
+				NGUITools.AddChild(lengthParent, customLabel);
 				lengthParent.SendMessage("Reposition");
 			}
 		}

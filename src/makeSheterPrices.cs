@@ -21,14 +21,11 @@ public class makeSheterPrices : MonoBehaviour
 	/// </summary>
 	public void lengthList(string _name)
 	{
-		int n;
-		GameObject theChild;
 		currentWidth = _name;
 
-		n = 0;
-		for (; n < lengthParent.transform.childCount; n++)
+		for (int n = 0; n < lengthParent.transform.childCount; n++)
 		{
-			theChild = lengthParent.transform.GetChild(n).gameObject;
+			GameObject theChild = lengthParent.transform.GetChild(n).gameObject;
 			if (theChild.tag == "Untagged")
 			{
 				// Hidden at once, so the table laid out below leaves it out before it goes at frame end.
@@ -39,10 +36,9 @@ public class makeSheterPrices : MonoBehaviour
 
 		lengthParent.SendMessage("clearList");
 
-		n = 0;
-		for (; n < tackParent.transform.childCount; n++)
+		for (int n = 0; n < tackParent.transform.childCount; n++)
 		{
-			theChild = tackParent.transform.GetChild(n).gameObject;
+			GameObject theChild = tackParent.transform.GetChild(n).gameObject;
 			if (theChild.tag == "Untagged")
 			{
 				theChild.SetActive(false);
@@ -52,8 +48,7 @@ public class makeSheterPrices : MonoBehaviour
 
 		tackParent.SendMessage("clearList");
 
-		n = 0;
-		for (; n < sizeList.optionList.Count; n++)
+		for (int n = 0; n < sizeList.optionList.Count; n++)
 		{
 			if (sizeList.optionList[n].price != 0)
 			{

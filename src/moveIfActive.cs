@@ -13,12 +13,11 @@ public bool isOpen = false;
 /// </summary>
 public virtual void Update()
 {
-	var chk = true;
 	isOpen = false;
 	for(var i = 0 ; i < menus.Length; i++)
 	{
 		
-		if(menus[i].active == chk)
+		if(menus[i].active)
 		isOpen = true;
 
 	}

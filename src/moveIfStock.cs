@@ -12,8 +12,7 @@ public Vector3 sidePos;
 /// </summary>
 public virtual void Start () {
 
-var chk = true;
-	if(data.isStock == chk)
+	if(data.isStock)
 	{
 	for (int i = 0 ; i< objects.Length ; i++)
 	{

@@ -25,9 +25,8 @@ public class objectDragger : MonoBehaviour {
 		//Set parent as a holder
 		Parent = transform.parent.gameObject;
 		//Set the holder position to be floating above the wall so its not inside it on Start
-		float position = itemPositionY;
 		Vector3 parentPosition = Parent.transform.position;
-		parentPosition.y = position;
+		parentPosition.y = itemPositionY;
 		Parent.transform.position = parentPosition;
 		//Sets the layer to 'IgnoreRaycast' to avoid collisions
 		gameObject.layer = 2;
@@ -41,7 +40,6 @@ public class objectDragger : MonoBehaviour {
 			Ray ray = Camera.main.ScreenPointToRay(Input.mousePosition);
 			//If the mouse ray is colliding with the other object(the wall)
 			//set its position to be the hit position(The position where the ray touched the other collider)
-			float flat;
 			// Only X and Z follow the hit point, so the holder keeps the height set in Start.
 			if (Physics.Raycast(ray, out hit, 100)){
 				Debug.Log(hit.transform);
@@ -53,9 +51,8 @@ public class objectDragger : MonoBehaviour {
 					Vector3 parentPosition = Parent.transform.position;
 					parentPosition.x = hit.point.x;
 					Parent.transform.position = parentPosition;
-					flat = hit.point.z;
 					parentPosition = Parent.transform.position;
-					parentPosition.z = flat;
+					parentPosition.z = hit.point.z;
 					Parent.transform.position = parentPosition;
 					// Turns the holder to face outward along the wall's surface normal.
 					Parent.transform.rotation = Quaternion.LookRotation(hit.normal);
@@ -84,9 +81,8 @@ public class objectDragger : MonoBehaviour {
 			Vector3 parentPosition = Parent.transform.position;
 			parentPosition.x = hit.point.x;
 			Parent.transform.position = parentPosition;
-			var flat = hit.point.z;
 			parentPosition = Parent.transform.position;
-			parentPosition.z = flat;
+			parentPosition.z = hit.point.z;
 			Parent.transform.position = parentPosition;
 			// A small offset keeps the item off the wall surface.
 			transform.parent.position += transform.forward*0.01f;

@@ -29,7 +29,6 @@ public class onsiteScript : MonoBehaviour {
     /// </summary>
     public IEnumerator OnClick()
     {
-        bool isTrue = true;
         isFloorless = false;
         Debug.Log(toggle.value);
         togVal = toggle.value;
@@ -39,14 +38,13 @@ public class onsiteScript : MonoBehaviour {
         // Polls once a second until the option list holds more than 20 entries.
         while (optionList.optionList.Count <= 20)
             yield return new WaitForSeconds(1);
-        if (togVal == isTrue)
+        if (togVal)
         {
             // Only one on-site line stands, the one for the floorless state changeVal re-reads.
             optionHolder.SendMessage("removeSqAmount", "On Site Construction for Floorless Option");
             optionHolder.SendMessage("removeSqAmount", "On Site Construction");
             int size = controller.sqft;
             int amt = 0;
-            amt = 0;
             while (amt < optionList.optionList.Count)
             {
                 // floorlessName needs at least two entries.
@@ -71,7 +69,7 @@ public class onsiteScript : MonoBehaviour {
                 optionHolder.SendMessage("addSqAmount", "On Site Construction");
             }
         }
-        if (togVal != isTrue)
+        if (!togVal)
         {
             int size = controller.sqft;
             optionHolder.SendMessage("removeSqAmount", "On Site Construction for Floorless Option");
