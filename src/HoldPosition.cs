@@ -7,10 +7,6 @@ public class HoldPosition : MonoBehaviour
 	public float x;
 	public float y;
 	public float z;
-    
-	public HoldPosition()
-	{
-	}
 
 	public virtual void Start()
 	{

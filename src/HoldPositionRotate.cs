@@ -33,6 +33,4 @@ public class HoldPositionRotate : MonoBehaviour
         rotation.z = (baseRotate.localRotation.z);
         transform.rotation = rotation;
     }
-    
-    public void  Main (){}
 }

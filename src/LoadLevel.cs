@@ -6,10 +6,6 @@ public class LoadLevel : MonoBehaviour
 {
 	public string levelName;
 	
-	public LoadLevel()
-	{
-	}
-	
 	/// <summary>
 	/// Loads the scene named by levelName, replacing the current one.
 	/// </summary>

@@ -10,8 +10,4 @@ public class LookatCamera : MonoBehaviour
     // Runs every frame, so the target must be assigned before the first Update.
     transform.LookAt(target);
 	}
-	
-	public void  Main (){
-  
-	}
 }

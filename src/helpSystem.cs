@@ -63,8 +63,4 @@ public class helpSystem : MonoBehaviour
 		helpWindow[a].SetActive(false);
 		menuBool[a] = false;
 	}
-
-	public virtual void Main()
-	{
-	}
 }

@@ -11,8 +11,4 @@ public class hoverOrPress : MonoBehaviour
 	public virtual void Update()
 	{
 	}
-
-	public virtual void Main()
-	{
-	}
 }

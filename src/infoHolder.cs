@@ -77,8 +77,4 @@ public class infoHolder : MonoBehaviour
 			}
 		}
 	}
-
-	public virtual void Main()
-	{
-	}
 }

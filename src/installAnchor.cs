@@ -13,12 +13,4 @@ public class installAnchor : MonoBehaviour
 	{
 		anchorInfo.SendMessage("installed");
 	}
-
-	public virtual void Main()
-	{
-	}
-
-	public installAnchor()
-	{
-	}
 }

@@ -50,12 +50,4 @@ public class interiorWallTexture : MonoBehaviour
 			transform.position = transform.position + transform.forward * -0.03f;
 		}
 	}
-
-	public virtual void Main()
-	{
-	}
-
-	public interiorWallTexture()
-	{
-	}
 }

@@ -21,8 +21,4 @@ public class isStockChageDelivery : MonoBehaviour
 			overlay.SetActive(true);
 		}
 	}
-
-	public virtual void Main()
-	{
-	}
 }

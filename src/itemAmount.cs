@@ -277,8 +277,4 @@ public class itemAmount : MonoBehaviour
 			++i;
 		}
 	}
-	
-	public  void  Main (){
-		//not used just leftover 
-	}
 }

@@ -6,10 +6,6 @@ public class liftCoop : MonoBehaviour
 {
 	public GameObject coop;
 
-	public liftCoop()
-	{
-	}
-
 	/// <summary>
 	/// Raises the coop to local Y 0.5 while this object is enabled and returns it to 0 when
 	/// disabled. X and Z are kept.

@@ -167,8 +167,4 @@ public class listPrice : MonoBehaviour
 		//different currencies arnt used atm
 		
 	}
-	
-	public  void  Main (){
-		//left over
-	}
 }

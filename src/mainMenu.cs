@@ -12,10 +12,6 @@ public class mainMenu : MonoBehaviour
 	public GameObject popUpWin;
 	public float taxRate;
 
-	public mainMenu()
-	{
-	}
-
 	/// <summary>
 	/// Hides every active object tagged SideBarBaseElement, reopens the side menu and limits the
 	/// camera to myLayerMask.
