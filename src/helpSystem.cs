@@ -58,9 +58,9 @@ public class helpSystem : MonoBehaviour
 		}
 	}
 
-	public virtual void closeHelp(int a)
+	public virtual void closeHelp(int index)
 	{
-		helpWindow[a].SetActive(false);
-		menuBool[a] = false;
+		helpWindow[index].SetActive(false);
+		menuBool[index] = false;
 	}
 }

@@ -35,9 +35,9 @@ public class infoHolder : MonoBehaviour
 	{
 		// The key has the form width x length. For example, "12x30" gives width 12, length 30 and
 		// sqft 360.
-		string[] array = key.Split("x"[0]);
-		width = UnityBuiltins.parseInt(array[0]);
-		length = UnityBuiltins.parseInt(array[1]);
+		string[] parts = key.Split("x"[0]);
+		width = UnityBuiltins.parseInt(parts[0]);
+		length = UnityBuiltins.parseInt(parts[1]);
 		sqft = width * length;
 		// sLength is never set here, so sSqft depends on its inspector value.
 		sSqft = width * sLength;

@@ -231,13 +231,13 @@ public class itemAmount : MonoBehaviour
 	}
 	
 	/// <summary>
-	/// Expects "shelter@tack". Without an "@", arrStr2[1] throws. Unmatched names leave the labels
+	/// Expects "shelter@tack". Without an "@", sizeNames[1] throws. Unmatched names leave the labels
 	/// cleared and the price at 0.
 	/// </summary>
 	public  void  setAnimalSize ( string _name  ){
 		//used for the new store
 		
-		string[] arrStr2 = _name.Split("@"[0]);
+		string[] sizeNames = _name.Split("@"[0]);
 		//splits the string
 		
 		runLabel.text = string.Empty;
@@ -257,20 +257,20 @@ public class itemAmount : MonoBehaviour
 		}
 		while (i < sizeList.optionList.Count)//run list
 		{
-			if (sizeList.optionList[i].name == arrStr2[0])
+			if (sizeList.optionList[i].name == sizeNames[0])
 			{
 				//check if the names match what we passed
 				sizeList.optionList[i].amount = 1;
 				//set 1 for sketchup
-				runLabel.text = "Size: " + arrStr2[0] + " Shelter" + " $" + sizeList.optionList[i].price;
+				runLabel.text = "Size: " + sizeNames[0] + " Shelter" + " $" + sizeList.optionList[i].price;
 				//set labels and total
 				currentPrice = currentPrice + sizeList.optionList[i].price;
 			}
-			if (sizeList.optionList[i].name == arrStr2[1])
+			if (sizeList.optionList[i].name == sizeNames[1])
 			{
 				//same as above for tacks
 				sizeList.optionList[i].amount = 1;
-				tackLabel.text = "Size: " + arrStr2[1] + " $" + sizeList.optionList[i].price;
+				tackLabel.text = "Size: " + sizeNames[1] + " $" + sizeList.optionList[i].price;
 				currentPrice = currentPrice + sizeList.optionList[i].price;
 			}
 			++i;

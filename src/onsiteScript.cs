@@ -44,24 +44,24 @@ public class onsiteScript : MonoBehaviour {
             optionHolder.SendMessage("removeSqAmount", "On Site Construction for Floorless Option");
             optionHolder.SendMessage("removeSqAmount", "On Site Construction");
             int size = controller.sqft;
-            int amt = 0;
-            while (amt < optionList.optionList.Count)
+            int i = 0;
+            while (i < optionList.optionList.Count)
             {
                 // floorlessName needs at least two entries.
-                if (optionList.optionList[amt].name == floorlessName[0] ||
-                    optionList.optionList[amt].name == floorlessName[1])
+                if (optionList.optionList[i].name == floorlessName[0] ||
+                    optionList.optionList[i].name == floorlessName[1])
                 {
                     Debug.Log("Floorless");
-                    Debug.Log(optionList.optionList[amt].name);
-                    if (optionList.optionList[amt].amount != 0)
+                    Debug.Log(optionList.optionList[i].name);
+                    if (optionList.optionList[i].amount != 0)
                     {
-                        Debug.Log(!RuntimeServices.EqualityOperator(optionList.optionList[amt].amount, 0 + " Floorless SQFT"));
+                        Debug.Log(!RuntimeServices.EqualityOperator(optionList.optionList[i].amount, 0 + " Floorless SQFT"));
                         // Sent once for each matching floorless option with a nonzero amount.
                         optionHolder.SendMessage("addSqAmount", "On Site Construction for Floorless Option");
                         isFloorless = true;
                     }
                 }
-                amt++;
+                i++;
             }
             if (!isFloorless)
             {
