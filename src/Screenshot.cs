@@ -37,9 +37,7 @@ public class Screenshot : MonoBehaviour {
                     cam.Render(); // if rendertexture method
                 }
 
-                Texture2D screenShot = null;
-
-                screenShot = new Texture2D(resWidth, resHeight, TextureFormat.RGB24, false); // if Screen.width method
+                Texture2D screenShot = new Texture2D(resWidth, resHeight, TextureFormat.RGB24, false); // if Screen.width method
 
                 // ReadPixels reads from the active render texture, or from the screen when it is
                 // null, so it must be set before the read and cleared after.

@@ -109,8 +109,7 @@ public class SendZipData : MonoBehaviour {
 		
 		if (zipText.text.Length == 5 ){
 			
-			string savezip=null;
-			savezip = zipText.text;
+			string savezip = zipText.text;
 			
 			//Sending the zip code along
 			ZipData.SendMessage("runIt", savezip);

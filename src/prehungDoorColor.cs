@@ -14,7 +14,6 @@ public class prehungDoorColor : MonoBehaviour {
     /// </summary>
     public void OnEnable()
     {
-        bool isTrue = true;
         hasStandardDoor = false;
         hasPreHungDoor = false;
         for (int amt = 0; amt < optionPriceScript.optionList.Count; amt++)
@@ -55,9 +54,9 @@ public class prehungDoorColor : MonoBehaviour {
         // alone shows the trim name. With neither, the label keeps its earlier text.
         if (data.ShedName == "Classic A-Frame Shed")
         {
-            if (hasStandardDoor == isTrue)
+            if (hasStandardDoor)
                 doorName.text = RuntimeServices.op_Addition("Door - ", data.doorName);
-            if (!hasStandardDoor && hasPreHungDoor == isTrue)
+            if (!hasStandardDoor && hasPreHungDoor)
             {
                 doorName.text = RuntimeServices.op_Addition("Door - ", data.trimName);
                 print(data.trimName);
@@ -66,9 +65,9 @@ public class prehungDoorColor : MonoBehaviour {
         // Other sheds show a door only when it is prehung, named by trim; otherwise "Door - N/A".
         if (data.ShedName != "Classic A-Frame Shed")
         {
-            if (hasPreHungDoor == isTrue)
+            if (hasPreHungDoor)
                 doorName.text = RuntimeServices.op_Addition("Door - ", data.trimName);
-            if (hasPreHungDoor != isTrue)
+            if (!hasPreHungDoor)
                 doorName.text = "Door - N/A";
         }
     }

@@ -23,14 +23,13 @@ public class removeTack : MonoBehaviour
 	/// </summary>
 	public virtual IEnumerator OnClick()
 	{
-		bool i= true;
 		doors.rampSbool = false;
 		doors.rampMbool = false;
 		doors.rampLbool = false;
 		for(int b = 0; b < toggles.Length; b++)
 		{
 			MonoBehaviour.print(RuntimeServices.op_Addition((object)toggles[b].value, b.ToString()));
-			if (toggles[b].value == i)
+			if (toggles[b].value)
 			{
 				toggles[b].value = false;
 				MonoBehaviour.print(RuntimeServices.op_Addition("true2", (object)toggles[b].value));

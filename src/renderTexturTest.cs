@@ -21,9 +21,7 @@ public class renderTexturTest : MonoBehaviour
 		
 		RenderTexture.active = lineText;
 		
-		Texture2D myTexture2D = null;
-		
-		myTexture2D = new Texture2D(512, 256, TextureFormat.RGB24, false);
+		Texture2D myTexture2D = new Texture2D(512, 256, TextureFormat.RGB24, false);
 		// Reads from row 128 with a height 256 less than the texture, so the texture must be over
 		// 256 pixels tall; the 512x256 target only holds a 512-wide region.
 		myTexture2D.ReadPixels(new Rect(0, 128, lineText.width, lineText.height - 256), 0, 0);

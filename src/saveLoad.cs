@@ -1,7 +1,6 @@
 using UnityEngine;
 using System.Collections;
 using SimpleJSON;
-using System.Collections;
 using System.Collections.Generic;
 using System;
 
@@ -109,13 +108,12 @@ public class saveLoad : MonoBehaviour
 	public void getItems() {
 		print("getting items");
 		objects.Clear();
-		objects tempItem = null;
 		GameObject[] objList = null;
 		// objList is always null at this point, so the tagged items are always searched.
 		if (System.Object.ReferenceEquals(objList, null)) {
 			objList = GameObject.FindGameObjectsWithTag("Item");
 			foreach (GameObject tempObj in objList) {
-				tempItem = new objects();
+				objects tempItem = new objects();
 				tempItem.name = tempObj.name;
 				tempItem.location = tempObj.transform.position;
 				tempItem.x = tempObj.transform.position.x.ToString();
@@ -280,13 +278,11 @@ public class saveLoad : MonoBehaviour
 		yield return null;
 			
 
-		GameObject child = null;
-
 		// Only children tagged arrayLabel contribute; the first label starts the string and later
 		// ones join with "* ".
 		for (int i = 0; i < quoteBar.transform.childCount; i++) {
 			print(quoteBar.transform.childCount);
-			child = quoteBar.transform.GetChild (i).gameObject;
+			GameObject child = quoteBar.transform.GetChild (i).gameObject;
 			print(child.tag + " Kid Tag " + i + " " + child.name);
 
 			if (child.tag == "arrayLabel") {
@@ -370,7 +366,7 @@ public class saveLoad : MonoBehaviour
 		for (; jsi < objects.Count; jsi++) {
 			jsNode["option " + jsi + " name"] = objects[jsi].name;
 			// Position is stored as "x|y|z" from the float strings, e.g. "1.5|0|-2".
-			jsNode[ "option " + jsi + " location"] = objects[jsi].x + "|" + objects[jsi].y + "|" + objects[jsi].z; ;
+			jsNode[ "option " + jsi + " location"] = objects[jsi].x + "|" + objects[jsi].y + "|" + objects[jsi].z;
 			jsNode["option " + jsi + " rotation"] = objects[jsi].rotation;
 			
 		}
@@ -399,8 +395,7 @@ public class saveLoad : MonoBehaviour
 
 
 			//custom items
-			cObjects tempItem = null;
-			tempItem = new cObjects();
+			cObjects tempItem = new cObjects();
 			bool parsed = false;
 
 			for (int i = 0; i < optionBar.transform.childCount ; i++) {
@@ -440,12 +435,10 @@ public class saveLoad : MonoBehaviour
 			// coi and hoi hold the custom and extra option counts, read the same way as jsi.
 			jsNode["coi"] = i2.ToString();
 
-			hObjects htempItem = null;
-			int i3 = 0;
-			for ( i3 = 0; i3 < optionList.optionList.Count; i3++) {
+			for (int i3 = 0; i3 < optionList.optionList.Count; i3++) {
 				// Only options with a positive amount are recorded.
 				if (optionList.optionList[i3].amount > 0) {
-					htempItem = new hObjects();
+					hObjects htempItem = new hObjects();
 					htempItem.name = optionList.optionList[i3].name;
 					// Commas in option names become "~", likely so they don't clash with
 					// comma-separated text elsewhere.

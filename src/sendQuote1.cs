@@ -74,21 +74,15 @@ public class sendQuote1
 	}
 	public void genData()
 	{
-		GameObject[] labelObjects;
-		Int32 labelIndex;
-		Int32 j;
-		GameObject labelObject;
 		debugText.text = "genData Start2";
-		labelObjects = null;
 		// Each tagged label fills the next optionUI slot; optionUI must be at least as long as the
 		// number of tagged objects or the assignment throws. The find order is not guaranteed, so
 		// the option numbering can vary.
-		labelObjects = GameObject.FindGameObjectsWithTag("arrayLabel");
-		labelIndex = 0;
-		j = 0;
-		for (; j < labelObjects.Length; j++)
+		GameObject[] labelObjects = GameObject.FindGameObjectsWithTag("arrayLabel");
+		Int32 labelIndex = 0;
+		for (Int32 j = 0; j < labelObjects.Length; j++)
 		{
-			labelObject = labelObjects[j];
+			GameObject labelObject = labelObjects[j];
 			optionUI[labelIndex] = ((UILabel)labelObject.GetComponent(typeof(UILabel)));
 			labelIndex = (labelIndex + 1);
 		}
@@ -141,11 +135,9 @@ public class sendQuote1
 	{
 		yield return new WaitForEndOfFrame();
 		debugText.text = "sendingQuote";
-		String sendTime = null;
-		int quoteNumber = 0;
 		String quoteNumbS = null;
 		// The HH format gives a 24-hour clock, so morning and evening times differ.
-		sendTime = DateTime.Now.ToString("yyMMddHHmmss");
+		String sendTime = DateTime.Now.ToString("yyMMddHHmmss");
 		WWWForm form = new WWWForm();
 		form.AddField("quoteTime", sendTime);
 		form.AddField("product", productUI.text);
@@ -189,7 +181,7 @@ public class sendQuote1
 		}
 		// Pads the quote number to five digits, for example 7 becomes 00007 and 123 becomes 00123;
 		// from 10000 on it is used as is.
-		quoteNumber = PlayerPrefs.GetInt("quoteNumber", 1);
+		int quoteNumber = PlayerPrefs.GetInt("quoteNumber", 1);
 		if (quoteNumber < 10000)
 		{
 			quoteNumbS = ("0" + quoteNumber);
