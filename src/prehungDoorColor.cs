@@ -1,4 +1,3 @@
-using Boo.Lang.Runtime;
 using UnityEngine;
 
 [System.Serializable]
@@ -55,10 +54,10 @@ public class prehungDoorColor : MonoBehaviour {
         if (data.ShedName == "Classic A-Frame Shed")
         {
             if (hasStandardDoor)
-                doorName.text = RuntimeServices.op_Addition("Door - ", data.doorName);
+                doorName.text = "Door - " + data.doorName;
             if (!hasStandardDoor && hasPreHungDoor)
             {
-                doorName.text = RuntimeServices.op_Addition("Door - ", data.trimName);
+                doorName.text = "Door - " + data.trimName;
                 print(data.trimName);
             }
         }
@@ -66,7 +65,7 @@ public class prehungDoorColor : MonoBehaviour {
         if (data.ShedName != "Classic A-Frame Shed")
         {
             if (hasPreHungDoor)
-                doorName.text = RuntimeServices.op_Addition("Door - ", data.trimName);
+                doorName.text = "Door - " + data.trimName;
             if (!hasPreHungDoor)
                 doorName.text = "Door - N/A";
         }

@@ -1,7 +1,6 @@
 using System;
 using UnityEngine;
 using System.Collections;
-using Boo.Lang.Runtime;
 
 [Serializable]
 public class removeTack : MonoBehaviour
@@ -28,11 +27,11 @@ public class removeTack : MonoBehaviour
 		doors.rampLbool = false;
 		for(int b = 0; b < toggles.Length; b++)
 		{
-			MonoBehaviour.print(RuntimeServices.op_Addition((object)toggles[b].value, b.ToString()));
+			MonoBehaviour.print(toggles[b].value + b.ToString());
 			if (toggles[b].value)
 			{
 				toggles[b].value = false;
-				MonoBehaviour.print(RuntimeServices.op_Addition("true2", (object)toggles[b].value));
+				MonoBehaviour.print("true2" + toggles[b].value);
 				yield return new WaitForEndOfFrame();
 			}
 		}

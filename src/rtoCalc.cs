@@ -1,6 +1,5 @@
 using System;
 using UnityEngine;
-using Boo.Lang.Runtime;
 
 [Serializable]
 public class rtoCalc : MonoBehaviour
@@ -35,8 +34,8 @@ public class rtoCalc : MonoBehaviour
 		rto24 = cashprice / calc24;
 		rto36 = cashprice / calc36;
 		rto48 = cashprice / calc48;
-		label24.text = RuntimeServices.op_Addition("$", rto24.ToString("F2"));
-		label36.text = RuntimeServices.op_Addition("$", rto36.ToString("F2"));
-		label48.text = RuntimeServices.op_Addition("$", rto48.ToString("F2"));
+		label24.text = "$" + rto24.ToString("F2");
+		label36.text = "$" + rto36.ToString("F2");
+		label48.text = "$" + rto48.ToString("F2");
 	}
 }

@@ -1,6 +1,5 @@
 using System;
 using UnityEngine;
-using Boo.Lang.Runtime;
 
 [Serializable]
 public class rtoForPDF : MonoBehaviour
@@ -34,9 +33,9 @@ public class rtoForPDF : MonoBehaviour
 		monthlyTax = totalTax/length;
 		if(rtoCalc != 0)
 		{
-			monthlyRTOlabel.text = RuntimeServices.op_Addition("$", monthlyRTO.ToString("F2"));
-			downRTOlabel.text = RuntimeServices.op_Addition("$", downRTO.ToString("F2"));
-			montylyTaxLabel.text = RuntimeServices.op_Addition("$", monthlyTax.ToString("F2"));
+			monthlyRTOlabel.text = "$" + monthlyRTO.ToString("F2");
+			downRTOlabel.text = "$" + downRTO.ToString("F2");
+			montylyTaxLabel.text = "$" + monthlyTax.ToString("F2");
 		}
 		// With rtoCalc at zero, both payment labels read "$0" and the tax label keeps its last
 		// text.
