@@ -12,10 +12,6 @@ public class removeTack : MonoBehaviour
 	public doorListForRamps doors;
 
 
-	public removeTack()
-	{
-	}
-
 	/// <summary>
 	/// Turns the three ramp flags off, unchecks every toggle that is on, then sends setOptionZero
 	/// for each itemName entry, one frame apart.

@@ -4,10 +4,6 @@ using UnityEngine;
 [Serializable]
 public class restartFlipped : MonoBehaviour
 {
-	public restartFlipped()
-	{
-	}
-
 	/// <summary>
 	/// Sets the shared data.isFlipped flag back to false whenever this object starts.
 	/// </summary>

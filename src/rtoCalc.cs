@@ -16,10 +16,6 @@ public class rtoCalc : MonoBehaviour
 	public UILabel label36;
 	public UILabel label48;
 
-	public rtoCalc()
-	{
-	}
-
 	public virtual void Start()
 	{
 	}

@@ -16,10 +16,6 @@ public class rtoForPDF : MonoBehaviour
 	public float monthlyTax;
 	public int length;
 
-	public rtoForPDF()
-	{
-	}
-
 	/// <summary>
 	/// The monthly payment is the cash price over rtoCalc, and the down payment is two monthly
 	/// payments: 2400 / 20 = 120, so the down payment is 240. Tax is spread over length months.

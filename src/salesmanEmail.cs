@@ -5,10 +5,6 @@ using UnityEngine;
 public class salesmanEmail : MonoBehaviour
 {
 	public GameObject customItem;
-    
-	public salesmanEmail()
-	{
-	}
 
 	public virtual void Update()
 	{

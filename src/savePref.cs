@@ -6,10 +6,6 @@ public class savePref : MonoBehaviour
 {
 	public GameObject prefWindow;
 
-	public savePref()
-	{
-	}
-
 	/// <summary>
 	/// On click, asks prefWindow to run its changeTaxRate handler.
 	/// </summary>

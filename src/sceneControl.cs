@@ -16,8 +16,4 @@ public class sceneControl : MonoBehaviour
 	  // instances see the same value.
 	  selectedViewer = selectedOption;
 	}
-	
-	public void  Main (){
-  
-	}
 }
