@@ -15,37 +15,37 @@ public class prehungDoorColor : MonoBehaviour {
     {
         hasStandardDoor = false;
         hasPreHungDoor = false;
-        for (int amt = 0; amt < optionPriceScript.optionList.Count; amt++)
-            if (optionPriceScript.optionList[amt].amount != 0)
+        for (int i = 0; i < optionPriceScript.optionList.Count; i++)
+            if (optionPriceScript.optionList[i].amount != 0)
             {
                 // Names must match exactly, including the foot mark and case, e.g. "9 Lite" but
                 // "15 lite".
-                if (optionPriceScript.optionList[amt].name == "3\' single wood door" &&
-                    optionPriceScript.optionList[amt].amount > 0)
+                if (optionPriceScript.optionList[i].name == "3\' single wood door" &&
+                    optionPriceScript.optionList[i].amount > 0)
                     hasStandardDoor = true;
-                if (optionPriceScript.optionList[amt].name == "5\' double wood door" &&
-                    optionPriceScript.optionList[amt].amount > 0)
+                if (optionPriceScript.optionList[i].name == "5\' double wood door" &&
+                    optionPriceScript.optionList[i].amount > 0)
                     hasStandardDoor = true;
-                if (optionPriceScript.optionList[amt].name == "6\' double wood door" &&
-                    optionPriceScript.optionList[amt].amount > 0)
+                if (optionPriceScript.optionList[i].name == "6\' double wood door" &&
+                    optionPriceScript.optionList[i].amount > 0)
                     hasStandardDoor = true;
-                if (optionPriceScript.optionList[amt].name == "3\' prehung 6 panel steel door" &&
-                    optionPriceScript.optionList[amt].amount > 0)
+                if (optionPriceScript.optionList[i].name == "3\' prehung 6 panel steel door" &&
+                    optionPriceScript.optionList[i].amount > 0)
                     hasPreHungDoor = true;
-                if (optionPriceScript.optionList[amt].name == "3\' prehung 9 Lite steel door" &&
-                    optionPriceScript.optionList[amt].amount > 0)
+                if (optionPriceScript.optionList[i].name == "3\' prehung 9 Lite steel door" &&
+                    optionPriceScript.optionList[i].amount > 0)
                     hasPreHungDoor = true;
-                if (optionPriceScript.optionList[amt].name == "3\' prehung 15 lite steel door" &&
-                    optionPriceScript.optionList[amt].amount > 0)
+                if (optionPriceScript.optionList[i].name == "3\' prehung 15 lite steel door" &&
+                    optionPriceScript.optionList[i].amount > 0)
                     hasPreHungDoor = true;
-                if (optionPriceScript.optionList[amt].name == "6\' prehung 6 panel steel door" &&
-                    optionPriceScript.optionList[amt].amount > 0)
+                if (optionPriceScript.optionList[i].name == "6\' prehung 6 panel steel door" &&
+                    optionPriceScript.optionList[i].amount > 0)
                     hasPreHungDoor = true;
-                if (optionPriceScript.optionList[amt].name == "6\' prehung 9 Lite steel door" &&
-                    optionPriceScript.optionList[amt].amount > 0)
+                if (optionPriceScript.optionList[i].name == "6\' prehung 9 Lite steel door" &&
+                    optionPriceScript.optionList[i].amount > 0)
                     hasPreHungDoor = true;
-                if (optionPriceScript.optionList[amt].name == "6\' prehung 15 lite steel door" &&
-                    optionPriceScript.optionList[amt].amount > 0)
+                if (optionPriceScript.optionList[i].name == "6\' prehung 15 lite steel door" &&
+                    optionPriceScript.optionList[i].amount > 0)
                     hasPreHungDoor = true;
             }
         print(data.ShedName);

@@ -24,16 +24,16 @@ public class processZipCode : MonoBehaviour {
             yield break;
         }
         webText = www.text;
-        string[] regBox = webText.Split(new[] {','});
-        string[] zipArray = regBox[0].Split(new[] {'|'});
-        // With no comma, regBox[1] throws. groupArray must be at least as long as zipArray.
-        string[] groupArray = regBox[1].Split(new[] {'|'});
+        string[] parts = webText.Split(new[] {','});
+        string[] zipArray = parts[0].Split(new[] {'|'});
+        // With no comma, parts[1] throws. groupArray must be at least as long as zipArray.
+        string[] groupArray = parts[1].Split(new[] {'|'});
         for (int i = 0; i < zipArray.Length; i++)
         {
             zipCodes.Add(zipArray[i]);
             groupCodes.Add(groupArray[i]);
         }
-        Debug.Log(regBox);
+        Debug.Log(parts);
         Debug.Log(zipArray);
         Debug.Log(groupArray);
     }

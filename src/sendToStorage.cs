@@ -97,9 +97,9 @@ public class sendToStorage : MonoBehaviour {
 			
 			string s = label.text;
 			// Keeps the text before the first foot mark, e.g. "12' wide" stores "12".
-			string[] s1 = s.Split("'"[0]);
+			string[] parts = s.Split("'"[0]);
 			
-			storage.widthText = s1[0];
+			storage.widthText = parts[0];
 			
 		}
 		
@@ -109,9 +109,9 @@ public class sendToStorage : MonoBehaviour {
 			storage.lengthButtonName = gameObject.name;
 			
 			string s = label.text;
-			string[] s1 = s.Split("'"[0]);
+			string[] parts = s.Split("'"[0]);
 			
-			storage.lengthText = s1[0];
+			storage.lengthText = parts[0];
 		}
 		
 		if(isTack){
