@@ -23,7 +23,7 @@ public class ChangeColor : MonoBehaviour
 		if (!isDoor)
 		{
 			colorController.SendMessage("changeColor", color);
-			unpainted.buttonName = ((UnityEngine.Component)this).gameObject.name;
+			unpainted.buttonName = gameObject.name;
 			unpainted.isUnpainted = isUnpainted;
 			unpainted.newColor = color;
 
@@ -32,7 +32,7 @@ public class ChangeColor : MonoBehaviour
 		if (isDoor)
 		{
 			doorHolder.SendMessage("changeColor", color);
-			unpainted.buttonName = ((UnityEngine.Component)this).gameObject.name;
+			unpainted.buttonName = gameObject.name;
 			unpainted.isUnpainted = isUnpainted;
 			unpainted.newColor = color;
 		}

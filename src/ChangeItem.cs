@@ -11,6 +11,6 @@ public class ChangeItem : MonoBehaviour
 	public virtual void OnClick()
 	{
 		// Marks this button's parent object as the shared selected option.
-		sceneControl.selectedOption = ((UnityEngine.Component)transform.parent).gameObject;
+		sceneControl.selectedOption = transform.parent.gameObject;
 	}
 }

@@ -27,17 +27,16 @@ public class CoopOption : MonoBehaviour
 		// Looked up on each click, since Start leaves optionHolder unset.
 		optionHolder = GameObject.Find("Options");
 		optionList = (_pricesOption)optionHolder.GetComponent(typeof(_pricesOption));
-		bool val = true;
 		togVal = toggle.value;
 		
 		// Checked adds one unit of itemName, unchecked removes one, and the quote is redone either
 		// way.
-		if (togVal == val)
+		if (togVal)
 		{
 			optionHolder.SendMessage("addOptionAmount", itemName);
 		}
 		
-		if (togVal != val)
+		if (!togVal)
 		{
 			optionHolder.SendMessage("removeOptionAmount", itemName);
 		}
@@ -59,19 +58,18 @@ public class CoopOption : MonoBehaviour
 
 	public void RemoteClick()
 	{
-		bool val = true;
 		optionHolder = GameObject.Find("Options");
 		optionList = (_pricesOption)optionHolder.GetComponent(typeof(_pricesOption));
 		// Flips the toggle in code, then adds or removes the item the same way a click does.
 		toggle.value = !toggle.value;
 		togVal = toggle.value;
 		
-		if (togVal == val)
+		if (togVal)
 		{
 			optionHolder.SendMessage("addOptionAmount", itemName);
 		}
 		
-		if (togVal != val)
+		if (!togVal)
 		{
 			optionHolder.SendMessage("removeOptionAmount", itemName);
 		}

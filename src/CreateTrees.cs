@@ -25,7 +25,7 @@ public class CreateTrees : MonoBehaviour
     public CreateTrees()
     {
 		numPoints = 20;
-		centrePos = new Vector3((float)0, (float)0, (float)0);
+		centrePos = new Vector3(0, 0, 0);
     }
 	
 	// Update is called once per frame
@@ -39,11 +39,11 @@ public class CreateTrees : MonoBehaviour
 				// degrees.
 				float t = i * 1f / numPoints;
 				float ang = t * 3.1415927410125732f * 2;
-				float x = (float)(Mathf.Sin(ang) * radiusX);
-				float z = (float)(Mathf.Cos(ang) * radiusY);
-				Vector3 pos = new Vector3(x, (float)0, z) + centrePos;
+				float x = Mathf.Sin(ang) * radiusX;
+				float z = Mathf.Cos(ang) * radiusY;
+				Vector3 pos = new Vector3(x, 0, z) + centrePos;
 				// tree must not be empty, since Random.Range(0, 0) would index past the end.
-				GameObject rey = (GameObject)GameObject.Instantiate(tree[UnityEngine.Random.Range(0, tree.Length)], pos, Quaternion.identity);
+				GameObject.Instantiate(tree[UnityEngine.Random.Range(0, tree.Length)], pos, Quaternion.identity);
 			}
 			runIt = false;
 		}

@@ -16,8 +16,7 @@ public class activateChickenRun : MonoBehaviour
 	/// </summary>
 	public virtual void OnClick()
 	{
-		bool i= true;
-		if (chickenRunController.runIsActive == i)
+		if (chickenRunController.runIsActive)
 		{
 			chickenRunController.runIsActive = false;
 		}

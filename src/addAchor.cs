@@ -17,14 +17,13 @@ public class addAchor : MonoBehaviour
 		// Reads the toggle after the click: checked sends anchor index x, unchecked removes the
 		// anchor.
 		togVal = toggle.value;
-		bool val = true;
 
-		if (togVal == val)
+		if (togVal)
 		{
 			anchorInfo.SendMessage("changeAnchor", x);
 		}
 
-		if (togVal != val)
+		if (!togVal)
 		{
 			anchorInfo.SendMessage("removeAnchor");
 		}

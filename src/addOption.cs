@@ -16,14 +16,14 @@ public class addOption : MonoBehaviour
 	public virtual IEnumerator Start()
 	{
 		
-		optionHolder = (GameObject)GameObject.Find("Options");
-		optionList = (_pricesOption)(object)optionHolder.GetComponent(typeof(_pricesOption));
+		optionHolder = GameObject.Find("Options");
+		optionList = (_pricesOption)optionHolder.GetComponent(typeof(_pricesOption));
 		
 		// Checks once a second and goes on only when Options holds at least 21 entries. After
 		// that, itemName is registered.
 		while (optionList.optionList.Count <= 20)
 		{
-			yield return new WaitForSeconds((float)1);
+			yield return new WaitForSeconds(1);
 		}
 		
 		optionHolder.SendMessage("addOptionAmount", itemName);

@@ -21,7 +21,7 @@ public class bh : MonoBehaviour
 	/// </summary>
 	public virtual IEnumerator replaceDoor()
 	{
-		UnityEngine.GameObject gameObject = (GameObject)GameObject.Instantiate((GameObject)newDoor, new Vector3((float)0, (float)0, (float)0), Quaternion.Euler((float)0, (float)angle, (float)0));
+		GameObject.Instantiate(newDoor, new Vector3(0, 0, 0), Quaternion.Euler(0, angle, 0));
 		yield return new WaitForEndOfFrame();
 
 		yield return new WaitForEndOfFrame();
@@ -40,9 +40,9 @@ public class bh : MonoBehaviour
 
 		// GameObject.Find returns only active objects, so SouthWall and RightWall must both be
 		// active and hold an FSM here.
-		fsm = (PlayMakerFSM)GameObject.Find("SouthWall").GetComponent<PlayMakerFSM>();
+		fsm = GameObject.Find("SouthWall").GetComponent<PlayMakerFSM>();
 		fsm.SendEvent("sort");
-		fsm = (PlayMakerFSM)GameObject.Find("RightWall").GetComponent<PlayMakerFSM>();
+		fsm = GameObject.Find("RightWall").GetComponent<PlayMakerFSM>();
 		fsm.SendEvent("sort");
 	}
 		
@@ -52,14 +52,11 @@ public class bh : MonoBehaviour
 	/// </summary>
 	public virtual void replaceDoorFlip()
 	{
-		UnityEngine.GameObject gameObject = (GameObject)GameObject.Instantiate((GameObject)newDoorFlip, new Vector3((float)0, (float)0, (float)0), Quaternion.Euler((float)0, (float)180, (float)0));
+		GameObject.Instantiate(newDoorFlip, new Vector3(0, 0, 0), Quaternion.Euler(0, 180, 0));
 
-		int a = -1;
 		Vector3 vector = newDoor.transform.localScale;
-		float num3;
-		vector.z = num3 = a;
-		Vector3 vector2;
-		newDoor.transform.localScale = vector2 = vector;
+		vector.z = -1;
+		newDoor.transform.localScale = vector;
 
 	}
 

@@ -51,13 +51,12 @@ public partial class buildShed : MonoBehaviour
 	{
 		// Cached for other scripts; the checks below read static fields on data.
 		dataScript = (data)GameObject.Find("dataH").GetComponent("data");
-		bool val = true;
 		
 		// Coop scenes spawn nothing here; a stock Animal Shelter uses Building_10 and every other
 		// case uses baseBuilding.
-		if (isCoop != val)
+		if (!isCoop)
 		{
-			if (data.isStock == val)
+			if (data.isStock)
 			{
 				if (data.ShedName == "Animal Shelter")
 				{
@@ -87,7 +86,7 @@ public partial class buildShed : MonoBehaviour
 			}
 		}
 		
-		if (data.isStock == val)
+		if (data.isStock)
 		{
 			// Stock models are rebuilt by replaying their saved menu choices.
 			StartCoroutine("rebuild");

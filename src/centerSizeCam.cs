@@ -38,18 +38,13 @@ public class centerSizeCam : MonoBehaviour
 		distance = Vector3.Distance(c2.transform.position, c4.transform.position);
 		tempDist = distance;
 		distance /= mult;
-		tempVect = c2.transform.position/(float)2 + (c4.transform.position/(float)2);
+		tempVect = c2.transform.position/2 + (c4.transform.position/2);
 		tempVect.z = tempVect.z + offset;
 		transform.position = tempVect;
 		orthoSize = Mathf.Lerp(minimum, maximum, distance);
-		float a = height;
 		Vector3 vector = transform.position;
-		float num3;
-		Vector3 local3;
-		float local7;
-		vector.y = local7 = num3 = a;
-		Vector3 vector2;
-		transform.position = local3 = vector2 = vector;
+		vector.y = height;
+		transform.position = vector;
 		lineCam.orthographicSize = orthoSize;
 
 	}

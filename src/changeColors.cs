@@ -30,12 +30,11 @@ public class changeColors : MonoBehaviour
 	/// </summary>
 	public virtual void Start()
 	{
-		allMats = ((Material[])((Renderer)(object)holder.GetComponent(typeof(Renderer))).sharedMaterials);
-		i = 0;
+		allMats = ((Renderer)holder.GetComponent(typeof(Renderer))).sharedMaterials;
 		// currentColor takes newColor only if holder has at least one material.
-		for (; i < allMats.Length; currentColor = newColor, i++)
+		for (i = 0; i < allMats.Length; currentColor = newColor, i++)
 		{
-			((Renderer)(object)holder.GetComponent(typeof(Renderer))).sharedMaterials[i].color = newColor;
+			((Renderer)holder.GetComponent(typeof(Renderer))).sharedMaterials[i].color = newColor;
 		}
 	}
 
@@ -46,19 +45,14 @@ public class changeColors : MonoBehaviour
 	public virtual void changeColor(Color newColor)
 	{
 		currentColor = newColor;
-		i = 0;
-		float f;
 		Color color;
-		float local2;
-		Color local6;
 		// The loop's step clause runs after the body, so the alpha reset always follows the tint
 		// for that same material.
-		for (; i < allMats.Length; f = (float)1, color = ((Renderer)(object)holder.GetComponent(typeof(Renderer))).sharedMaterials[i].color, color.a = local2 = f, ((Renderer)(object)holder.GetComponent(typeof(Renderer))).sharedMaterials[i].color = local6 = color, i++)
+		for (i = 0; i < allMats.Length; color = ((Renderer)holder.GetComponent(typeof(Renderer))).sharedMaterials[i].color, color.a = 1, ((Renderer)holder.GetComponent(typeof(Renderer))).sharedMaterials[i].color = color, i++)
 		{
-			((Renderer)(object)holder.GetComponent(typeof(Renderer))).sharedMaterials[i].color = newColor;
+			((Renderer)holder.GetComponent(typeof(Renderer))).sharedMaterials[i].color = newColor;
 		}
 		
-		string text;
 		// Side mode paints both side walls and re-tints the listed materials on Center. Each one
 		// except the door takes RightWall's main texture scale, so it tiles like the wall.
 		if (isSide)
@@ -68,84 +62,83 @@ public class changeColors : MonoBehaviour
 			walls[0] = GameObject.Find("LeftWall");
 			walls[1] = GameObject.Find("RightWall");
 
-			((Renderer)(object)walls[0].GetComponent(typeof(Renderer))).material.color = newColor;
-			((Renderer)(object)walls[1].GetComponent(typeof(Renderer))).material.color = newColor;
+			((Renderer)walls[0].GetComponent(typeof(Renderer))).material.color = newColor;
+			((Renderer)walls[1].GetComponent(typeof(Renderer))).material.color = newColor;
 
 			Trimmer = GameObject.Find("Center");
 
 			i = 0;
 			// Renderer.materials hands back instanced copies, which is why both names with "
 			// (Instance)" and plain names are matched. Each read of it also allocates a new array.
-			while (i < ((Renderer)(object)Trimmer.GetComponent(typeof(Renderer))).materials.Length)
+			while (i < ((Renderer)Trimmer.GetComponent(typeof(Renderer))).materials.Length)
 			{
-				text = null;
-				text = ((UnityEngine.Object)((Renderer)(object)Trimmer.GetComponent(typeof(Renderer))).materials[i]).name;
+				string text = ((Renderer)Trimmer.GetComponent(typeof(Renderer))).materials[i].name;
 				if (text == "TempOverhang (Instance)")
 				{
-					((Renderer)(object)Trimmer.GetComponent(typeof(Renderer))).materials[i].color = newColor;
-					scaler = ((Renderer)(object)walls[1].GetComponent(typeof(Renderer))).material.GetTextureScale("_MainTex");
-					((Renderer)(object)Trimmer.GetComponent(typeof(Renderer))).materials[i].SetTextureScale("_MainTex", scaler);
+					((Renderer)Trimmer.GetComponent(typeof(Renderer))).materials[i].color = newColor;
+					scaler = ((Renderer)walls[1].GetComponent(typeof(Renderer))).material.GetTextureScale("_MainTex");
+					((Renderer)Trimmer.GetComponent(typeof(Renderer))).materials[i].SetTextureScale("_MainTex", scaler);
 				}
 				if (text == "M_6x6_Side_1 (Instance)")
 				{
-					((Renderer)(object)Trimmer.GetComponent(typeof(Renderer))).materials[i].color = newColor;
-					scaler = ((Renderer)(object)walls[1].GetComponent(typeof(Renderer))).material.GetTextureScale("_MainTex");
-					((Renderer)(object)Trimmer.GetComponent(typeof(Renderer))).materials[i].SetTextureScale("_MainTex", scaler);
+					((Renderer)Trimmer.GetComponent(typeof(Renderer))).materials[i].color = newColor;
+					scaler = ((Renderer)walls[1].GetComponent(typeof(Renderer))).material.GetTextureScale("_MainTex");
+					((Renderer)Trimmer.GetComponent(typeof(Renderer))).materials[i].SetTextureScale("_MainTex", scaler);
 				}
 				if (text == "M_6x6_Side_2 (Instance)")
 				{
-					((Renderer)(object)Trimmer.GetComponent(typeof(Renderer))).materials[i].color = newColor;
-					scaler = ((Renderer)(object)walls[1].GetComponent(typeof(Renderer))).material.GetTextureScale("_MainTex");
-					((Renderer)(object)Trimmer.GetComponent(typeof(Renderer))).materials[i].SetTextureScale("_MainTex", scaler);
+					((Renderer)Trimmer.GetComponent(typeof(Renderer))).materials[i].color = newColor;
+					scaler = ((Renderer)walls[1].GetComponent(typeof(Renderer))).material.GetTextureScale("_MainTex");
+					((Renderer)Trimmer.GetComponent(typeof(Renderer))).materials[i].SetTextureScale("_MainTex", scaler);
 				}
 				if (text == "Wood_Trim1 (Instance)")
 				{
-					((Renderer)(object)Trimmer.GetComponent(typeof(Renderer))).materials[i].color = newColor;
-					scaler = ((Renderer)(object)walls[1].GetComponent(typeof(Renderer))).material.GetTextureScale("_MainTex");
-					((Renderer)(object)Trimmer.GetComponent(typeof(Renderer))).materials[i].SetTextureScale("_MainTex", scaler);
+					((Renderer)Trimmer.GetComponent(typeof(Renderer))).materials[i].color = newColor;
+					scaler = ((Renderer)walls[1].GetComponent(typeof(Renderer))).material.GetTextureScale("_MainTex");
+					((Renderer)Trimmer.GetComponent(typeof(Renderer))).materials[i].SetTextureScale("_MainTex", scaler);
 				}
 				if (text == "M_6x6_Side_3 (Instance)")
 				{
-					((Renderer)(object)Trimmer.GetComponent(typeof(Renderer))).materials[i].color = newColor;
-					scaler = ((Renderer)(object)walls[1].GetComponent(typeof(Renderer))).material.GetTextureScale("_MainTex");
-					((Renderer)(object)Trimmer.GetComponent(typeof(Renderer))).materials[i].SetTextureScale("_MainTex", scaler);
+					((Renderer)Trimmer.GetComponent(typeof(Renderer))).materials[i].color = newColor;
+					scaler = ((Renderer)walls[1].GetComponent(typeof(Renderer))).material.GetTextureScale("_MainTex");
+					((Renderer)Trimmer.GetComponent(typeof(Renderer))).materials[i].SetTextureScale("_MainTex", scaler);
 				}
 
 				if (text == "TempPaintedWall (Instance)")
 				{
-					((Renderer)(object)Trimmer.GetComponent(typeof(Renderer))).materials[i].color = newColor;
-					scaler = ((Renderer)(object)walls[1].GetComponent(typeof(Renderer))).material.GetTextureScale("_MainTex");
-					((Renderer)(object)Trimmer.GetComponent(typeof(Renderer))).materials[i].SetTextureScale("_MainTex", scaler);
+					((Renderer)Trimmer.GetComponent(typeof(Renderer))).materials[i].color = newColor;
+					scaler = ((Renderer)walls[1].GetComponent(typeof(Renderer))).material.GetTextureScale("_MainTex");
+					((Renderer)Trimmer.GetComponent(typeof(Renderer))).materials[i].SetTextureScale("_MainTex", scaler);
 				}
 
 				if (text == "TempPaintedWall")
 				{
-					((Renderer)(object)Trimmer.GetComponent(typeof(Renderer))).materials[i].color = newColor;
-					scaler = ((Renderer)(object)walls[1].GetComponent(typeof(Renderer))).material.GetTextureScale("_MainTex");
-					((Renderer)(object)Trimmer.GetComponent(typeof(Renderer))).materials[i].SetTextureScale("_MainTex", scaler);
+					((Renderer)Trimmer.GetComponent(typeof(Renderer))).materials[i].color = newColor;
+					scaler = ((Renderer)walls[1].GetComponent(typeof(Renderer))).material.GetTextureScale("_MainTex");
+					((Renderer)Trimmer.GetComponent(typeof(Renderer))).materials[i].SetTextureScale("_MainTex", scaler);
 				}
 				if (text == "AnimalWall (Instance)")
 				{
-					((Renderer)(object)Trimmer.GetComponent(typeof(Renderer))).materials[i].color = newColor;
-					scaler = ((Renderer)(object)walls[1].GetComponent(typeof(Renderer))).material.GetTextureScale("_MainTex");
-					((Renderer)(object)Trimmer.GetComponent(typeof(Renderer))).materials[i].SetTextureScale("_MainTex", scaler);
+					((Renderer)Trimmer.GetComponent(typeof(Renderer))).materials[i].color = newColor;
+					scaler = ((Renderer)walls[1].GetComponent(typeof(Renderer))).material.GetTextureScale("_MainTex");
+					((Renderer)Trimmer.GetComponent(typeof(Renderer))).materials[i].SetTextureScale("_MainTex", scaler);
 				}
 				if (text == "Wood_Lumber_ButtJoined (Instance)")
 				{
-					((Renderer)(object)Trimmer.GetComponent(typeof(Renderer))).materials[i].color = newColor;
-					scaler = ((Renderer)(object)walls[1].GetComponent(typeof(Renderer))).material.GetTextureScale("_MainTex");
-					((Renderer)(object)Trimmer.GetComponent(typeof(Renderer))).materials[i].SetTextureScale("_MainTex", scaler);
+					((Renderer)Trimmer.GetComponent(typeof(Renderer))).materials[i].color = newColor;
+					scaler = ((Renderer)walls[1].GetComponent(typeof(Renderer))).material.GetTextureScale("_MainTex");
+					((Renderer)Trimmer.GetComponent(typeof(Renderer))).materials[i].SetTextureScale("_MainTex", scaler);
 				}
 				if (text == "Wood_Lumber_ButtJoined")
 				{
-					((Renderer)(object)Trimmer.GetComponent(typeof(Renderer))).materials[i].color = newColor;
-					scaler = ((Renderer)(object)walls[1].GetComponent(typeof(Renderer))).material.GetTextureScale("_MainTex");
-					((Renderer)(object)Trimmer.GetComponent(typeof(Renderer))).materials[i].SetTextureScale("_MainTex", scaler);
+					((Renderer)Trimmer.GetComponent(typeof(Renderer))).materials[i].color = newColor;
+					scaler = ((Renderer)walls[1].GetComponent(typeof(Renderer))).material.GetTextureScale("_MainTex");
+					((Renderer)Trimmer.GetComponent(typeof(Renderer))).materials[i].SetTextureScale("_MainTex", scaler);
 				}
 				
 				// The door material gets the colour but keeps its own texture scale.
 				if (text == "M_9_lite_panel_door_prehung (Instance)" || text == "M_9_lite_panel_door_prehung")
-					((Renderer)(object)Trimmer.GetComponent(typeof(Renderer))).materials[i].color = newColor;
+					((Renderer)Trimmer.GetComponent(typeof(Renderer))).materials[i].color = newColor;
 				
 				i++;
 			}
@@ -162,20 +155,19 @@ public class changeColors : MonoBehaviour
 
 
 			i = 0;
-			while (i < ((Renderer)(object)Trimmer.GetComponent(typeof(Renderer))).materials.Length)
+			while (i < ((Renderer)Trimmer.GetComponent(typeof(Renderer))).materials.Length)
 			{
-				text = null;
-				text = ((UnityEngine.Object)((Renderer)(object)Trimmer.GetComponent(typeof(Renderer))).materials[i]).name;
+				string text = ((Renderer)Trimmer.GetComponent(typeof(Renderer))).materials[i].name;
 
 				if (text == "FrontColor (Instance)")
 				{
-					((Renderer)(object)Trimmer.GetComponent(typeof(Renderer))).materials[i].color = newColor;
+					((Renderer)Trimmer.GetComponent(typeof(Renderer))).materials[i].color = newColor;
 				}
 				if (text == "Wood_Trim (Instance)")
 				{
-					((Renderer)(object)Trimmer.GetComponent(typeof(Renderer))).materials[i].color = newColor;
-					scaler = ((Renderer)(object)walls[1].GetComponent(typeof(Renderer))).material.GetTextureScale("_MainTex");
-					((Renderer)(object)Trimmer.GetComponent(typeof(Renderer))).materials[i].SetTextureScale("_MainTex", scaler);
+					((Renderer)Trimmer.GetComponent(typeof(Renderer))).materials[i].color = newColor;
+					scaler = ((Renderer)walls[1].GetComponent(typeof(Renderer))).material.GetTextureScale("_MainTex");
+					((Renderer)Trimmer.GetComponent(typeof(Renderer))).materials[i].SetTextureScale("_MainTex", scaler);
 				}
 
 				i++;
@@ -190,17 +182,16 @@ public class changeColors : MonoBehaviour
 	/// </summary>
 	public virtual void redoColor()
 	{
-		GameObject gameObject = GameObject.Find("RightWall");
+		GameObject rightWall = GameObject.Find("RightWall");
 
 		i = 0;
-		while (i < ((Renderer)(object)gameObject.GetComponent(typeof(Renderer))).materials.Length)
+		while (i < ((Renderer)rightWall.GetComponent(typeof(Renderer))).materials.Length)
 		{
-			string text = null;
-			text = ((UnityEngine.Object)((Renderer)(object)gameObject.GetComponent(typeof(Renderer))).materials[i]).name;
+			string text = ((Renderer)rightWall.GetComponent(typeof(Renderer))).materials[i].name;
 
 			if (text == "AnimalWall (Instance)")
 			{
-				((Renderer)(object)gameObject.GetComponent(typeof(Renderer))).materials[i].color = this.currentColor;
+				((Renderer)rightWall.GetComponent(typeof(Renderer))).materials[i].color = this.currentColor;
 			}
 
 			i++;

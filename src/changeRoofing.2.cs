@@ -28,7 +28,7 @@ public class changeRoofing : MonoBehaviour
 	/// </summary>
 	public virtual void Start()
 	{
-		((Renderer)(object)holder.GetComponent(typeof(Renderer))).sharedMaterials[0].mainTexture = newColor;
+		((Renderer)holder.GetComponent(typeof(Renderer))).sharedMaterials[0].mainTexture = newColor;
 		allMats[0].mainTexture = newColor;
 	}
 
@@ -42,7 +42,7 @@ public class changeRoofing : MonoBehaviour
 
 		allMats[0].color = Color.white;
 
-		((Renderer)(object)holder.GetComponent(typeof(Renderer))).sharedMaterials[0].mainTexture = newColors;
+		((Renderer)holder.GetComponent(typeof(Renderer))).sharedMaterials[0].mainTexture = newColors;
 		allMats[0].mainTexture = newColors;
 
 		roof = GameObject.Find("Center");
@@ -51,14 +51,14 @@ public class changeRoofing : MonoBehaviour
 		if (roof != null)
 		{
 			i = 0;
-			while (i < ((Renderer)(object)roof.GetComponent(typeof(Renderer))).materials.Length)
+			while (i < ((Renderer)roof.GetComponent(typeof(Renderer))).materials.Length)
 			{				 
-				nameString = ((UnityEngine.Object)((Renderer)(object)roof.GetComponent(typeof(Renderer))).materials[i]).name;
+				nameString = ((Renderer)roof.GetComponent(typeof(Renderer))).materials[i].name;
 				if (nameString == "TempShingle (Instance)")
 				{ 
-					((Renderer)(object)roof.GetComponent(typeof(Renderer))).materials[i].mainTexture = newColors;
-					((Renderer)(object)roof.GetComponent(typeof(Renderer))).materials[i].color = Color.white;
-					((Renderer)(object)roof.GetComponent(typeof(Renderer))).materials[i].SetTexture("_BumpMap", normal[0]);
+					((Renderer)roof.GetComponent(typeof(Renderer))).materials[i].mainTexture = newColors;
+					((Renderer)roof.GetComponent(typeof(Renderer))).materials[i].color = Color.white;
+					((Renderer)roof.GetComponent(typeof(Renderer))).materials[i].SetTexture("_BumpMap", normal[0]);
 				}
 				i++;
 			}
@@ -82,14 +82,14 @@ public class changeRoofing : MonoBehaviour
 		if (roof != null)
 		{
 			i = 0;
-			while (i < ((Renderer)(object)roof.GetComponent(typeof(Renderer))).materials.Length)
+			while (i < ((Renderer)roof.GetComponent(typeof(Renderer))).materials.Length)
 			{
-				nameString = ((UnityEngine.Object)((Renderer)(object)roof.GetComponent(typeof(Renderer))).materials[i]).name;
+				nameString = ((Renderer)roof.GetComponent(typeof(Renderer))).materials[i].name;
 				if (nameString == "TempShingle (Instance)")
 				{ 
-					((Renderer)(object)roof.GetComponent(typeof(Renderer))).materials[i].color = Colors;
-					((Renderer)(object)roof.GetComponent(typeof(Renderer))).materials[i].mainTexture = normal[2];
-					((Renderer)(object)roof.GetComponent(typeof(Renderer))).materials[i].SetTexture("_BumpMap", normal[1]);
+					((Renderer)roof.GetComponent(typeof(Renderer))).materials[i].color = Colors;
+					((Renderer)roof.GetComponent(typeof(Renderer))).materials[i].mainTexture = normal[2];
+					((Renderer)roof.GetComponent(typeof(Renderer))).materials[i].SetTexture("_BumpMap", normal[1]);
 				}
 				i++;
 			}
@@ -105,14 +105,13 @@ public class changeRoofing : MonoBehaviour
 		roof = GameObject.Find("Center");
 
 		i = 0;
-		while (i < ((Renderer)(object)roof.GetComponent(typeof(Renderer))).materials.Length)
+		while (i < ((Renderer)roof.GetComponent(typeof(Renderer))).materials.Length)
 		{
-			string text = null;
-			text = ((UnityEngine.Object)((Renderer)(object)roof.GetComponent(typeof(Renderer))).materials[i]).name;
+			string text = ((Renderer)roof.GetComponent(typeof(Renderer))).materials[i].name;
 			
 			if (text == "TempShingle (Instance)")
 			{
-				((Renderer)(object)roof.GetComponent(typeof(Renderer))).materials[i].mainTexture = this.allMats[0].mainTexture;
+				((Renderer)roof.GetComponent(typeof(Renderer))).materials[i].mainTexture = this.allMats[0].mainTexture;
 			}
 			i++;
 		}

@@ -10,9 +10,7 @@ public class checkShedType : MonoBehaviour
 
 	public void Start()
 	{
-		bool val = true;
-		
-		if (activate == val)
+		if (activate)
 		{
 			// The net effect is that when activate is set and the name differs, the object ends up
 			// inactive.

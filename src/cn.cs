@@ -97,23 +97,17 @@ public class cn : UnityEngine.MonoBehaviour
 
     public virtual void genData()
     {
-        UnityEngine.GameObject[] allCustom = (UnityEngine.GameObject[]) null;
-        allCustom = UnityEngine.GameObject.FindGameObjectsWithTag("arrayLabel");
-        int zz = 0;
-        UnityEngine.GameObject item = null;
-        UnityEngine.GameObject[] group = (UnityEngine.GameObject[]) null;
-        group = allCustom;
+        UnityEngine.GameObject[] allCustom = UnityEngine.GameObject.FindGameObjectsWithTag("arrayLabel");
         int index = 0;
         // optionUI must have at least as many slots as there are objects tagged "arrayLabel", or
         // the assignment below throws an index error.
-        int count = group.Length;
+        int count = allCustom.Length;
         while(index < count) {
-            item = ((UnityEngine.GameObject[]) group)[index];
-            optionUI[zz] = (UILabel) item.GetComponent(typeof(UILabel));
-            zz++;
+            UnityEngine.GameObject item = allCustom[index];
+            optionUI[index] = (UILabel) item.GetComponent(typeof(UILabel));
             index++;
         }
-        UnityEngine.Debug.Log((object) "trigger Upload");
+        UnityEngine.Debug.Log("trigger Upload");
         // The upload runs as a coroutine because the screen capture below has to wait for the end
         // of the frame.
         StartCoroutine(UploadPNG());
@@ -148,21 +142,20 @@ public class cn : UnityEngine.MonoBehaviour
         form.AddBinaryData("fileUpload", bytes, (string) Boo.Lang.Runtime.RuntimeServices.op_Addition(imageName, ".png"), "image/png");
         UnityEngine.WWW w = new UnityEngine.WWW(screenShotURL, form);
         yield return w;
-        UnityEngine.MonoBehaviour.print((object)w.text);
+        UnityEngine.MonoBehaviour.print(w.text);
         // A failed upload is ignored and the chain carries on; only success advances the progress
         // bar.
         if(w.error != null) { }
 else
         {
-            UnityEngine.MonoBehaviour.print((object) "Finished Uploading Screenshot");
+            UnityEngine.MonoBehaviour.print("Finished Uploading Screenshot");
             progressBar.width += 5;
             progressBar.width += 5;
         }
         // The drawing is read from lineText, so it has to become the active RenderTexture before
         // this second capture.
         UnityEngine.RenderTexture.active = lineText;
-        UnityEngine.Texture2D myTexture2D = null;
-        myTexture2D = new UnityEngine.Texture2D(1024, 512, UnityEngine.TextureFormat.RGB24, false);
+        UnityEngine.Texture2D myTexture2D = new UnityEngine.Texture2D(1024, 512, UnityEngine.TextureFormat.RGB24, false);
         // The read rectangle starts at y 256 and is 512 pixels shorter than lineText; for a
         // 1024x1024 lineText that gives 1024x512, exactly the texture size.
         myTexture2D.ReadPixels(new UnityEngine.Rect(0f, 256f, (float) lineText.width, (float) lineText.height - 512f), 0, 0);
@@ -174,11 +167,11 @@ else
         form.AddBinaryData("fileUpload", bytes, (string) Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition("drawing_", rCode), ".png"), "image/png");
         w = new UnityEngine.WWW(screenShotURL, form);
         yield return w;
-        UnityEngine.MonoBehaviour.print((object)w.text);
+        UnityEngine.MonoBehaviour.print(w.text);
         if(w.error != null) { }
 else
         {
-            UnityEngine.MonoBehaviour.print((object) "Finished Uploading Screenshot2");
+            UnityEngine.MonoBehaviour.print("Finished Uploading Screenshot2");
             progressBar.width += 5;
             progressBar.width += 5;
         }
@@ -186,12 +179,12 @@ else
         // This fetches the drawing just uploaded under rCode; the result is only used to advance
         // the progress bar.
         imagewww = new UnityEngine.WWW((string) Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition(imageURL, "drawing_"), rCode), ".png"));
-        UnityEngine.MonoBehaviour.print((object) Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition(imageURL, "drawing_"), rCode), ".png"));
+        UnityEngine.MonoBehaviour.print(Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition(imageURL, "drawing_"), rCode), ".png"));
         yield return imagewww;
         if(imagewww.error != null) {
             if(progressBar.width < 400) {
                 progressBar.width += 10;
-                UnityEngine.MonoBehaviour.print((object) "waiting");
+                UnityEngine.MonoBehaviour.print("waiting");
             }
         }
 else
@@ -204,13 +197,9 @@ else
 
     public virtual IEnumerator sendQuote()
     {
-        var trueValue = (bool) true;
         yield return new UnityEngine.WaitForEndOfFrame();
-        System.String sendTime = null;
-        int quoteNumber = default(int);
-        System.String quoteNumbS = null;
         // The "HH" format gives a 24-hour clock, so a morning time and an evening time differ.
-        sendTime = System.DateTime.Now.ToString("yyMMddHHmmss");
+        System.String sendTime = System.DateTime.Now.ToString("yyMMddHHmmss");
         UnityEngine.WWWForm form = new UnityEngine.WWWForm();
         form.AddField("quoteTime", sendTime);
         form.AddField("product", productUI.text);
@@ -230,14 +219,14 @@ else
         // The generated kCode is used only when no kioskID has been stored in PlayerPrefs; a
         // stored value wins.
         System.String kioskID = UnityEngine.PlayerPrefs.GetString("kioskID", kCode);
-        UnityEngine.Debug.Log((object) vendorN);
-        UnityEngine.Debug.Log((object) kioskID);
+        UnityEngine.Debug.Log(vendorN);
+        UnityEngine.Debug.Log(kioskID);
         form.AddField("vendor", vendorN);
         form.AddField("kioskID", kioskID);
         form.AddField("emailAddress", emailAddressUI.text);
         // The salesman email is left out for coop orders.
         if(!isCoop && salesmanEmail.text != null) {
-            UnityEngine.MonoBehaviour.print((object) Boo.Lang.Runtime.RuntimeServices.op_Addition("sent salesman -", salesmanEmail.text));
+            UnityEngine.MonoBehaviour.print(Boo.Lang.Runtime.RuntimeServices.op_Addition("sent salesman -", salesmanEmail.text));
             form.AddField("salesmanEmail", salesmanEmail.text);
         }
         form.AddField("comment", commentUI.text);
@@ -266,58 +255,56 @@ else
         float rto24 = listPrice.cashPrice / rtoScript.calc24;
         float rto36 = listPrice.cashPrice / rtoScript.calc36;
         float rto48 = listPrice.cashPrice / rtoScript.calc48;
-        UnityEngine.MonoBehaviour.print((object) rto24);
-        UnityEngine.MonoBehaviour.print((object) rto36);
-        UnityEngine.MonoBehaviour.print((object) rto48);
+        UnityEngine.MonoBehaviour.print(rto24);
+        UnityEngine.MonoBehaviour.print(rto36);
+        UnityEngine.MonoBehaviour.print(rto48);
         rto24 += listPrice.taxAmount / 24;
         rto36 += listPrice.taxAmount / 36;
         rto48 += listPrice.taxAmount / 48;
-        UnityEngine.MonoBehaviour.print((object) rto24);
-        UnityEngine.MonoBehaviour.print((object) rto36);
-        UnityEngine.MonoBehaviour.print((object) rto48);
+        UnityEngine.MonoBehaviour.print(rto24);
+        UnityEngine.MonoBehaviour.print(rto36);
+        UnityEngine.MonoBehaviour.print(rto48);
         form.AddField("allPayments", (string) Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition("RTO 24 Month Payment: $", rto24.ToString("F2")), "<br> RTO 36 Month Payment: $"), rto36.ToString("F2")), "<br> RTO 48 Month Payment: $"), rto48.ToString("F2")));
-        UnityEngine.MonoBehaviour.print((object) Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition("24 Month Payment: $", rto24.ToString("F2")), " 36 Month Payment: $"), rto36.ToString("F2")), " 48 Month Payment: $"), rto48.ToString("F2")));
-        if(isRTO == trueValue) {
+        UnityEngine.MonoBehaviour.print(Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition("24 Month Payment: $", rto24.ToString("F2")), " 36 Month Payment: $"), rto36.ToString("F2")), " 48 Month Payment: $"), rto48.ToString("F2")));
+        if(isRTO) {
             System.String rtoLength = rtoPDFScript.length.ToString();
-            float monthlyP = default(float);
-            float downP = default(float);
-            monthlyP = rtoPDFScript.monthlyRTO + rtoPDFScript.monthlyTax;
+            float monthlyP = rtoPDFScript.monthlyRTO + rtoPDFScript.monthlyTax;
             // The initial payment is two monthly payments including tax. Example: monthly 150 plus
             // tax 10 gives 160, so the down payment is 320.
-            downP = rtoPDFScript.monthlyRTO + rtoPDFScript.monthlyTax;
+            float downP = rtoPDFScript.monthlyRTO + rtoPDFScript.monthlyTax;
             downP *= 2;
             form.AddField("monthly", (string) Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition(rtoLength, " Mo: "), "Estimated Monthly Payment: "), monthlyP.ToString("F2")));
             form.AddField("downPayment", (string) Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition(rtoLength, " Mo: "), "Estimated Initial Payment: "), downP.ToString("F2")));
         }
         // Delivery text depends on the stock flags: a custom build uses the chosen toggle, a
         // generated stock unit uses the saved lot address, and a stock unit uses its own lot.
-        if(data.isStock != trueValue) {
-            UnityEngine.MonoBehaviour.print((object) "not stock");
-            if(data.genStock != trueValue) {
+        if(!data.isStock) {
+            UnityEngine.MonoBehaviour.print("not stock");
+            if(!data.genStock) {
                 if(delivery.isChecked) {
                     form.AddField("delivery", lDelivery.text);
-                    UnityEngine.Debug.Log((object) Boo.Lang.Runtime.RuntimeServices.op_Addition(lDelivery.text, " not Onsite"));
+                    UnityEngine.Debug.Log(Boo.Lang.Runtime.RuntimeServices.op_Addition(lDelivery.text, " not Onsite"));
                 }
                 // If both toggles are checked, this second AddField also sends a "delivery" field,
                 // so the form carries the key twice.
                 if(onsite != null && onsite.isChecked) {
                     form.AddField("delivery", lOnsite);
-                    UnityEngine.Debug.Log((object) Boo.Lang.Runtime.RuntimeServices.op_Addition(lOnsite, " Onsite"));
+                    UnityEngine.Debug.Log(Boo.Lang.Runtime.RuntimeServices.op_Addition(lOnsite, " Onsite"));
                 }
-                UnityEngine.MonoBehaviour.print((object) "not stock");
+                UnityEngine.MonoBehaviour.print("not stock");
             }
-            if(data.genStock == trueValue) {
+            if(data.genStock) {
                 form.AddField("delivery", (string) Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition("Deliver fully assembled from ", storage.Location.lotName), "\n"), storage.Location.street), "\n"), storage.Location.city), ", "), storage.Location.state), " "), storage.Location.zip));
-                UnityEngine.MonoBehaviour.print((object) Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition("Deliver fully assembled from ", storage.Location.lotName), "\n"), storage.Location.street), "\n"), storage.Location.city), ", "), storage.Location.state), " "), storage.Location.zip));
+                UnityEngine.MonoBehaviour.print(Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition("Deliver fully assembled from ", storage.Location.lotName), "\n"), storage.Location.street), "\n"), storage.Location.city), ", "), storage.Location.state), " "), storage.Location.zip));
             }
         }
         if(data.isStock) {
-            UnityEngine.MonoBehaviour.print((object) "is stock");
+            UnityEngine.MonoBehaviour.print("is stock");
             form.AddField("delivery", (string) Boo.Lang.Runtime.RuntimeServices.op_Addition("Deliver fully assembled from ", data.stockDeliveryLot));
-            UnityEngine.MonoBehaviour.print((object) Boo.Lang.Runtime.RuntimeServices.op_Addition("Deliver fully assembled from ", data.stockDeliveryLot));
+            UnityEngine.MonoBehaviour.print(Boo.Lang.Runtime.RuntimeServices.op_Addition("Deliver fully assembled from ", data.stockDeliveryLot));
         }
-        quoteNumber = UnityEngine.PlayerPrefs.GetInt("quoteNumber", 1);
-        quoteNumbS = quoteNumber.ToString();
+        int quoteNumber = UnityEngine.PlayerPrefs.GetInt("quoteNumber", 1);
+        System.String quoteNumbS = quoteNumber.ToString();
         // Title format: vendor-shedCode-rCode-quoteNumber, for example "Web-AB12-K7Q2-5". It is
         // the quote's SKU, the RTO serial number and the name of the image that is polled for
         // later.
@@ -325,12 +312,12 @@ else
         yield return null;
         // A stock unit is identified by its existing SKU rather than a generated title.
         if(data.isStock) title = data.stockSKU;
-        UnityEngine.MonoBehaviour.print((object) title);
+        UnityEngine.MonoBehaviour.print(title);
         form.AddField("title", title);
         form.AddField("SKU", title);
         // The rent-to-own record is posted and waited on before the main quote, and its response
         // is only printed; a failure there does not stop the quote.
-        if(isRTO == trueValue) {
+        if(isRTO) {
             UnityEngine.WWWForm rtoForm = new UnityEngine.WWWForm();
             rtoForm.AddField("token", myShedRentalToken);
             rtoForm.AddField("first_name", firstNameUI.text);
@@ -347,7 +334,7 @@ else
             rtoForm.AddField("trim_color", trimColorUI.text);
             UnityEngine.WWW rtowww = new UnityEngine.WWW(myShedRentalURL, rtoForm);
             yield return rtowww;
-            UnityEngine.MonoBehaviour.print((object) rtowww.text);
+            UnityEngine.MonoBehaviour.print(rtowww.text);
         }
         if(storage != null) {
             // The saved design JSON receives the same SKU as the quote so the two can be matched.
@@ -357,7 +344,7 @@ else
         // The quote number is bumped before the quote is sent, so a failed send still uses up the
         // number; it is saved to disk only on success.
         UnityEngine.PlayerPrefs.SetInt("quoteNumber", quoteNumber + 1);
-        UnityEngine.MonoBehaviour.print((object) UnityEngine.PlayerPrefs.GetInt("quoteNumber"));
+        UnityEngine.MonoBehaviour.print(UnityEngine.PlayerPrefs.GetInt("quoteNumber"));
         int option = 0;
         // Option fields keep their array slot as the index (option0, option1, …), so empty slots
         // leave gaps in the numbering.
@@ -368,14 +355,12 @@ else
         // Custom items are numbered from the count of non-null options plus one, which can collide
         // with an index used above when optionUI has null slots.
         option++;
-        UnityEngine.Debug.Log((object) Boo.Lang.Runtime.RuntimeServices.op_Addition(option, " This is the option Int"));
-        UnityEngine.GameObject[] allCustom = (UnityEngine.GameObject[]) null;
-        allCustom = UnityEngine.GameObject.FindGameObjectsWithTag("customItem");
-        UnityEngine.Debug.Log((object) Boo.Lang.Runtime.RuntimeServices.op_Addition(option, " This is the option Int zz"));
+        UnityEngine.Debug.Log(Boo.Lang.Runtime.RuntimeServices.op_Addition(option, " This is the option Int"));
+        UnityEngine.GameObject[] customItems = UnityEngine.GameObject.FindGameObjectsWithTag("customItem");
+        UnityEngine.Debug.Log(Boo.Lang.Runtime.RuntimeServices.op_Addition(option, " This is the option Int zz"));
         int customIndex = 0;
-        UnityEngine.GameObject[] customItems = allCustom;
         while(customIndex < customItems.Length) {
-            UnityEngine.Debug.Log((object) customItems[customIndex].name);
+            UnityEngine.Debug.Log(customItems[customIndex].name);
             // Only instantiated "Custom Quote" prefabs count, and each one must have "price" and
             // "name" children with UILabels, or Find returns null and this throws.
             if(customItems[customIndex].name == "Custom Quote(Clone)") {
@@ -385,24 +370,24 @@ else
                 System.String nameText = ((UILabel) nameTextHolder.GetComponent(typeof(UILabel))).text;
                 form.AddField((string) Boo.Lang.Runtime.RuntimeServices.op_Addition("option", option), (string) Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition(nameText, " $"), priceText));
                 option++;
-                UnityEngine.Debug.Log((object) Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition(nameText, " $"), priceText));
-                UnityEngine.Debug.Log((object) Boo.Lang.Runtime.RuntimeServices.op_Addition(option, " This is the option Int zz after"));
+                UnityEngine.Debug.Log(Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition(nameText, " $"), priceText));
+                UnityEngine.Debug.Log(Boo.Lang.Runtime.RuntimeServices.op_Addition(option, " This is the option Int zz after"));
             }
             customIndex++;
         }
-        UnityEngine.MonoBehaviour.print((object) "ready to upload");
+        UnityEngine.MonoBehaviour.print("ready to upload");
         UnityEngine.WWW w = new UnityEngine.WWW(quoteURLA, form);
         yield return w;
-        UnityEngine.MonoBehaviour.print((object) "uploaded");
+        UnityEngine.MonoBehaviour.print("uploaded");
         // On a failed send, the chain stops here: the dialog closes, back to the form, and no
         // scene is loaded.
         if(w.error != null) {
-            UnityEngine.MonoBehaviour.print((object) w.error);
+            UnityEngine.MonoBehaviour.print(w.error);
             NGUITools.SetActive(finishedDialog, false);
         }
 else
         {
-            UnityEngine.MonoBehaviour.print((object) "Finished Uploading Screenshot");
+            UnityEngine.MonoBehaviour.print("Finished Uploading Screenshot");
             // imageTitle is set to the quote title only after a successful send, so the polling
             // below looks for the image generated for this quote.
             imageTitle = title;
@@ -415,9 +400,9 @@ else
     public virtual IEnumerator loop1()
     {
         imagewww = new UnityEngine.WWW((string) Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition(imageURL, imageTitle), ".png"));
-        UnityEngine.Debug.Log((object) "getting image");
+        UnityEngine.Debug.Log("getting image");
         yield return imagewww;
-        UnityEngine.Debug.Log((object) "yeilded image first");
+        UnityEngine.Debug.Log("yeilded image first");
         yield return new UnityEngine.WaitForSeconds(0.5f);
         progressBar.width += 10;
         yield return new UnityEngine.WaitForSeconds(0.5f);
@@ -427,30 +412,30 @@ else
         // A single retry is made after half a second; every path then goes to waitToOpen, which
         // polls further, except when the retry fails with the bar already at 400 or wider.
         if(imagewww.error != null) {
-            UnityEngine.MonoBehaviour.print((object) imagewww.error);
+            UnityEngine.MonoBehaviour.print(imagewww.error);
             yield return new UnityEngine.WaitForSeconds(0.5f);
             imagewww = new UnityEngine.WWW((string) Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition(imageURL, imageTitle), ".png"));
-            UnityEngine.MonoBehaviour.print((object) Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition(imageURL, imageTitle), ".png"));
-            UnityEngine.Debug.Log((object) "getting image 2");
+            UnityEngine.MonoBehaviour.print(Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition(imageURL, imageTitle), ".png"));
+            UnityEngine.Debug.Log("getting image 2");
             yield return imagewww;
-            UnityEngine.Debug.Log((object) "yeilded image second");
+            UnityEngine.Debug.Log("yeilded image second");
             if(imagewww.error != null) {
-                UnityEngine.MonoBehaviour.print((object) "waiting");
+                UnityEngine.MonoBehaviour.print("waiting");
                 if(progressBar.width < 400) {
                     progressBar.width += 10;
-                    UnityEngine.Debug.Log((object) "Else Wait to open");
+                    UnityEngine.Debug.Log("Else Wait to open");
                     StartCoroutine(waitToOpen());
                 }
             }
 else
             {
-                UnityEngine.Debug.Log((object) "Else Open it");
+                UnityEngine.Debug.Log("Else Open it");
                 StartCoroutine(waitToOpen());
             }
         }
 else
         {
-            UnityEngine.Debug.Log((object) "Else Open it");
+            UnityEngine.Debug.Log("Else Open it");
             StartCoroutine(waitToOpen());
         }
     }
@@ -467,7 +452,7 @@ else
             if(imagewww.error != null) {
                 if(progressBar.width < 400) {
                     progressBar.width += 10;
-                    UnityEngine.MonoBehaviour.print((object) "waiting");
+                    UnityEngine.MonoBehaviour.print("waiting");
                 }
             }
 else
@@ -482,24 +467,22 @@ else
 
     public virtual void openIt()
     {
-        var trueValue = (bool) true;
         NGUITools.SetActive(finishedDialog, false);
-        UnityEngine.MonoBehaviour.print((object) title);
+        UnityEngine.MonoBehaviour.print(title);
         // Turns the title into a path like "/orderType/title", which is appended to the orders
         // host on mobile or passed to the page's openWin function otherwise.
         title = (string) Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition("/", orderType), "/"), title);
-        UnityEngine.MonoBehaviour.print((object) title);
-        if(data.mobile == trueValue) UnityEngine.Application.OpenURL((string) Boo.Lang.Runtime.RuntimeServices.op_Addition("https://orders.example", title)); else UnityEngine.Application.ExternalCall("openWin", new object[] { title });
+        UnityEngine.MonoBehaviour.print(title);
+        if(data.mobile) UnityEngine.Application.OpenURL((string) Boo.Lang.Runtime.RuntimeServices.op_Addition("https://orders.example", title)); else UnityEngine.Application.ExternalCall("openWin", new object[] { title });
         // The menu scene is loaded straight after the page opens, which ends this object's work.
         loadIt();
     }
 
     public virtual void loadIt()
     {
-        var trueValue = (bool) true;
         // Coop and non-coop flows return to different menu scenes.
         if(!isCoop) UnityEngine.Application.LoadLevel("ShedMenu");
-        if(isCoop == trueValue) UnityEngine.Application.LoadLevel("CoopMenu2");
+        if(isCoop) UnityEngine.Application.LoadLevel("CoopMenu2");
     }
 
     public virtual void Main()

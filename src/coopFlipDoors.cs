@@ -16,27 +16,23 @@ public class coopFlipDoors : MonoBehaviour
 		// back to 1.
 		if (clicked)
 		{
-			int vz = 1;
-			Vector3 vc = chickDoor.transform.localScale;
-			vc.z = vz;
-			chickDoor.transform.localScale = vc;
-			int vz2 = 1;
-			Vector3 vc2 = manDoor.transform.localScale;
-			vc2.z = vz2;
-			manDoor.transform.localScale = vc2;
+			Vector3 chickScale = chickDoor.transform.localScale;
+			chickScale.z = 1;
+			chickDoor.transform.localScale = chickScale;
+			Vector3 manScale = manDoor.transform.localScale;
+			manScale.z = 1;
+			manDoor.transform.localScale = manScale;
 			data.isFlipped = false;
 		}
 		
 		if (!clicked)
 		{
-			int vz3 = -1;
-			Vector3 vc3 = chickDoor.transform.localScale;
-			vc3.z = vz3;
-			chickDoor.transform.localScale = vc3;
-			int vz4 = -1;
-			Vector3 vc4 = manDoor.transform.localScale;
-			vc4.z = vz4;
-			manDoor.transform.localScale = vc4;
+			Vector3 chickScale = chickDoor.transform.localScale;
+			chickScale.z = -1;
+			chickDoor.transform.localScale = chickScale;
+			Vector3 manScale = manDoor.transform.localScale;
+			manScale.z = -1;
+			manDoor.transform.localScale = manScale;
 			data.isFlipped = true;
 		}
 		

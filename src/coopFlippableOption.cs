@@ -27,15 +27,13 @@ public class coopFlippableOption : MonoBehaviour
 
 	public void changeActive()
 	{
-		bool val = true;
-		
 		// Flipped shows optionLeft and unflipped shows optionRight; checkFlip remembers which flip
 		// was applied.
-		if (Enabled == val)
+		if (Enabled)
 		{
 			MonoBehaviour.print("enabled");
 			
-			if (data.isFlipped == val)
+			if (data.isFlipped)
 			{
 				optionLeft.SetActive(true);
 				optionRight.SetActive(false);
@@ -67,12 +65,10 @@ public class coopFlippableOption : MonoBehaviour
 
 	public void Update()
 	{
-		bool val = true;
-		
 		// While enabled, follows later flips and swaps sides only when isFlipped has changed.
-		if (Enabled == val && checkFlip != data.isFlipped)
+		if (Enabled && checkFlip != data.isFlipped)
 		{
-			if (data.isFlipped == val)
+			if (data.isFlipped)
 			{
 				optionLeft.SetActive(true);
 				optionRight.SetActive(false);

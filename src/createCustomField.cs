@@ -15,7 +15,7 @@ public class createCustomField : MonoBehaviour
 		// Ctrl+M adds a custom line under quoteBar, and Reposition lays the table out again.
 		if (Input.GetKey(KeyCode.LeftControl) && Input.GetKeyDown(KeyCode.M))
 		{
-			GameObject item = NGUITools.AddChild(quoteBar, customItem) as GameObject;
+			NGUITools.AddChild(quoteBar, customItem);
 			table.Reposition();
 		}
 	}

@@ -6,8 +6,7 @@ public class deactivateIfName : MonoBehaviour {
     void Start()
 	{
 		// Stock items don't show this object.
-		var yes = true;
-        if (data.isStock == yes)
+        if (data.isStock)
         {
 			gameObject.SetActive(false);
 		}
