@@ -1,7 +1,6 @@
 using System;
 using System.Collections;
 using UnityEngine;
-using UnityScript.Lang;
 
 [Serializable]
 public class shedCodes
@@ -141,16 +140,11 @@ public partial class buildShed : MonoBehaviour
 		
 		// Only direct children are searched, and every child with the matching name is clicked,
 		// not only the first.
-		IEnumerator enumerator = menu.transform.GetEnumerator();
-
-		while (enumerator.MoveNext())
+		foreach (Transform tempItem in menu.transform)
 		{
-			Transform tempItem = (Transform)enumerator.Current;
-			
 			if (tempItem.gameObject.name == buttonName)
 			{
 				tempItem.gameObject.SendMessage("OnClick");
-				UnityRuntimeServices.Update(enumerator, tempItem);
 			}
 		}
 		

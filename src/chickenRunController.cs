@@ -1,6 +1,5 @@
 using System;
 using UnityEngine;
-using UnityScript.Lang;
 
 [Serializable]
 public class chickenRunController : MonoBehaviour
@@ -40,7 +39,7 @@ public class chickenRunController : MonoBehaviour
 			chickenRun[1].SetActive(false);
 			L1 = 0;
 			// rightChickens is indexed up to leftChickens' length, so it must be at least as long.
-			for (; L1 < Extensions.get_length((System.Array)(object)leftChickens); rightChickens[L1].SetActive(false), L1++)
+			for (; L1 < leftChickens.Length; rightChickens[L1].SetActive(false), L1++)
 				leftChickens[L1].SetActive(true);
 		}
 		
@@ -49,7 +48,7 @@ public class chickenRunController : MonoBehaviour
 			chickenRun[0].SetActive(false);
 			chickenRun[1].SetActive(true);
 			L1 = 0;
-			for (; L1 < Extensions.get_length((System.Array)(object)leftChickens); rightChickens[L1].SetActive(true), L1++)
+			for (; L1 < leftChickens.Length; rightChickens[L1].SetActive(true), L1++)
 			{
 				leftChickens[L1].SetActive(false);
 			}
@@ -60,7 +59,7 @@ public class chickenRunController : MonoBehaviour
 			chickenRun[0].SetActive(false);
 			chickenRun[1].SetActive(false);
 			L1 = 0;
-			for (; L1 < Extensions.get_length((System.Array)(object)leftChickens); rightChickens[L1].SetActive(false), L1++)
+			for (; L1 < leftChickens.Length; rightChickens[L1].SetActive(false), L1++)
 			{
 				leftChickens[L1].SetActive(false);
 			}

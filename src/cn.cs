@@ -1,7 +1,5 @@
 using System;
 using System.Collections;
-using Boo.Lang;
-using Boo.Lang.Runtime;
 
 /// <summary>
 /// Drives quote submission: uploads the design screenshot and the drawing, posts the quote form,
@@ -77,15 +75,15 @@ public class cn : UnityEngine.MonoBehaviour
         // Builds kCode one random character at a time from `characters`; with codeLength 0 or an
         // empty `characters` string the code stays as configured in the inspector.
         for(int i = 0; i < codeLength; i++) {
-            int charIndex = UnityEngine.Random.Range(0, UnityScript.Lang.Extensions.get_length(characters));
-            this.kCode = (string) Boo.Lang.Runtime.RuntimeServices.op_Addition(this.kCode, characters[charIndex]);
+            int charIndex = UnityEngine.Random.Range(0, characters.Length);
+            this.kCode = this.kCode + characters[charIndex];
         }
         UnityEngine.Debug.Log(kCode);
         // rCode is always four characters from `characters`, and it names the drawing upload and
         // becomes part of the quote title, so changing its length changes both.
         for(int j = 0; j < 4; j++) {
-            int random2 = UnityEngine.Random.Range(0, UnityScript.Lang.Extensions.get_length(characters));
-            this.rCode = (string) Boo.Lang.Runtime.RuntimeServices.op_Addition(this.rCode, characters[random2]);
+            int random2 = UnityEngine.Random.Range(0, characters.Length);
+            this.rCode = this.rCode + characters[random2];
         }
         UnityEngine.Debug.Log(rCode);
     }
@@ -139,7 +137,7 @@ public class cn : UnityEngine.MonoBehaviour
         NGUITools.SetActive(finishedDialog, true);
         UnityEngine.WWWForm form = new UnityEngine.WWWForm();
         form.AddField("action", "Upload Image");
-        form.AddBinaryData("fileUpload", bytes, (string) Boo.Lang.Runtime.RuntimeServices.op_Addition(imageName, ".png"), "image/png");
+        form.AddBinaryData("fileUpload", bytes, imageName + ".png", "image/png");
         UnityEngine.WWW w = new UnityEngine.WWW(screenShotURL, form);
         yield return w;
         UnityEngine.MonoBehaviour.print(w.text);
@@ -164,7 +162,7 @@ else
         UnityEngine.Object.Destroy(myTexture2D);
         form = new UnityEngine.WWWForm();
         form.AddField("action", "Upload Image");
-        form.AddBinaryData("fileUpload", bytes, (string) Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition("drawing_", rCode), ".png"), "image/png");
+        form.AddBinaryData("fileUpload", bytes, "drawing_" + rCode + ".png", "image/png");
         w = new UnityEngine.WWW(screenShotURL, form);
         yield return w;
         UnityEngine.MonoBehaviour.print(w.text);
@@ -178,8 +176,8 @@ else
         yield return new UnityEngine.WaitForEndOfFrame();
         // This fetches the drawing just uploaded under rCode; the result is only used to advance
         // the progress bar.
-        imagewww = new UnityEngine.WWW((string) Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition(imageURL, "drawing_"), rCode), ".png"));
-        UnityEngine.MonoBehaviour.print(Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition(imageURL, "drawing_"), rCode), ".png"));
+        imagewww = new UnityEngine.WWW(imageURL + "drawing_" + rCode + ".png");
+        UnityEngine.MonoBehaviour.print(imageURL + "drawing_" + rCode + ".png");
         yield return imagewww;
         if(imagewww.error != null) {
             if(progressBar.width < 400) {
@@ -226,7 +224,7 @@ else
         form.AddField("emailAddress", emailAddressUI.text);
         // The salesman email is left out for coop orders.
         if(!isCoop && salesmanEmail.text != null) {
-            UnityEngine.MonoBehaviour.print(Boo.Lang.Runtime.RuntimeServices.op_Addition("sent salesman -", salesmanEmail.text));
+            UnityEngine.MonoBehaviour.print("sent salesman -" + salesmanEmail.text);
             form.AddField("salesmanEmail", salesmanEmail.text);
         }
         form.AddField("comment", commentUI.text);
@@ -264,8 +262,8 @@ else
         UnityEngine.MonoBehaviour.print(rto24);
         UnityEngine.MonoBehaviour.print(rto36);
         UnityEngine.MonoBehaviour.print(rto48);
-        form.AddField("allPayments", (string) Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition("RTO 24 Month Payment: $", rto24.ToString("F2")), "<br> RTO 36 Month Payment: $"), rto36.ToString("F2")), "<br> RTO 48 Month Payment: $"), rto48.ToString("F2")));
-        UnityEngine.MonoBehaviour.print(Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition("24 Month Payment: $", rto24.ToString("F2")), " 36 Month Payment: $"), rto36.ToString("F2")), " 48 Month Payment: $"), rto48.ToString("F2")));
+        form.AddField("allPayments", "RTO 24 Month Payment: $" + rto24.ToString("F2") + "<br> RTO 36 Month Payment: $" + rto36.ToString("F2") + "<br> RTO 48 Month Payment: $" + rto48.ToString("F2"));
+        UnityEngine.MonoBehaviour.print("24 Month Payment: $" + rto24.ToString("F2") + " 36 Month Payment: $" + rto36.ToString("F2") + " 48 Month Payment: $" + rto48.ToString("F2"));
         if(isRTO) {
             System.String rtoLength = rtoPDFScript.length.ToString();
             float monthlyP = rtoPDFScript.monthlyRTO + rtoPDFScript.monthlyTax;
@@ -273,8 +271,8 @@ else
             // tax 10 gives 160, so the down payment is 320.
             float downP = rtoPDFScript.monthlyRTO + rtoPDFScript.monthlyTax;
             downP *= 2;
-            form.AddField("monthly", (string) Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition(rtoLength, " Mo: "), "Estimated Monthly Payment: "), monthlyP.ToString("F2")));
-            form.AddField("downPayment", (string) Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition(rtoLength, " Mo: "), "Estimated Initial Payment: "), downP.ToString("F2")));
+            form.AddField("monthly", rtoLength + " Mo: " + "Estimated Monthly Payment: " + monthlyP.ToString("F2"));
+            form.AddField("downPayment", rtoLength + " Mo: " + "Estimated Initial Payment: " + downP.ToString("F2"));
         }
         // Delivery text depends on the stock flags: a custom build uses the chosen toggle, a
         // generated stock unit uses the saved lot address, and a stock unit uses its own lot.
@@ -283,32 +281,32 @@ else
             if(!data.genStock) {
                 if(delivery.isChecked) {
                     form.AddField("delivery", lDelivery.text);
-                    UnityEngine.Debug.Log(Boo.Lang.Runtime.RuntimeServices.op_Addition(lDelivery.text, " not Onsite"));
+                    UnityEngine.Debug.Log(lDelivery.text + " not Onsite");
                 }
                 // If both toggles are checked, this second AddField also sends a "delivery" field,
                 // so the form carries the key twice.
                 if(onsite != null && onsite.isChecked) {
                     form.AddField("delivery", lOnsite);
-                    UnityEngine.Debug.Log(Boo.Lang.Runtime.RuntimeServices.op_Addition(lOnsite, " Onsite"));
+                    UnityEngine.Debug.Log(lOnsite + " Onsite");
                 }
                 UnityEngine.MonoBehaviour.print("not stock");
             }
             if(data.genStock) {
-                form.AddField("delivery", (string) Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition("Deliver fully assembled from ", storage.Location.lotName), "\n"), storage.Location.street), "\n"), storage.Location.city), ", "), storage.Location.state), " "), storage.Location.zip));
-                UnityEngine.MonoBehaviour.print(Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition("Deliver fully assembled from ", storage.Location.lotName), "\n"), storage.Location.street), "\n"), storage.Location.city), ", "), storage.Location.state), " "), storage.Location.zip));
+                form.AddField("delivery", "Deliver fully assembled from " + storage.Location.lotName + "\n" + storage.Location.street + "\n" + storage.Location.city + ", " + storage.Location.state + " " + storage.Location.zip);
+                UnityEngine.MonoBehaviour.print("Deliver fully assembled from " + storage.Location.lotName + "\n" + storage.Location.street + "\n" + storage.Location.city + ", " + storage.Location.state + " " + storage.Location.zip);
             }
         }
         if(data.isStock) {
             UnityEngine.MonoBehaviour.print("is stock");
-            form.AddField("delivery", (string) Boo.Lang.Runtime.RuntimeServices.op_Addition("Deliver fully assembled from ", data.stockDeliveryLot));
-            UnityEngine.MonoBehaviour.print(Boo.Lang.Runtime.RuntimeServices.op_Addition("Deliver fully assembled from ", data.stockDeliveryLot));
+            form.AddField("delivery", "Deliver fully assembled from " + data.stockDeliveryLot);
+            UnityEngine.MonoBehaviour.print("Deliver fully assembled from " + data.stockDeliveryLot);
         }
         int quoteNumber = UnityEngine.PlayerPrefs.GetInt("quoteNumber", 1);
         System.String quoteNumbS = quoteNumber.ToString();
         // Title format: vendor-shedCode-rCode-quoteNumber, for example "Web-AB12-K7Q2-5". It is
         // the quote's SKU, the RTO serial number and the name of the image that is polled for
         // later.
-        title = (string) Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition(UnityEngine.PlayerPrefs.GetString("venderName", "Web"), "-"), data.shedCode), "-"), rCode), "-"), quoteNumbS);
+        title = UnityEngine.PlayerPrefs.GetString("venderName", "Web") + "-" + data.shedCode + "-" + rCode + "-" + quoteNumbS;
         yield return null;
         // A stock unit is identified by its existing SKU rather than a generated title.
         if(data.isStock) title = data.stockSKU;
@@ -322,7 +320,7 @@ else
             rtoForm.AddField("token", myShedRentalToken);
             rtoForm.AddField("first_name", firstNameUI.text);
             rtoForm.AddField("last_name", lastNameUI.text);
-            rtoForm.AddField("label", (string) Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition(currentSize.text, " "), productUI.text));
+            rtoForm.AddField("label", currentSize.text + " " + productUI.text);
             rtoForm.AddField("size", currentSize.text);
             rtoForm.AddField("style", productUI.text);
             rtoForm.AddField("material", "Wood");
@@ -349,15 +347,15 @@ else
         // Option fields keep their array slot as the index (option0, option1, …), so empty slots
         // leave gaps in the numbering.
         for(int optionIndex = 0; optionIndex < optionUI.Length; optionIndex++) if(optionUI[optionIndex] != null) {
-            form.AddField((string) Boo.Lang.Runtime.RuntimeServices.op_Addition("option", optionIndex), (string) Boo.Lang.Runtime.RuntimeServices.op_Addition(optionUI[optionIndex].text, " <br>"));
+            form.AddField("option" + optionIndex, optionUI[optionIndex].text + " <br>");
             option++;
         }
         // Custom items are numbered from the count of non-null options plus one, which can collide
         // with an index used above when optionUI has null slots.
         option++;
-        UnityEngine.Debug.Log(Boo.Lang.Runtime.RuntimeServices.op_Addition(option, " This is the option Int"));
+        UnityEngine.Debug.Log(option + " This is the option Int");
         UnityEngine.GameObject[] customItems = UnityEngine.GameObject.FindGameObjectsWithTag("customItem");
-        UnityEngine.Debug.Log(Boo.Lang.Runtime.RuntimeServices.op_Addition(option, " This is the option Int zz"));
+        UnityEngine.Debug.Log(option + " This is the option Int zz");
         int customIndex = 0;
         while(customIndex < customItems.Length) {
             UnityEngine.Debug.Log(customItems[customIndex].name);
@@ -368,10 +366,10 @@ else
                 UnityEngine.GameObject nameTextHolder = customItems[customIndex].transform.Find("name").gameObject;
                 System.String priceText = ((UILabel) priceTextHolder.GetComponent(typeof(UILabel))).text;
                 System.String nameText = ((UILabel) nameTextHolder.GetComponent(typeof(UILabel))).text;
-                form.AddField((string) Boo.Lang.Runtime.RuntimeServices.op_Addition("option", option), (string) Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition(nameText, " $"), priceText));
+                form.AddField("option" + option, nameText + " $" + priceText);
                 option++;
-                UnityEngine.Debug.Log(Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition(nameText, " $"), priceText));
-                UnityEngine.Debug.Log(Boo.Lang.Runtime.RuntimeServices.op_Addition(option, " This is the option Int zz after"));
+                UnityEngine.Debug.Log(nameText + " $" + priceText);
+                UnityEngine.Debug.Log(option + " This is the option Int zz after");
             }
             customIndex++;
         }
@@ -399,7 +397,7 @@ else
 
     public virtual IEnumerator loop1()
     {
-        imagewww = new UnityEngine.WWW((string) Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition(imageURL, imageTitle), ".png"));
+        imagewww = new UnityEngine.WWW(imageURL + imageTitle + ".png");
         UnityEngine.Debug.Log("getting image");
         yield return imagewww;
         UnityEngine.Debug.Log("yeilded image first");
@@ -414,8 +412,8 @@ else
         if(imagewww.error != null) {
             UnityEngine.MonoBehaviour.print(imagewww.error);
             yield return new UnityEngine.WaitForSeconds(0.5f);
-            imagewww = new UnityEngine.WWW((string) Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition(imageURL, imageTitle), ".png"));
-            UnityEngine.MonoBehaviour.print(Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition(imageURL, imageTitle), ".png"));
+            imagewww = new UnityEngine.WWW(imageURL + imageTitle + ".png");
+            UnityEngine.MonoBehaviour.print(imageURL + imageTitle + ".png");
             UnityEngine.Debug.Log("getting image 2");
             yield return imagewww;
             UnityEngine.Debug.Log("yeilded image second");
@@ -447,7 +445,7 @@ else
         // the page opens even if the image never appears.
         while(cycle < 30) {
             yield return new UnityEngine.WaitForSeconds(0.5f);
-            imagewww = new UnityEngine.WWW((string) Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition(imageURL, imageTitle), ".png"));
+            imagewww = new UnityEngine.WWW(imageURL + imageTitle + ".png");
             yield return imagewww;
             if(imagewww.error != null) {
                 if(progressBar.width < 400) {
@@ -471,9 +469,9 @@ else
         UnityEngine.MonoBehaviour.print(title);
         // Turns the title into a path like "/orderType/title", which is appended to the orders
         // host on mobile or passed to the page's openWin function otherwise.
-        title = (string) Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition("/", orderType), "/"), title);
+        title = "/" + orderType + "/" + title;
         UnityEngine.MonoBehaviour.print(title);
-        if(data.mobile) UnityEngine.Application.OpenURL((string) Boo.Lang.Runtime.RuntimeServices.op_Addition("https://orders.example", title)); else UnityEngine.Application.ExternalCall("openWin", new object[] { title });
+        if(data.mobile) UnityEngine.Application.OpenURL("https://orders.example" + title); else UnityEngine.Application.ExternalCall("openWin", new object[] { title });
         // The menu scene is loaded straight after the page opens, which ends this object's work.
         loadIt();
     }
