@@ -37,9 +37,8 @@ public class chickenRunController : MonoBehaviour
 		{
 			chickenRun[0].SetActive(true);
 			chickenRun[1].SetActive(false);
-			L1 = 0;
 			// rightChickens is indexed up to leftChickens' length, so it must be at least as long.
-			for (; L1 < leftChickens.Length; rightChickens[L1].SetActive(false), L1++)
+			for (L1 = 0; L1 < leftChickens.Length; rightChickens[L1].SetActive(false), L1++)
 				leftChickens[L1].SetActive(true);
 		}
 		
@@ -47,8 +46,7 @@ public class chickenRunController : MonoBehaviour
 		{
 			chickenRun[0].SetActive(false);
 			chickenRun[1].SetActive(true);
-			L1 = 0;
-			for (; L1 < leftChickens.Length; rightChickens[L1].SetActive(true), L1++)
+			for (L1 = 0; L1 < leftChickens.Length; rightChickens[L1].SetActive(true), L1++)
 			{
 				leftChickens[L1].SetActive(false);
 			}
@@ -58,8 +56,7 @@ public class chickenRunController : MonoBehaviour
 		{
 			chickenRun[0].SetActive(false);
 			chickenRun[1].SetActive(false);
-			L1 = 0;
-			for (; L1 < leftChickens.Length; rightChickens[L1].SetActive(false), L1++)
+			for (L1 = 0; L1 < leftChickens.Length; rightChickens[L1].SetActive(false), L1++)
 			{
 				leftChickens[L1].SetActive(false);
 			}
