@@ -7,10 +7,6 @@ using UnityEngine;
 [Serializable]
 public class ChangeAA : MonoBehaviour
 {
-	public ChangeAA()
-	{
-	}
-
 	public virtual void Start()
 	{
 	}

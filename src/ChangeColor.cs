@@ -10,10 +10,6 @@ public class ChangeColor : MonoBehaviour
 	public bool isDoor;
 	public bool isUnpainted;
 	
-	public ChangeColor()
-	{
-	}
-	
 	/// <summary>
 	/// Sends the colour to the trim or door target, depending on isDoor. Either way it records the
 	/// button name, the unpainted state and the colour in the shared unpainted fields.

@@ -4,10 +4,6 @@ using UnityEngine;
 [Serializable]
 public class ChangeItem : MonoBehaviour
 {
-	public ChangeItem()
-	{
-	}
-
 	public virtual void OnClick()
 	{
 		// Marks this button's parent object as the shared selected option.

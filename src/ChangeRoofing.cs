@@ -9,10 +9,6 @@ public class ChangeRoofing : MonoBehaviour
 	public GameObject roofController;
 	public bool isMetal;
 	
-	public ChangeRoofing()
-	{
-	}
-	
 	/// <summary>
 	/// Metal buttons send a tint colour, and all others send a texture.
 	/// </summary>

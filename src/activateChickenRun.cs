@@ -6,10 +6,6 @@ public class activateChickenRun : MonoBehaviour
 {
 	public GameObject controller;
 
-	public activateChickenRun()
-	{
-	}
-
 	/// <summary>
 	/// Flips the shared runIsActive flag, then has the controller re-apply run visibility for the
 	/// new state.

@@ -9,10 +9,6 @@ public class addOption : MonoBehaviour
 	public _pricesOption optionList;
 	public string itemName;
 
-	public addOption()
-	{
-	}
-	
 	public virtual IEnumerator Start()
 	{
 		

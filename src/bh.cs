@@ -10,10 +10,6 @@ public class bh : MonoBehaviour
 	public float angle;
 	public PlayMakerFSM fsm;
 
-	public bh()
-	{
-	}
-
 	/// <summary>
 	/// Spawns newDoor at the world origin, turned by angle about Y. The two walls get their "sort"
 	/// event only after eight end-of-frame yields.

@@ -17,10 +17,6 @@ public class centerSizeCam : MonoBehaviour
 	public float height;
 	public float offset;
 	
-	public centerSizeCam()
-	{
-	}
-
 	/// <summary>
 	/// Centres the camera between c2 and c4 at a fixed height and Z offset. Lerp clamps distance /
 	/// mult to 0..1: with a distance of 10 and a mult of 20, the size is halfway between minimum

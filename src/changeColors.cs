@@ -20,10 +20,6 @@ public class changeColors : MonoBehaviour
 	public GameObject Trimmer;
 	public Color currentColor;
 
-	public changeColors()
-	{
-	}
-
 	/// <summary>
 	/// sharedMaterials are assets used by every renderer that references them, so this tint reaches
 	/// all of them. In the editor it also persists after play.

@@ -19,10 +19,6 @@ public class changeRoofing : MonoBehaviour
 	public Texture[] normal;
 	public string nameString;
 
-	public changeRoofing()
-	{
-	}
-
 	/// <summary>
 	/// The holder's first shared material and allMats[0] both start with the newColor texture.
 	/// </summary>

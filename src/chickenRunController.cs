@@ -18,10 +18,6 @@ public class chickenRunController : MonoBehaviour
 	public GameObject[] rangeChickens;
 	public int L1;
 	
-	public chickenRunController()
-	{
-	}
-
 	public virtual void Awake()
 	{
 		runIsActive = false;

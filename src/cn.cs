@@ -482,8 +482,4 @@ else
         if(!isCoop) UnityEngine.Application.LoadLevel("ShedMenu");
         if(isCoop) UnityEngine.Application.LoadLevel("CoopMenu2");
     }
-
-    public virtual void Main()
-    {
-    }
   }
