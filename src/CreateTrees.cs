@@ -38,7 +38,7 @@ public class CreateTrees : MonoBehaviour
 				// Spreads the trees evenly round an ellipse; with 20 points each step is 18
 				// degrees.
 				float t = i * 1f / numPoints;
-				float ang = t * 3.1415927410125732f * 2;
+				float ang = t * Mathf.PI * 2;
 				float x = Mathf.Sin(ang) * radiusX;
 				float z = Mathf.Cos(ang) * radiusY;
 				Vector3 pos = new Vector3(x, 0, z) + centrePos;
