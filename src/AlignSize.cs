@@ -13,9 +13,9 @@ public class AlignSize : MonoBehaviour
 	public void Update()
 	{
 		// Follows only the inside wall's z each frame; x and y stay put.
-		float vz = insideWall.transform.position.z;
-		Vector3 vc = transform.position;
-		vc.z = vz;
-		transform.position = vc;
+		float wallZ = insideWall.transform.position.z;
+		Vector3 position = transform.position;
+		position.z = wallZ;
+		transform.position = position;
 	}
 }

@@ -50,11 +50,11 @@ public class alignObject : MonoBehaviour
 		// Read every frame so the global flipShelter flag applies at once; flipping mirrors only
 		// the z offset.
 		shelterFlip = FsmVariables.GlobalVariables.GetFsmBool("flipShelter").Value;
-		float vz = z;
+		float zOffset = z;
 		
 		if (shelterFlip)
 		{
-			vz = -z;
+			zOffset = -z;
 		}
 
 		// The lookups repeat here because the named objects may not exist yet at Start.
@@ -76,26 +76,26 @@ public class alignObject : MonoBehaviour
 		// Each axis is copied on its own; unchecked axes keep this object's own coordinate.
 		if (alignX)
 		{
-			float vx3 = otherObject.transform.position.x;
-			Vector3 vc = gameObject.transform.position;
-			vc.x = vx3;
-			gameObject.transform.position = vc;
+			float otherX = otherObject.transform.position.x;
+			Vector3 position = gameObject.transform.position;
+			position.x = otherX;
+			gameObject.transform.position = position;
 		}
 
 		if (alignY)
 		{
-			float vy3 = otherObject.transform.position.y;
-			Vector3 vc2 = gameObject.transform.position;
-			vc2.y = vy3;
-			gameObject.transform.position = vc2;
+			float otherY = otherObject.transform.position.y;
+			Vector3 position = gameObject.transform.position;
+			position.y = otherY;
+			gameObject.transform.position = position;
 		}
 
 		if (alignZ)
 		{
-			float vz2 = otherObject.transform.position.z;
-			Vector3 vc3 = gameObject.transform.position;
-			vc3.z = vz2;
-			gameObject.transform.position = vc3;
+			float otherZ = otherObject.transform.position.z;
+			Vector3 position = gameObject.transform.position;
+			position.z = otherZ;
+			gameObject.transform.position = position;
 		}
 
 		// Midpoint of both objects on every axis, overriding the per-axis copies above; x 2 and 6
@@ -108,7 +108,7 @@ public class alignObject : MonoBehaviour
 		// Added after alignment, to the axes aligned this frame, so it shifts the aligned position.
 		if (offset)
 		{
-			gameObject.transform.position = new Vector3(gameObject.transform.position.x + (alignX || alignBetween ? x : 0f), gameObject.transform.position.y + (alignY || alignBetween ? y : 0f), gameObject.transform.position.z + (alignZ || alignBetween ? vz : 0f));
+			gameObject.transform.position = new Vector3(gameObject.transform.position.x + (alignX || alignBetween ? x : 0f), gameObject.transform.position.y + (alignY || alignBetween ? y : 0f), gameObject.transform.position.z + (alignZ || alignBetween ? zOffset : 0f));
 		}
 	}
 }

@@ -49,9 +49,9 @@ public class bh : MonoBehaviour
 	{
 		GameObject.Instantiate(newDoorFlip, new Vector3(0, 0, 0), Quaternion.Euler(0, 180, 0));
 
-		Vector3 vector = newDoor.transform.localScale;
-		vector.z = -1;
-		newDoor.transform.localScale = vector;
+		Vector3 scale = newDoor.transform.localScale;
+		scale.z = -1;
+		newDoor.transform.localScale = scale;
 
 	}
 

@@ -18,10 +18,10 @@ public class centerCamera : MonoBehaviour
 		{
 			if (transform.position.z != centerPoint.transform.position.z)
 			{
-				float vz = centerPoint.transform.position.z;
-				Vector3 vc = transform.position;
-				vc.z = vz;
-				transform.position = vc;
+				float centerZ = centerPoint.transform.position.z;
+				Vector3 position = transform.position;
+				position.z = centerZ;
+				transform.position = position;
 			}
 		}
 	}

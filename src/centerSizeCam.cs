@@ -38,9 +38,9 @@ public class centerSizeCam : MonoBehaviour
 		tempVect.z = tempVect.z + offset;
 		transform.position = tempVect;
 		orthoSize = Mathf.Lerp(minimum, maximum, distance);
-		Vector3 vector = transform.position;
-		vector.y = height;
-		transform.position = vector;
+		Vector3 position = transform.position;
+		position.y = height;
+		transform.position = position;
 		lineCam.orthographicSize = orthoSize;
 
 	}

@@ -32,14 +32,14 @@ public class changeRoofing : MonoBehaviour
 	/// Shingle mode hides metalHolder and resets the tint to white, so the texture shows in its own
 	/// colours. Center's shingles also get normal[0] as their bump map.
 	/// </summary>
-	public virtual void changeColor(Texture newColors)
+	public virtual void changeColor(Texture texture)
 	{
 		metalHolder.SetActive(false);
 
 		allMats[0].color = Color.white;
 
-		((Renderer)holder.GetComponent(typeof(Renderer))).sharedMaterials[0].mainTexture = newColors;
-		allMats[0].mainTexture = newColors;
+		((Renderer)holder.GetComponent(typeof(Renderer))).sharedMaterials[0].mainTexture = texture;
+		allMats[0].mainTexture = texture;
 
 		roof = GameObject.Find("Center");
 		
@@ -52,7 +52,7 @@ public class changeRoofing : MonoBehaviour
 				nameString = ((Renderer)roof.GetComponent(typeof(Renderer))).materials[i].name;
 				if (nameString == "TempShingle (Instance)")
 				{ 
-					((Renderer)roof.GetComponent(typeof(Renderer))).materials[i].mainTexture = newColors;
+					((Renderer)roof.GetComponent(typeof(Renderer))).materials[i].mainTexture = texture;
 					((Renderer)roof.GetComponent(typeof(Renderer))).materials[i].color = Color.white;
 					((Renderer)roof.GetComponent(typeof(Renderer))).materials[i].SetTexture("_BumpMap", normal[0]);
 				}
@@ -65,14 +65,14 @@ public class changeRoofing : MonoBehaviour
 	/// Metal mode needs normal to hold at least three textures, with [1] as the bump map and [2] as
 	/// the main texture. allMats needs at least two entries.
 	/// </summary>
-	public virtual void changeMetal(Color Colors)
+	public virtual void changeMetal(Color tint)
 	{
 		metalHolder.SetActive(true);
 		MonoBehaviour.print("isMetal");
 		allMats[0].SetTexture("_BumpMap", normal[1]);
 		allMats[0].mainTexture = normal[2];
-		allMats[0].color = Colors;
-		allMats[1].color = Colors;
+		allMats[0].color = tint;
+		allMats[1].color = tint;
 		
 		roof = GameObject.Find("Center");
 		if (roof != null)
@@ -83,7 +83,7 @@ public class changeRoofing : MonoBehaviour
 				nameString = ((Renderer)roof.GetComponent(typeof(Renderer))).materials[i].name;
 				if (nameString == "TempShingle (Instance)")
 				{ 
-					((Renderer)roof.GetComponent(typeof(Renderer))).materials[i].color = Colors;
+					((Renderer)roof.GetComponent(typeof(Renderer))).materials[i].color = tint;
 					((Renderer)roof.GetComponent(typeof(Renderer))).materials[i].mainTexture = normal[2];
 					((Renderer)roof.GetComponent(typeof(Renderer))).materials[i].SetTexture("_BumpMap", normal[1]);
 				}

@@ -82,8 +82,8 @@ public class cn : UnityEngine.MonoBehaviour
         // rCode is always four characters from `characters`, and it names the drawing upload and
         // becomes part of the quote title, so changing its length changes both.
         for(int j = 0; j < 4; j++) {
-            int random2 = UnityEngine.Random.Range(0, characters.Length);
-            this.rCode = this.rCode + characters[random2];
+            int charIndex = UnityEngine.Random.Range(0, characters.Length);
+            this.rCode = this.rCode + characters[charIndex];
         }
         UnityEngine.Debug.Log(rCode);
     }
