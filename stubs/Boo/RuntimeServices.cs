@@ -1,42 +1,12 @@
-// Plain stand-in for the Boo runtime (Boo.Lang, Boo.Lang.Runtime), written for this project from its callers in src/.
+// Plain stand-in for the Boo runtime (Boo.Lang.Runtime), written for this project from its callers in src/.
 using System;
 using System.Globalization;
-
-namespace Boo.Lang
-{
-    // The namespace only has to exist: files say `using Boo.Lang;` next to System.Collections.Generic,
-    // so it deliberately defines no List, Hash or other clashing names.
-}
 
 namespace Boo.Lang.Runtime
 {
     /// <summary>The helpers that compiled UnityScript/Boo code calls.</summary>
     public static class RuntimeServices
     {
-        /// <summary>String concatenation; null counts as "".</summary>
-        public static string op_Addition(string left, string right)
-        {
-            return (left ?? "") + (right ?? "");
-        }
-
-        public static string op_Addition(string left, object right)
-        {
-            return (left ?? "") + Text(right);
-        }
-
-        public static string op_Addition(object left, string right)
-        {
-            return Text(left) + (right ?? "");
-        }
-
-        /// <summary>Returns the value as the given type: as it is when it already fits, else converted (invariant culture).</summary>
-        public static object Coerce(object value, Type toType)
-        {
-            if (value == null || toType == null || toType.IsInstanceOfType(value))
-                return value;
-            return Convert.ChangeType(value, toType, CultureInfo.InvariantCulture);
-        }
-
         /// <summary>Numbers compare by value across numeric types; anything else by Equals.</summary>
         public static bool EqualityOperator(object left, object right)
         {
@@ -70,11 +40,6 @@ namespace Boo.Lang.Runtime
                 default:
                     return false;
             }
-        }
-
-        private static string Text(object value)
-        {
-            return value == null ? "" : value.ToString();
         }
     }
 }

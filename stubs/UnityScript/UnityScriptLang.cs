@@ -5,20 +5,6 @@ using System.Globalization;
 
 namespace UnityScript.Lang
 {
-    /// <summary>UnityScript's `.length` on strings and arrays.</summary>
-    public static class Extensions
-    {
-        public static int get_length(string text)
-        {
-            return text.Length;
-        }
-
-        public static int get_length(System.Array array)
-        {
-            return array.Length;
-        }
-    }
-
     public static class UnityBuiltins
     {
         /// <summary>
@@ -38,22 +24,6 @@ namespace UnityScript.Lang
             int result;
             int.TryParse(trimmed.Substring(0, end), NumberStyles.AllowLeadingSign, CultureInfo.InvariantCulture, out result);
             return result;
-        }
-    }
-
-    /// <summary>The helpers that UnityScript's compiled `for (x in y)` loops call.</summary>
-    public static class UnityRuntimeServices
-    {
-        public static IEnumerator GetEnumerator(object collection)
-        {
-            if (collection == null)
-                return new object[0].GetEnumerator();
-            return ((IEnumerable)collection).GetEnumerator();
-        }
-
-        /// <summary>Writes a loop variable back into the collection; nothing to do for the collections used here.</summary>
-        public static void Update(IEnumerator enumerator, object newValue)
-        {
         }
     }
 
